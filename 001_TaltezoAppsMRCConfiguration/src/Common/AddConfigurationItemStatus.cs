@@ -1,0 +1,82 @@
+using System;
+using Taltezo.Apps.MRC.Configuration.View.EventArgument;
+using Taltezo.Infrastructure.Geometry;
+using Taltezo.UI.WinForms.Drawing.Vessel;
+
+namespace Taltezo.Apps.MRC.Configuration.Common
+{
+    public class AddConfigurationItemStatus<T> where T : IConfigurationScreenObject
+    {
+        private readonly T _item;
+
+        public AddConfigurationItemStatus(T item)
+        {
+            _item = item;
+            // Every addition starts at StartAddition, whatever the item.
+            Stage = AddEquipmentStage.StartAddition;
+            StoredLocation = PointF3D.Empty;
+        }
+
+        public AddEquipmentStage Stage { get; private set; }
+
+        public PointF3D StoredLocation { get; private set; }
+
+        public bool LocationStored(PointF3D newLocation)
+        {
+            // Checks Y when the new location has one, otherwise Z. The result is true only if the
+            // stored location also has a number in that coordinate.
+            if(!float.IsNaN(newLocation.Y))
+            {
+                if(!float.IsNaN(StoredLocation.Y))
+                {
+                    return true;
+                }
+            }
+            else if(!float.IsNaN(newLocation.Z))
+            {
+                if(!float.IsNaN(StoredLocation.Z))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        public PointF3D AddLocking(PointF3D point)
+        {
+            return new PointF3D(StoredLocation);
+        }
+
+        public void UpdateLocation(PointF3D newLocation)
+        {
+            // A copy is stored, so later changes to the caller's point do not affect it.
+            StoredLocation = new PointF3D(newLocation);
+        }
+
+        public void NextStage()
+        {
+            // Moves to the next stage by numeric value, so the declaration order of
+            // AddEquipmentStage defines the sequence.
+            Stage = (AddEquipmentStage) (Stage + 1);
+            OnStageChanged(EventArgs.Empty);
+        }
+
+        public ConfigurationItemEventArgs<T> ToEventArgs()
+        {
+            // Moves the item itself to StoredLocation before wrapping it, so the caller's item
+            // changes.
+            var moveVector = StoredLocation - _item.Location;
+            _item.PerformMove(moveVector);
+            return new ConfigurationItemEventArgs<T>(_item);
+        }
+
+        public event EventHandler StageChanged;
+
+        protected void OnStageChanged(EventArgs e)
+        {
+            var handler = StageChanged;
+            if (handler != null) handler(this, e);
+        }
+    }
+}
