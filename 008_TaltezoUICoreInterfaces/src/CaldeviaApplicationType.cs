@@ -10,6 +10,8 @@ namespace Taltezo.UI.Core.Interfaces
         /// </summary>
         FullScreen = 0,
         TaltezoResizable,
-        TaltezoTool
+        TaltezoTool,
+        Iah,
+        Buoys
     }
 }

@@ -11,7 +11,7 @@ namespace Taltezo.UI.Core.Interfaces
         /// <summary>
         /// Background colour, chosen from the Caldevia palette.
         /// </summary>
-        CaldeviaColourTypes                   BackgroundColour { get; set; }
+        StxColourTypes                   BackgroundColour { get; set; }
 
         /// <summary>
         /// Position of the control in its parent.

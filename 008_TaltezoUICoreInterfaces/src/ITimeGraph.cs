@@ -306,7 +306,7 @@ namespace Taltezo.UI.Core.Interfaces
         /// </summary>
         /// <param name="index">Graph index to adjust color for. Can range from 0 to 15.</param>
         /// <param name="color">Color to associate with the given graph index. Use in conjunction with AddSample() method.</param>
-        void AddGraphColor(int index, CaldeviaColourTypes color);
+        void AddGraphColor(int index, StxColourTypes color);
 
         /// <summary>
         /// Redraws the graph with the defined reference time.

@@ -9,7 +9,7 @@ namespace Taltezo.UI.Core.Interfaces
         /// <summary>
         /// No scroll buttons will be shown if the itemlist is to big with this selection.
         /// </summary>
-        NoScroll = 0,
+        None = 0,
         /// <summary>
         /// Only the up direction scroll buttons will be displayed, if the item list is to big.
         /// </summary>

@@ -45,13 +45,17 @@ namespace Taltezo.Apps.MRC.Configuration.Common
 
         public PointF3D AddLocking(PointF3D point)
         {
-            return new PointF3D(StoredLocation);
+            // Once the first click has stored X, the cursor keeps that X in both views.
+            return new PointF3D(float.IsNaN(StoredLocation.X) ? point.X : StoredLocation.X, point.Y, point.Z);
         }
 
         public void UpdateLocation(PointF3D newLocation)
         {
-            // A copy is stored, so later changes to the caller's point do not affect it.
-            StoredLocation = new PointF3D(newLocation);
+            // An axis the new location leaves NaN keeps its stored value, so a top-view click
+            // (X, Y) and a side-view click (X, Z) combine into one location.
+            StoredLocation = new PointF3D(float.IsNaN(newLocation.X) ? StoredLocation.X : newLocation.X,
+                                          float.IsNaN(newLocation.Y) ? StoredLocation.Y : newLocation.Y,
+                                          float.IsNaN(newLocation.Z) ? StoredLocation.Z : newLocation.Z);
         }
 
         public void NextStage()

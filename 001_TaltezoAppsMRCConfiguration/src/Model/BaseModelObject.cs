@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using log4net;
-using Taltezo.CommonNG.BaseModel.Interfaces;
 using Taltezo.CommonNG.Utils;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Geometry;

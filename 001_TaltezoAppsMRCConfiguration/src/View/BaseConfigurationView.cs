@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 
 using Taltezo.Apps.MRC.Configuration.View.EventArgument;
-using Taltezo.Common.Collection.ObjectModel;
 using Taltezo.Infrastructure.Geometry;
-using Taltezo.Infrastructure.Subscription;
 using Taltezo.UI.WinForms.Drawing.Vessel;
-using Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
+using static Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
 using Taltezo.UI.WinForms.Views;
 using Taltezo.CommonNG.VesselModels.Models;
 

@@ -358,7 +358,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             // 
             btnAccept.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             btnAccept.BackColor = Color.FromArgb(239, 239, 239);
-            btnAccept.FontColour = SolteTor.Ui.Drawing.StxColourTypes._ColorBlack;
+            btnAccept.FontColour = SolteTor.Ui.Drawing.StxColourTypes.Black;
             btnAccept.ForeColor = Color.Black;
             btnAccept.Location = new Point(154, 530);
             btnAccept.Name = "btnAccept";
@@ -374,7 +374,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             // 
             btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             btnCancel.BackColor = Color.FromArgb(239, 239, 239);
-            btnCancel.FontColour = SolteTor.Ui.Drawing.StxColourTypes._ColorBlack;
+            btnCancel.FontColour = SolteTor.Ui.Drawing.StxColourTypes.Black;
             btnCancel.ForeColor = Color.Black;
             btnCancel.Location = new Point(235, 530);
             btnCancel.Name = "btnCancel";
@@ -391,8 +391,8 @@ namespace Taltezo.Apps.MRC.Configuration.View
             lblUnaccountedChanges.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             lblUnaccountedChanges.AutoSize = true;
             lblUnaccountedChanges.BackColor = Color.FromArgb(239, 239, 239);
-            lblUnaccountedChanges.FontColour = SolteTor.Ui.Drawing.StxColourTypes._ColorBlack;
-            lblUnaccountedChanges.FontType = SolteTor.Ui.Drawing.StxFontTypes._FontNormal;
+            lblUnaccountedChanges.FontColour = SolteTor.Ui.Drawing.StxColourTypes.Black;
+            lblUnaccountedChanges.FontType = SolteTor.Ui.Drawing.StxFontTypes.Normal;
             lblUnaccountedChanges.ForeColor = Color.Black;
             lblUnaccountedChanges.Location = new Point(4, 509);
             lblUnaccountedChanges.Name = "lblUnaccountedChanges";
@@ -405,8 +405,8 @@ namespace Taltezo.Apps.MRC.Configuration.View
             // 
             lblComent.AutoSize = true;
             lblComent.BackColor = Color.FromArgb(239, 239, 239);
-            lblComent.FontColour = SolteTor.Ui.Drawing.StxColourTypes._ColorBlack;
-            lblComent.FontType = SolteTor.Ui.Drawing.StxFontTypes._FontNormal;
+            lblComent.FontColour = SolteTor.Ui.Drawing.StxColourTypes.Black;
+            lblComent.FontType = SolteTor.Ui.Drawing.StxFontTypes.Normal;
             lblComent.ForeColor = Color.Black;
             lblComent.Location = new Point(8, 41);
             lblComent.Name = "lblComent";

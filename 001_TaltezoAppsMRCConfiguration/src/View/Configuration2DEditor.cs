@@ -11,7 +11,6 @@ using Taltezo.Apps.MRC.Configuration.Common;
 using Taltezo.Apps.MRC.Configuration.View.EventArgument;
 using Taltezo.Infrastructure;
 using Taltezo.Infrastructure.Geometry;
-using Taltezo.UI.WinForms.Containers;
 using Taltezo.UI.WinForms.Controls;
 using Taltezo.UI.WinForms.Drawing.Vessel;
 
@@ -27,7 +26,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
     /// <typeparam name="T">
     /// define the Type of item the Configuration Editor is dealing with.
     /// </typeparam>
-    public partial class Configuration2DEditor<T> : CaldeviaUserControl, IConfiguration2DEditor<T> where T : IConfigurationScreenObject
+    public partial class Configuration2DEditor<T> : StxUserControl, IConfiguration2DEditor<T> where T : IConfigurationScreenObject
     {
         #region Constants
 
@@ -93,7 +92,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             UpdateStyles();
             // The cache bitmap holds GDI resources that the designer Dispose does not know about.
             Disposed += OnDisposed;
-            CaldeviaColours.SystemColoursChanged += OnSystemColoursChanged;
+            StxColours.SystemColoursChanged += OnSystemColoursChanged;
             UpdateBitmapCache();
         }
 
@@ -343,7 +342,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             g.SmoothingMode = SmoothingMode.AntiAlias;
             // Clear fills the whole surface, so a cache bitmap built from this routine covers
             // every pixel.
-            g.Clear(CaldeviaColours.WindowBackground);
+            g.Clear(StxColours.WindowBackground);
 
             if (VesselSpecification != null && VesselProjection != null)
             {
@@ -432,8 +431,8 @@ namespace Taltezo.Apps.MRC.Configuration.View
                     // blir tegnet på riktig sted og så videre, og med riktig størrelse
                     PointF3D vesselCoordXLocation = new PointF3D(
                         ClientRectangle.Width - CoordinateSpace,
-                        ClientRectangle.Height - CaldeviaFonts.MediumFont.Height,
-                        ClientRectangle.Height - CaldeviaFonts.MediumFont.Height);
+                        ClientRectangle.Height - StxFonts.MediumFont.Height,
+                        ClientRectangle.Height - StxFonts.MediumFont.Height);
                     VesselProjection.DrawCursorPositionLabel(vesselCoordXLocation, _vesselCoords,
                                                              g);
                 }
@@ -476,8 +475,8 @@ namespace Taltezo.Apps.MRC.Configuration.View
             {
                 return;
             }
-            VesselSpecification.VesselShape.BackgroundColour = CaldeviaColours.DarkBackground;
-            VesselSpecification.VesselShape.ForegroundColour = CaldeviaColours.DarkDarkLine;
+            VesselSpecification.VesselShape.BackgroundColour = StxColours.DarkBackground;
+            VesselSpecification.VesselShape.ForegroundColour = StxColours.DarkDarkLine;
         }
         #endregion
 
@@ -614,8 +613,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
                             break;
                     }
                 }
-                // Ingen handling finner sted, så sjekkes det om det skal legges til et nytt element.
-                else if (EnvironmentState.CurrentAction == ConfigurationEditorItemAction.None)
+                else if (EnvironmentState.CurrentAction == ConfigurationEditorItemAction.AddNewItem)
                 {
                     // While an addition is in progress, the cursor is locked by the addition
                     // state, and the clicks in OnMouseDown store this locked location.
@@ -712,7 +710,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
                     AbortCurrentAction(this,new AbortActionEventArgs(EnvironmentState.CurrentAction));
                 }
             }
-            else if (EnvironmentState.CurrentAction == ConfigurationEditorItemAction.None)
+            else if (EnvironmentState.CurrentAction == ConfigurationEditorItemAction.AddNewItem)
             {
                 // Ingen ting annen skjer, ev legge til nytt element.
                 switch (EnvironmentState.ConfigurationItemAddition.Stage)

@@ -11,9 +11,9 @@ namespace Taltezo.Apps.MRC.Configuration.View
     /// <summary>
     /// Provides a menu item with tooltip.
     /// </summary>
-    public class ToolTipsMenuItem : CaldeviaMenuItem
+    public class ToolTipsMenuItem : StxMenuItem
     {
-        private readonly CaldeviaToolTip _toolTip;
+        private readonly StxToolTip _toolTip;
 
         public ToolTipsMenuItem(string text, string toolTipText, CaldeviaMenuEventHandler<Keys> eventhandler) : base(text, eventhandler)
         {
@@ -21,8 +21,8 @@ namespace Taltezo.Apps.MRC.Configuration.View
             // check for that.
             if (string.IsNullOrEmpty(toolTipText))
                 return;
-            _toolTip = new CaldeviaToolTip();
-            var labelItem = new CaldeviaToolTipLabelItem("ToolTip", FormatLabel, string.Empty, string.Empty, 1d) { LabelText = toolTipText };
+            _toolTip = new StxToolTip();
+            var labelItem = new StxToolTipLabelItem("ToolTip", FormatLabel, string.Empty, string.Empty, 1d) { LabelText = toolTipText };
             _toolTip.AddToolTipItem(labelItem);
             _toolTip.Size = EstimateSize(labelItem, toolTipText);
             _toolTip.SetToolTip(0, 1000);
@@ -65,13 +65,13 @@ namespace Taltezo.Apps.MRC.Configuration.View
                 _toolTip?.Dispose();
         }
 
-        private Size EstimateSize(CaldeviaToolTipItem item, string toolTipText)
+        private Size EstimateSize(StxToolTipItem item, string toolTipText)
         {
             // The Graphics comes from the tooltip's handle, so _toolTip must already exist before
             // this is called.
             using (var graphics = Graphics.FromHwnd(_toolTip.Handle))
             {
-                var font = CaldeviaFonts.GetFont(item.FontType);
+                var font = StxFonts.GetFont(item.FontType);
                 var measuredToolTipTextSize = Size.Round(graphics.MeasureString(toolTipText, font));
 
                 // Adds a margin of 2 px in width and 5 px in height; text measured at 120x16 gives

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.Common;
 using Taltezo.Apps.MRC.Configuration.Data;
-using Taltezo.UI.WinForms.Drawing.Editors;
-using Taltezo.UI.WinForms.Drawing.EditorTools;
 using Taltezo.UI.WinForms.Drawing.Vessel;
 
 namespace Taltezo.Apps.MRC.Configuration.View

@@ -92,6 +92,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             this._vesselSideView.ItemSelected += this.OnScreenObjectSelectedSide;
             this._vesselSideView.ItemDeselected += this.OnScreenObjectDeselectedSide;
             this._vesselSideView.ItemLocationChanging += this.OnScreenObjectLocationChangingTop;
+            this._vesselSideView.ItemLocationChanging += this.RefreshTopView;
             this._vesselSideView.ItemLocationChanged += this.OnScreenObjectLocationChanged;
             // Size and direction edits in the side view repaint the top view in the same way.
             this._vesselSideView.ItemSizeChanging += this.RefreshTopView;
@@ -200,7 +201,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
         /// </summary>
         private void DoHmsSpecificHandling(ConfigurationItemEventArgs<IConfigurationScreenObject> e)
         {
-            if (!(e.Item is IEquipmentScreenObject changedItem && changedItem.EquipmentType != EquipmentType.NavReference))
+            if (!(e.Item is IEquipmentScreenObject changedItem && changedItem.EquipmentType != EquipmentType.NavigationReferencePoint))
             {
                 var monitoringPointLayer = SecondaryLayers.FirstOrDefault(l => l.Name == "MonitoringPointLayer");
                 var npointNavigationReference = monitoringPointLayer?.Items.FirstOrDefault();
@@ -835,7 +836,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
         {
             switch (abortedAction)
             {
-                case ConfigurationEditorItemAction.None:
+                case ConfigurationEditorItemAction.AddNewItem:
                     this._vesselTopView.ShowCursorLines = false;
                     this._vesselSideView.ShowCursorLines = false;
                     this._vesselTopView.CursorLinesLabel = string.Empty;

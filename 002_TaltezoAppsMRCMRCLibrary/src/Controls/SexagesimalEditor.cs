@@ -24,6 +24,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
             {
                 var tmp = new Sexagesimal(value);
                 SuspendLayout();
+                cbHemisphere.Text = value < 0 ? "S" : "N";
                 numDegrees.Value = tmp.Degrees;
                 if (chkDecSec.Checked)
                 {

@@ -4,7 +4,6 @@ using System.Net;
 using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.Apps.MRC.MRCLibrary.Parsing;
 using Taltezo.Apps.MRC.MRCLibrary.Reactive;
-using Taltezo.Apps.MRC.MRCLibrary.Status;
 using Taltezo.Sensors.MRUV;
 
 namespace Taltezo.Apps.MRC.MRCLibrary.Model

@@ -1,4 +1,3 @@
-using Taltezo.Apps.MRC.MRCLibrary.Status;
 using Taltezo.SwlibWrapper.Status;
 using SolteTor.Helpers;
 using SolteTor.Ui.Drawing;

@@ -9,7 +9,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
     /// Wraps one connection to the unit over plain or secure FTP; IsSecureFtp and Protocol tell
     /// which is in use.
     /// </summary>
-    public interface IFtpConnection
+    public interface IFtpConnection : Taltezo.Infrastructure.FileTransfer.IFtpConnection
     {
         bool IsSecureFtp { get; }
         bool IsConnected { get; }
@@ -26,31 +26,15 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
         string DefaultFolder { get; }
 
         
-        FTPTransferType TransferType { get; set; }
-
         /// <summary>
         /// Whether streams passed to the stream transfer methods are closed once a transfer ends.
         /// </summary>
         bool CloseStreamsAfterTransfer { get; set; }
 
-        event BytesTransferredHandler BytesTransferred;
-
-        void Connect();
         void Close();
-        void Dispose();
         FileTransferProtocol Protocol { get; }
 
-        /// <summary>
-        /// Unlike CreateDirectory, directory changes and file operations report failure through a
-        /// bool return.
-        /// </summary>
-        bool ChangeWorkingDirectory(string absolutePath);
-
         bool ChangeWorkingDirectoryUp();
-
-        void CreateDirectory(string directory);
-
-        bool DeleteFile(string fileName);
 
         FTPFile[] GetFileInfos(string directory);
 
@@ -60,19 +44,11 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
 
         string[] GetFiles();
 
-        long GetSize(string fileName);
-
         bool DirectoryExists(string directory);
-
-        bool Exists(string fileName);
 
         bool RenameFile(string from, string to);
 
         byte[] DownloadByteArray(string fileName);
-
-        void DownloadStream(Stream stream, string fileName);
-
-        void UploadStream(Stream stream, string fileName, bool append);
 
         void UploadByteArray(byte[] bytes, string remoteFile);
 

@@ -122,8 +122,8 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                 // pass, so Message reports the first problem found.
                 switch (Protocol)
                 {
-                    case MRUVOutputProtocol.Synchro:
-                    case MRUVOutputProtocol.NMEA0183andSCAM:
+                    case MRUVOutputProtocol.MRUBIN:
+                    case MRUVOutputProtocol.NMEAP:
                         if (Token == null)
                         {
                             Message = $"No token has been defined for {Protocol.Description()}";
@@ -131,7 +131,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                         }
 
                         break;
-                    case MRUVOutputProtocol.NMEA0183andSCAMandSAE:
+                    case MRUVOutputProtocol.NMEAN:
                         if (string.IsNullOrEmpty(Talker))
                         {
                             Message = "NMEA Talker is undefined";
@@ -274,7 +274,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
         /// </summary>
         public static MrcSerialPortSetup Create(string logicalPortName)
         {
-            return Create(logicalPortName, EBaudRate.br9600, EParity.None, 8, 1, false, false, new MrcProtocol(), "");
+            return Create(logicalPortName, EBaudRate.Baud9600, EParity.None, 8, 1, false, false, new MrcProtocol(), "");
         }
 
         public static MrcSerialPortSetup Create(string logicalPortName, EBaudRate baudRate, EParity parity, byte dataBits, byte stopBits, bool isTerminated, bool extrapolate, IMrcProtocolSpecification protoSpec, string comment = "")

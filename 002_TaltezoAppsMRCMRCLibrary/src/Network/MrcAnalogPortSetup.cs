@@ -175,7 +175,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
     /// </summary>
     public override PortDirection Direction { get => PortDirection.Output ; set {} }
 
-    public MRUVOutputProtocol Protocol => MRUVOutputProtocol.MCA;
+    public MRUVOutputProtocol Protocol => MRUVOutputProtocol.ANALOG;
 
     public int? Token => null;
 

@@ -31,19 +31,19 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
 
       switch(p.Protocol)
       {
-        // UVX and PPP never carry more than the protocol name.
-        case MRUVOutputProtocol.UVX:
-        case MRUVOutputProtocol.PPP:
+        // OFF and LISTEN never carry more than the protocol name.
+        case MRUVOutputProtocol.OFF:
+        case MRUVOutputProtocol.LISTEN:
           return config.ToString();
-        case MRUVOutputProtocol.NMEA:
+        case MRUVOutputProtocol.NMEAN:
           fix_quality = p.Location.HasValue ? p.Location.ToString() : string.Empty;
           // An NMEA talker defaults to 'HE' when none is set.
           talker = string.IsNullOrEmpty(p.Talker) ? "HE" : p.Talker;
           variables = string.Join(" ", p.Variables.ToArray());
           break;
-        case MRUVOutputProtocol.UVPC:
-        case MRUVOutputProtocol.UVPC_RTK:
-          // A UVPC talker falls back to token 10 when no token is set.
+        case MRUVOutputProtocol.NMEAP:
+        case MRUVOutputProtocol.MRUBIN:
+          // An NMEAP or MRUBIN talker falls back to token 10 when no token is set.
           talker = p.Token.HasValue ? p.Token.ToString() : "10";
           variables = string.Join(" ", p.Variables.ToArray());
           break;
@@ -54,7 +54,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
 
       config.Append($" {p.Interval,9}".ToString(ENFormat.FrameworkCulture));
 
-      if (p.Protocol == MRUVOutputProtocol.NMEA)
+      if (p.Protocol == MRUVOutputProtocol.NMEAN)
       {
         config.Append($" {fix_quality,1}");
       }

@@ -24,7 +24,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
   }
 
   /// <summary>
-  /// A replica port copies a serial port or PPS. Protocol NONE and interval 1000 are fixed at
+  /// A replica port copies a serial port or PPS. Protocol OFF and interval 1000 are fixed at
   /// construction.
   /// </summary>
   public class MrcReplicaPortSetup : PortSetup, IMrcPortSetup, IEquatable<IMrcPortSetup>
@@ -59,7 +59,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
       Token = null;
       Talker = null;
       MeasurementPointID = null;
-      Protocol = MRUVOutputProtocol.NONE;
+      Protocol = MRUVOutputProtocol.OFF;
       Interval = 1000;
     }
 

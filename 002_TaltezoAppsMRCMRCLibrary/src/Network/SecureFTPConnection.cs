@@ -50,7 +50,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
       // The known-hosts file lives under the machine-wide application data folder, so all users
       // share it.
       var commonDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-      KnownHostsPath = Path.Combine(commonDataPath, @"Taltezo\known_hosts");
+      KnownHostsPath = Path.Combine(commonDataPath, "Taltezo", "known_hosts");
 
       // An empty file is created so the path exists before the first connect. The Taltezo folder
       // must already exist, or File.Create throws.

@@ -99,8 +99,7 @@ namespace Taltezo.CommonNG.GeoLib
 
         /// <summary>
         /// Writes the count and then one record per datum that native code still returns. A datum
-        /// the native layer rejects is skipped, so the count at the head can exceed the number of
-        /// records.
+        /// the native layer rejects is skipped and not counted.
         /// </summary>
         public static bool SaveToTemp(string path = null)
         {
@@ -111,7 +110,8 @@ namespace Taltezo.CommonNG.GeoLib
                 using (var bw = new System.IO.BinaryWriter(fs))
                     lock (UserDefinedDatums)
                     {
-                        bw.Write(UserDefinedDatums.Count);
+                        var written = 0;
+                        bw.Write(written);
                         foreach (var item in UserDefinedDatums.Values)
                         {
                             var par = new double[7];
@@ -125,11 +125,14 @@ namespace Taltezo.CommonNG.GeoLib
                                 bw.Write(ep.b);
                                 //factory expects the target of the datum shift, which is inverse flattening.
                                 bw.Write(1.0 / ep.f);
+                                written++;
                             }
                         }
                         // A trailing zero follows the records. ReadFromTemp never reads it,
                         // because it stops after cnt records.
                         bw.Write(0);
+                        bw.Seek(0, System.IO.SeekOrigin.Begin);
+                        bw.Write(written);
                     }
             }
             return true;
@@ -191,7 +194,7 @@ namespace Taltezo.CommonNG.GeoLib
             if (nmea == null)
                 throw new ArgumentNullException("nmea");
 
-            if (nmea.FieldCount < 7 ||
+            if (nmea.FieldCount < 8 ||
                 !Equals(nmea[2], @"GENDATUM") ||
                 !Equals(nmea[3], @"LIST"))
                 return GenDatumShiftId.Invalid;

@@ -18,7 +18,7 @@ namespace Taltezo.CommonNG.PortSetup
         /// both end in value type a or v. Numbers may carry a sign and a fraction: "AnalogOut2 1.5
         /// -0.25 v" gives channel 2, gain 1.5 and offset -0.25.
         /// </summary>
-        private const string ANALOG_PORT_PATTERN = @"^AnalogOut(?<Channel>\d+)\s+(?:(?<Gain>-?\d+(?:\.\d+)?)\s+(?<Offset>-?\d+(?:\.\d+)?)\s+(?<ValueType>a|v))|(?:(?<MinValue>-?\d+(?:\.\d+)?)\s+(?<MaxValue>-?\d+(?:\.\d+)?)\s+(?<ValueType>a|v))$";
+        private const string ANALOG_PORT_PATTERN = @"^AnalogOut(?<Channel>\d+)\s+(?:(?:(?<Gain>-?\d+(?:\.\d+)?)\s+(?<Offset>-?\d+(?:\.\d+)?)\s+(?<ValueType>a|v))|(?:(?<MinValue>-?\d+(?:\.\d+)?)\s+(?<MaxValue>-?\d+(?:\.\d+)?)\s+(?<ValueType>a|v)))$";
 
         #endregion Constants
 

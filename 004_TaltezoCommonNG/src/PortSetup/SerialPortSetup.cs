@@ -94,7 +94,7 @@ namespace Taltezo.CommonNG.PortSetup
             get
             {
                 // Serial ports are always bidirectional.
-                return PortDirection.InOut;
+                return PortDirection.InputOutput;
             }
             set
             {

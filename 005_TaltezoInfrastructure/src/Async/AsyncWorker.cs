@@ -147,13 +147,11 @@ namespace Taltezo.Infrastructure.Async
                     // The error callback gets the inner exception, not the AggregateException
                     // wrapper.
                     workItem.InvokeErrorCallback(exc.InnerException);
-                    ThreadPool.UnsafeQueueUserWorkItem(ProcessQueuedItems, null);
                 }
                 catch (Exception exc)
                 {
                     Log.Fatal("Exception while processing work.", exc);
                     workItem.InvokeErrorCallback(exc);
-                    ThreadPool.UnsafeQueueUserWorkItem(ProcessQueuedItems, null);
                 }
             }
         }

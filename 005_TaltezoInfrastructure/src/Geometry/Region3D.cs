@@ -172,8 +172,8 @@ namespace Taltezo.Infrastructure.Geometry
             System.Drawing.Drawing2D.Matrix xyMatrix = new System.Drawing.Drawing2D.Matrix();
             System.Drawing.Drawing2D.Matrix xzMatrix = new System.Drawing.Drawing2D.Matrix();
 
-            xyMatrix.Rotate( Convert.ToSingle( CaldeviaMath.RadToDeg( xyPlaneAngle ) ) );
-            xzMatrix.Rotate( Convert.ToSingle( CaldeviaMath.RadToDeg( xzPlaneAngle ) ) );
+            xyMatrix.Rotate( Convert.ToSingle( StxMath.RadToDeg( xyPlaneAngle ) ) );
+            xzMatrix.Rotate( Convert.ToSingle( StxMath.RadToDeg( xzPlaneAngle ) ) );
 
             // The XZ matrix goes first, matching the parameter order of Transform rather than the
             // order the matrices were built.
@@ -192,8 +192,8 @@ namespace Taltezo.Infrastructure.Geometry
             System.Drawing.Drawing2D.Matrix xyMatrix = new System.Drawing.Drawing2D.Matrix();
             System.Drawing.Drawing2D.Matrix xzMatrix = new System.Drawing.Drawing2D.Matrix();
 
-            xyMatrix.RotateAt( Convert.ToSingle( CaldeviaMath.RadToDeg( xyPlaneAngle ) ), point.XYPlane );
-            xzMatrix.RotateAt( Convert.ToSingle( CaldeviaMath.RadToDeg( xzPlaneAngle ) ), point.XZPlane );
+            xyMatrix.RotateAt( Convert.ToSingle( StxMath.RadToDeg( xyPlaneAngle ) ), point.XYPlane );
+            xzMatrix.RotateAt( Convert.ToSingle( StxMath.RadToDeg( xzPlaneAngle ) ), point.XZPlane );
 
             this.Transform( xzMatrix, xyMatrix );
 
@@ -220,6 +220,14 @@ namespace Taltezo.Infrastructure.Geometry
 
             if ( xyTransform != null )
                 _topRegion.Transform( xyTransform );
+        }
+
+        ///<summary>
+        ///		Transforms the region of the XZ plane by the specified matrix and leaves the XY plane unchanged.
+        ///</summary>
+        public void Transform( System.Drawing.Drawing2D.Matrix xzTransform )
+        {
+            this.Transform( xzTransform, null );
         }
 
        

@@ -23,6 +23,9 @@ namespace Taltezo.Rpc.Events
         /// </summary>
         public bool ExtendedData { get; }
         public bool Reconnect { get; set; }
+        public bool Connect(string hostnameaddr, int serverport, ProtocolType protocol) => Connect(hostnameaddr, serverport, protocol, null);
+        public bool Connect(string hostnameaddr, int serverport, ProtocolType protocol, string networkIf) { ConnectCalled?.Invoke(this, EventArgs.Empty); return false; }
+        public void Disconnect() => DisconnectCalled?.Invoke(this, EventArgs.Empty);
         #endregion
 
         #region IDataSource ImplementedProperties and Methods

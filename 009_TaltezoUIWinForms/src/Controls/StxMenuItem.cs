@@ -7,13 +7,13 @@ using Taltezo.UI.Core.Interfaces;
 
 namespace Taltezo.UI.WinForms.Controls
 {
-    public class StxMenuItem : IDisposable, IStxMenuItem<Keys>
+    public class StxMenuItem : IDisposable, ICaldeviaMenuItem<Keys>
     {
         private bool _selected;
         private bool _enabled;
         private bool _visible;
 
-        public event StxMenuEventHandler<Keys> Clicked;
+        public event CaldeviaMenuEventHandler<Keys> Clicked;
 
         public StxMenuItem(string text)
         {
@@ -27,13 +27,13 @@ namespace Taltezo.UI.WinForms.Controls
             SetProperties(text, false, null, Keys.None);
             ChildMenu = childmenu;
         }
-        public StxMenuItem(string text, StxMenuEventHandler<Keys> eventhandler)
+        public StxMenuItem(string text, CaldeviaMenuEventHandler<Keys> eventhandler)
         {
             // Separator still holds its default here, so this item and the one built with a
             // shortcut never start as separators.
             SetProperties(text, Separator, eventhandler, Keys.None);
         }
-        public StxMenuItem(string text, StxMenuEventHandler<Keys> eventhandler, Keys shortcut)
+        public StxMenuItem(string text, CaldeviaMenuEventHandler<Keys> eventhandler, Keys shortcut)
         {
             SetProperties(text, Separator, eventhandler, shortcut);
         }
@@ -46,7 +46,7 @@ namespace Taltezo.UI.WinForms.Controls
         public bool Checked { get; set; }
         public object Tag { get; set; }
 
-        private void SetProperties(string text, bool separator, StxMenuEventHandler<Keys> eventhandler, Keys shortcut)
+        private void SetProperties(string text, bool separator, CaldeviaMenuEventHandler<Keys> eventhandler, Keys shortcut)
         {
             this.Text = text;
             this.Separator = separator;
@@ -77,7 +77,7 @@ namespace Taltezo.UI.WinForms.Controls
             // clicks without raising anything.
             if (this.Enabled && Clicked != null)
             {
-                Clicked(sender, new StxMenuEventArgs<Keys>(this, menu));
+                Clicked(sender, new CaldeviaMenuEventArgs<Keys>(this, menu));
             }
         }
 
@@ -100,7 +100,7 @@ namespace Taltezo.UI.WinForms.Controls
                 this.OnSelectedChanged(EventArgs.Empty);
             }
         }
-        public IStxMenu<Keys> ChildMenu { get; set; }
+        public ICaldeviaMenu<Keys> ChildMenu { get; set; }
         public bool Enabled
         {
             get

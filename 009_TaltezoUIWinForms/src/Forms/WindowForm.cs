@@ -63,7 +63,7 @@ namespace Taltezo.UI.WinForms.Forms
 			Log.Debug($"Handle is 0x{(uint)Handle:X8}");
 
 			InitializeComponent();
-			BackColor = CaldeviaColours.WindowBackground;
+			BackColor = StxColours.WindowBackground;
 			TopMost = topMost;
 			
 			ApplicationType = type;
@@ -334,7 +334,7 @@ namespace Taltezo.UI.WinForms.Forms
 			// mode.
 			if (m.Msg == 0x0401)
 			{
-				CaldeviaColours.SetColourMode(CaldeviaColours.WParamToColourMode((uint)m.WParam));
+				StxColours.SetColourMode(StxColours.WParamToColourMode((uint)m.WParam));
 				return;
 			}
 		}
@@ -406,10 +406,10 @@ namespace Taltezo.UI.WinForms.Forms
 
 		private void shpTitle_Paint(object sender, PaintEventArgs e)
 		{
-			using (var font = new Font(CaldeviaFonts.SmallFont, FontStyle.Bold))
+			using (var font = new Font(StxFonts.SmallFont, FontStyle.Bold))
 			{
 				TextRenderer.DrawText(e.Graphics, _appname, font, shpTitle.ClientRectangle,
-				CaldeviaColours.DarkDarkLine, TextFormatFlags.VerticalCenter);
+				StxColours.DarkDarkLine, TextFormatFlags.VerticalCenter);
 			}
 		}
 

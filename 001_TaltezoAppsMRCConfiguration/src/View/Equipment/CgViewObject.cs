@@ -14,7 +14,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
         {
         }
 
-        public override EquipmentType EquipmentType => EquipmentType.Cg;
+        public override EquipmentType EquipmentType => EquipmentType.CenterOfGravity;
 
         public override bool CanResize => false;
 

@@ -29,7 +29,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                     equipment = new CraneScreenObject(Cast<Crane>(viewObject));
                     break;
 
-                case EquipmentType.Cg:
+                case EquipmentType.CenterOfGravity:
                     equipment = new CgScreenObject(Cast<CgViewObject>(viewObject));
                     break;
 
@@ -57,7 +57,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                     equipment= new DgnssAntennaScreenObject(Cast<DgnssAntennaViewObject>(viewObject));
                     break;
 
-                case EquipmentType.Mru:
+                case EquipmentType.MRU:
                     equipment = new MRUScreenObject(Cast<MRUViewObject>(viewObject));
                     break;
 
@@ -65,7 +65,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                     equipment = new SeapathScreenObject(Cast<SeapathViewObject>(viewObject));
                     break;
 
-                case EquipmentType.NavigationReference:
+                case EquipmentType.NavigationReferencePoint:
                     equipment = new NavigationReferenceScreenObject(Cast<NavigationReferenceViewObject>(viewObject));
                     break;
 
@@ -80,7 +80,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                     equipment = new InterrogatorScreenObject(Cast<InterrogatorViewObject>(viewObject));
                     break;
 
-                case EquipmentType.Nmea:
+                case EquipmentType.NMEAString:
                     // A direct cast also throws InvalidCastException on a mismatch, but with the
                     // runtime's own message.
                     equipment = new NmeaScreenObject((NmeaViewObject)viewObject);

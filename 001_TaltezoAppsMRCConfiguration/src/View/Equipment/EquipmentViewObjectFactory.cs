@@ -136,7 +136,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                 case EquipmentType.Crane:
                     equipment = new Crane(location, id, name);
                     break;
-                case EquipmentType.Gravity:
+                case EquipmentType.CenterOfGravity:
                     equipment = new CgViewObject(location, id, name);
                     break;
                 case EquipmentType.MoonPool:
@@ -154,13 +154,13 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                 case EquipmentType.Seapath:
                     equipment = new SeapathViewObject(location, id, name);
                     break;
-                case EquipmentType.NavigationReference:
+                case EquipmentType.NavigationReferencePoint:
                     equipment = new NavigationReferenceViewObject(location, id, name);
                     break;
-                case EquipmentType.Gnss:
+                case EquipmentType.GnssAntenna:
                     equipment = new GnssAntennaViewObject(location, id, name);
                     break;
-                case EquipmentType.Dgnss:
+                case EquipmentType.DgnssAntenna:
                     equipment = new DgnssAntennaViewObject(location, id, name);
                     break;
                 case EquipmentType.Torch:
@@ -172,7 +172,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                 case EquipmentType.Interrogator:
                     equipment = new InterrogatorViewObject(location, id, name);
                     break;
-                case EquipmentType.Nmea:
+                case EquipmentType.NMEAString:
                     equipment = new NmeaViewObject(location, id, name);
                     break;
                 case EquipmentType.Proprietary:
@@ -238,7 +238,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                 case EquipmentType.Crane:
                     equipmentViewObject = new Crane(location, size, direction, id, name);
                     break;
-                case EquipmentType.Gravity:
+                case EquipmentType.CenterOfGravity:
                     equipmentViewObject = new CgViewObject(location, id, name);
                     break;
                 case EquipmentType.MoonPool:
@@ -256,13 +256,13 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                 case EquipmentType.Seapath:
                     equipmentViewObject = new SeapathViewObject(location, size, id, name, direction);
                     break;
-                case EquipmentType.NavigationReference:
+                case EquipmentType.NavigationReferencePoint:
                     equipmentViewObject = new NavigationReferenceViewObject(location, id, name);
                     break;
-                case EquipmentType.Gnss:
+                case EquipmentType.GnssAntenna:
                     equipmentViewObject = new GnssAntennaViewObject(location, size, id, name);
                     break;
-                case EquipmentType.Dgnss:
+                case EquipmentType.DgnssAntenna:
                     equipmentViewObject = new DgnssAntennaViewObject(location, size, id, name);
                     break;
                 case EquipmentType.Torch:
@@ -274,7 +274,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
                 case EquipmentType.Interrogator:
                     equipmentViewObject = new InterrogatorViewObject(location, size, direction, id, name);
                     break;
-                case EquipmentType.Nmea:
+                case EquipmentType.NMEAString:
                     equipmentViewObject = new NmeaViewObject(location, size, id, name);
                     break;
                 case EquipmentType.Proprietary:

@@ -36,7 +36,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
         public SecondaryGnssSensorLocationCalculationDelegate SecondaryGnssSensorLocationCalculation { get; set; }
         public SecondaryGnssSensorOffsetCalculationDelegate SecondaryGnssSensorOffsetCalculation { get; set; }
 
-        public override EquipmentType EquipmentType => EquipmentType.GNSS;
+        public override EquipmentType EquipmentType => EquipmentType.GnssAntenna;
 
         public override PointF3D Location
         {

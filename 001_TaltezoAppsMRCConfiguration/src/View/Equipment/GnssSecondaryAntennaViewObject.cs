@@ -59,7 +59,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
 
         public PointF3D PrimaryAntennaLocation => _primaryAntenna.Location;
 
-        public override EquipmentType EquipmentType => EquipmentType.GNSSSecondary;
+        public override EquipmentType EquipmentType => EquipmentType.GnssSecondaryAntenna;
 
         public override PointF3D Location
         {

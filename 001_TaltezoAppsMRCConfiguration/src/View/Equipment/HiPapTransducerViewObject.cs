@@ -16,7 +16,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
         {
         }
 
-        public override EquipmentType EquipmentType => EquipmentType.HiPAPHead;
+        public override EquipmentType EquipmentType => EquipmentType.HiPapTransducer;
 
         public override bool CanRotate => false;
 

@@ -10,7 +10,7 @@ using Taltezo.Infrastructure.Conversion;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.UI.WinForms;
 using Taltezo.UI.WinForms.Drawing.Vessel;
-using Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
+using static Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
 
 using SolteTor.Ui.Drawing;
 using Taltezo.Apps.MRC.Configuration.View.Equipment;

@@ -64,7 +64,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         /// <summary>
         /// Controller should know about OperatingSystem for system.config processing.
         /// </summary>
-        public StxOperatingSystem OperatingSystem { protected get; set; }
+        public CaldeviaOperatingSystem OperatingSystem { protected get; set; }
 
         public bool ValidNetworkInterfaceMapper { get; set; }
 

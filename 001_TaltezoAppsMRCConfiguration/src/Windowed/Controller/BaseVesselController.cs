@@ -18,7 +18,7 @@ using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.Geometry.Enums;
 using Taltezo.UI.Core.AppInfo;
 using Taltezo.UI.WinForms.Drawing.Vessel;
-using Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
+using static Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 {
@@ -720,7 +720,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 
             // The CG is drawn as a CG type named "CG", whatever the stored type and name.
             IEquipmentViewObject viewObject = EquipmentViewObjectFactory.Instance.CreateEquipment(
-            EquipmentType.CG, item.Id, "CG", userReferencedPosition, item.Size, item.Direction);
+            EquipmentType.CenterOfGravity, item.Id, "CG", userReferencedPosition, item.Size, item.Direction);
 
             equipmentLayer.AddItem(EquipmentScreenObjectFactory.CreateEquipment(viewObject, false));
         }

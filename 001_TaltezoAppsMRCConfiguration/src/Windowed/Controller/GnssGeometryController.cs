@@ -17,7 +17,6 @@ using Taltezo.CommonNG.Utils;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Conversion;
-using Taltezo.Infrastructure.Filesystem;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.Geometry.Enums;
 using Taltezo.UI.WinForms.Drawing.Vessel;
@@ -75,7 +74,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 			// point system the model uses.
 			PointF3D location = PointToVesselReferencePointSystem(e.Item.Location);
 
-			if(eqObject.EquipmentType == EquipmentType.Gnss)
+			if(eqObject.EquipmentType == EquipmentType.GnssAntenna)
 			{
 				if(validModification)
 				{
@@ -220,7 +219,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 					return false;
 				}
 			}
-			else if(equipment.EquipmentType == EquipmentType.Gnss)
+			else if(equipment.EquipmentType == EquipmentType.GnssAntenna)
 			{
 				if(!ValidateSensorPosition(equipment, out errorMessage, out validEquipment))
 				{
@@ -430,7 +429,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 			base.PopulateView();
 
 			// Only the primary antenna is added here, with zero offsets.
-			if(DataModel.GnssAntenna.EquipmentType == EquipmentType.Gnss)
+			if(DataModel.GnssAntenna.EquipmentType == EquipmentType.GnssAntenna)
 			{
 				GnssAntennaModelObject modelObject = DataModel.GnssAntenna;
 				PointF3D location = PointToUserReferencePointSystem(modelObject.Location);
@@ -519,7 +518,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 		protected override bool FilterEquipmentItem(EquipmentType type)
 		{
 			// Geometry -> Equipment can't contain anything
-			if(type == EquipmentType.Gnss || type == EquipmentType.GnssSecondaryAntenna)
+			if(type == EquipmentType.GnssAntenna || type == EquipmentType.GnssSecondaryAntenna)
 			{
 				return true;
 			}

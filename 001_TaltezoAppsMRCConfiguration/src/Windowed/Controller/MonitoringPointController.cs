@@ -141,7 +141,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
       var cg = DataModel.CG;
       var pos = PointToUserReferencePointSystem(cg.Location);
 
-      var cgObject = EquipmentViewObjectFactory.Instance.CreateEquipment(EquipmentType.CG, cg.Id, cg.Name, pos, cg.Size, cg.Direction);
+      var cgObject = EquipmentViewObjectFactory.Instance.CreateEquipment(EquipmentType.CenterOfGravity, cg.Id, cg.Name, pos, cg.Size, cg.Direction);
       equipmentLayer.AddItem(EquipmentScreenObjectFactory.CreateEquipment(cgObject, false));
     }
 

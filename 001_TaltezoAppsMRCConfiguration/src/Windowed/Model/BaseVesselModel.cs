@@ -115,7 +115,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
 
         public bool LoadCG(IStorageContainer storageContainer, IReferencePointTranslator translator) {
             // Each call replaces CG with a new object named after the container.
-            CG = new ReferencePointModelObject("CG", storageContainer.Identifier, EquipmentType.Cog);
+            CG = new ReferencePointModelObject("CG", storageContainer.Identifier, EquipmentType.CenterOfGravity);
             return CG.Load(storageContainer, translator);
         }
 
@@ -266,7 +266,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
             // An existing MRUModel, including one set by a subclass, is reused and reloaded rather
             // than replaced.
             if (MRUModel == null)
-                MRUModel = new MRUModelObject(storageContainer.Identifier, AngleUnit.Degree, false);
+                MRUModel = new MRUModelObject(storageContainer.Identifier, AngleUnit.Degrees, false);
             return MRUModel.Load(storageContainer, translator);
         }
 

@@ -12,10 +12,9 @@ using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.Vessel;
 using Taltezo.UI.Core.AppInfo;
-using Taltezo.UI.WinForms.App;
 using Taltezo.UI.WinForms.Controls;
 using Taltezo.UI.WinForms.Drawing.Vessel;
-using Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
+using static Taltezo.UI.WinForms.Drawing.Vessel.ConfigurationDelegates;
 using Taltezo.UI.WinForms.Forms;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.View
@@ -875,7 +874,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View
             StxMessageBox.Show(
                 $"There was a problem loading the vessel shape ({message}). Switching to default.",
                 "Problem loading vessel",
-                MessageButtons.OK,
+                MessageButtons.Ok,
                 MessageIcons.Error);
         }
 
@@ -1142,7 +1141,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View
 
         protected virtual void OnAddHiPapClick(object sender, EventArgs e)
         {
-            vesselShapeView.ActivateAddEquipment(EquipmentType.HiPAPTransponder);
+            vesselShapeView.ActivateAddEquipment(EquipmentType.HiPapTransducer);
         }
 
         protected virtual void OnAddInterrogatorClick(object sender, EventArgs e)

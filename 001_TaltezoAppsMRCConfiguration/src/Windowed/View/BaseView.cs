@@ -18,7 +18,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View {
     /// <remarks>
     /// The base view contains an event for changed data.
     /// </remarks>
-    public class BaseView : CaldeviaUserControl, ISubView {
+    public class BaseView : StxUserControl, ISubView {
         /// <summary>
         /// Parameterless constructor, as the Windows Forms designer needs one; it uses the MRC
         /// product.
@@ -44,7 +44,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View {
             // true if the control and all its child controls are displayed; otherwise, false. "
             Visible = false;
 
-            CaldeviaColours.SystemColoursChanged += OnSystemColoursChanged;
+            StxColours.SystemColoursChanged += OnSystemColoursChanged;
         }
 
         /// <summary>

@@ -11,7 +11,6 @@ using Taltezo.Apps.MRC.Configuration.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.View.MonitoringPoint;
 using Taltezo.Apps.MRC.Configuration.View.Screen;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls;
-using Taltezo.Infrastructure.App;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.i18n;
 using Taltezo.UI.Core.AppInfo;

@@ -21,7 +21,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
         private readonly Dictionary<int, GnssSecondaryAntennaModelObject> _secondaryAntennas;
         
         public GnssAntennaModelObject(string contextName)
-            : this(contextName, EquipmentType.Gps1)
+            : this(contextName, EquipmentType.GnssAntenna)
         {
         }
 

@@ -26,7 +26,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
 
         /// <summary>Constructor</summary>
         public GnssSecondaryAntennaModelObject(GnssAntennaModelObject primaryAntenna, string contextName)
-            : base(contextName, EquipmentType.GNSS_Antenna, IdentificationFactory.Instance)
+            : base(contextName, EquipmentType.GnssSecondaryAntenna, IdentificationFactory.Instance)
         {
             _primaryAntenna = primaryAntenna;
         }
@@ -100,7 +100,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
             bool bResult;
             hdgOffsetDeg = geometryCfg.GetFloat("HeadingOffset", 0, out bResult);
             result &= bResult;
-            HeadingOffset = Convert.ToSingle(CaldeviaMath.DegToRad(hdgOffsetDeg));
+            HeadingOffset = Convert.ToSingle(StxMath.DegToRad(hdgOffsetDeg));
             HeightDifference = geometryCfg.GetFloat("HeightDiff", 0, out bResult);
             result &= bResult;
 
@@ -125,7 +125,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
             bool result = true;
 
             // Stored in degrees with three decimals, e.g. 0.5 rad becomes "28.648".
-            float hdgDeg = Convert.ToSingle(CaldeviaMath.RadToDeg(this.HeadingOffset));
+            float hdgDeg = Convert.ToSingle(StxMath.RadToDeg(this.HeadingOffset));
 
             // Only changed values are written, so unchanged keys are left as they are in storage.
             if (ValueComparison.ValueHasChanged(BaselineLength, cont, "Baseline"))

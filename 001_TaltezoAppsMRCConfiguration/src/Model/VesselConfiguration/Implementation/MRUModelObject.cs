@@ -42,7 +42,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
         }
 
         public MRUModelObject(string contextName, AngleUnit unit, bool excludeMountingAngles = false)
-            : base(contextName, EquipmentType.IMU, IdentificationFactory.Instance)
+            : base(contextName, EquipmentType.MRU, IdentificationFactory.Instance)
         {
             CanChangeSize = false;
             _size = new SizeF3D(0.1f, 0.1f, 0.15f);

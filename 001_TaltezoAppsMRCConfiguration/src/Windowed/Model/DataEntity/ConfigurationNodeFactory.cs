@@ -22,7 +22,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
         {
         }
 
-        public ConfigurationNodeFactory(Config configuration, TaltezoProduct product = TaltezoProduct.None)
+        public ConfigurationNodeFactory(Config configuration, TaltezoProduct product = TaltezoProduct.Undefined)
         {
             _storageContainers = new Dictionary<string, ConfigurationStorageContainer>();
             _configuration = configuration;

@@ -280,7 +280,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
                             StxMessageBox.Show("Interface '" + container.Identifier +
                                                "' is configured to be used in Processing->Options, pressure sensor priority, but the interface has been disabled.\n\r\n\r" +
                                                "Make sure the configuration is updated accordingly.",
-                                "Pressure priority error", MessageButtons.OK, MessageIcons.Warning);
+                                "Pressure priority error", MessageButtons.Ok, MessageIcons.Warning);
 
                             noErrors = false;
                         }

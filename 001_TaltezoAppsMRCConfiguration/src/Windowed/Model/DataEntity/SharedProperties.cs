@@ -181,15 +181,15 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
             var result = string.Empty;
             switch (PortDirection)
             {
-                case PortDirection.In:
+                case PortDirection.Input:
                     result = "In";
                     break;
 
-                case PortDirection.Out:
+                case PortDirection.Output:
                     result = "Out";
                     break;
 
-                case PortDirection.InOut:
+                case PortDirection.InputOutput:
                     result = "In/Out";
                     break;
             }

@@ -100,14 +100,14 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
     private void _view_Cancelled(object sender, EventArgs e) {
       // Confirmation is asked only on page 1. Cancelling from any other page closes at once.
       if (_view.CurrentPage == 1) {
-        var res = CaldeviaMessageBox.Show("Do you want to cancel the wizard?", "Canceling wizard", MessageButtons.YesNo, MessageIcons.Warning);
+        var res = StxMessageBox.Show("Do you want to cancel the wizard?", "Canceling wizard", MessageButtons.YesNo, MessageIcons.Warning);
         if (res != DialogResult.Yes) {
           return;
         }
       }
 
       _view.NextButtonEnabled = true;
-      CaldeviaUserControl view = _view as CaldeviaUserControl;
+      StxUserControl view = _view as StxUserControl;
       if (view == null) { return; }
       _container.Controls.Remove(view);
       _view.Hide();
@@ -120,7 +120,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
     /// ever called.
     /// </summary>
     public void Run(Control container, AutomountResultDelegate resultDelegate, AutomountCancelDelegate cancelDelegate) {
-      CaldeviaUserControl view = _view as CaldeviaUserControl;
+      StxUserControl view = _view as StxUserControl;
       if (view == null) { return; }
       _container = container;
       view.Dock = DockStyle.Fill;

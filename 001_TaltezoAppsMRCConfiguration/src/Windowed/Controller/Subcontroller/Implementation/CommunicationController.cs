@@ -85,7 +85,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
             // Any answer other than Yes cancels the click and leaves the advanced setting as it
             // is. Only after confirmation is the port setup rebuilt, the same way as for an
             // invalid Ethernet interface.
-            if (CaldeviaMessageBox.Show("This setting has been performed in Advanced configuration. You will not be able to set it in Standard configuration. Are you sure you want to proceed?", "Changing advanced setting") != System.Windows.Forms.DialogResult.Yes)
+            if (StxMessageBox.Show("This setting has been performed in Advanced configuration. You will not be able to set it in Standard configuration. Are you sure you want to proceed?", "Changing advanced setting") != System.Windows.Forms.DialogResult.Yes)
             {
                 e.Cancel = true;
                 return;
@@ -264,7 +264,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
             }
             else
             {
-                if (CaldeviaMessageBox.Show(noneMessage, noneTitle) == System.Windows.Forms.DialogResult.Yes)
+                if (StxMessageBox.Show(noneMessage, noneTitle) == System.Windows.Forms.DialogResult.Yes)
                 {
                     cancel = false;
                     interfaceProperties.PortSetup.Value = _model.CreateValidPortSetup(InterfaceType.Undefined, interfaceProperties);

@@ -7,7 +7,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface;
 using Taltezo.Apps.MRC.Configuration.Windowed.View;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;
 using Taltezo.CommonNG.VesselModels.Models;
-using Taltezo.Infrastructure.ReleaseManagement;
 using Taltezo.UI.Core.AppInfo;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation

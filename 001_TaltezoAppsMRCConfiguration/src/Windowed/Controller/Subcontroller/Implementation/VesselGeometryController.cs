@@ -10,7 +10,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.Infrastructure.Geometry;
-using Taltezo.Infrastructure.ReleaseManagement;
 using Taltezo.Infrastructure.Vessel;
 using Taltezo.UI.WinForms.Drawing.Vessel;
 using Taltezo.UI.WinForms.Forms;

@@ -24,7 +24,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.DataEntity
         {
             get
             {
-                return PortDirection.Out;
+                return PortDirection.Output;
             }
         }
 

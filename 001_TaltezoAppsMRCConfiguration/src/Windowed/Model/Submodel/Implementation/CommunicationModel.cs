@@ -18,11 +18,9 @@ using Taltezo.Infrastructure.Utils;
 using Taltezo.Rpc.ICD;
 using Taltezo.Rpc.Network;
 using Taltezo.UI.Core.AppInfo;
-using StxUI.WinForms.Core.Util;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
 {
-    using Taltezo.CommonNG.NMEA0183.Util;
     using SolteTor.Helpers;
 
     public abstract class CommunicationModel : Interface.ICommunicationModel
@@ -53,12 +51,12 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
                                                                           SerialPortSetup.ElectricalInterfaceToString(ElectricalInterface.Unknown)
                                                                       }, 
                                                                       {
-                                                                          ElectricalInterface.Rs232, 
-                                                                          SerialPortSetup.ElectricalInterfaceToString(ElectricalInterface.Rs232)
+                                                                          ElectricalInterface.RS232, 
+                                                                          SerialPortSetup.ElectricalInterfaceToString(ElectricalInterface.RS232)
                                                                       }, 
                                                                       {
-                                                                          ElectricalInterface.Rs422, 
-                                                                          SerialPortSetup.ElectricalInterfaceToString(ElectricalInterface.Rs422)
+                                                                          ElectricalInterface.RS422, 
+                                                                          SerialPortSetup.ElectricalInterfaceToString(ElectricalInterface.RS422)
                                                                       },
                                                                       {
                                                                           ElectricalInterface.Rs485,
@@ -454,7 +452,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             SerialPortSetup.EParity parity = SerialPortSetup.EParity.None;
             byte dataBits = 8;
             byte stopBits = 1;
-            ElectricalInterface electricalInterface = ElectricalInterface.Rs232;
+            ElectricalInterface electricalInterface = ElectricalInterface.RS232;
 
             if (properties.PortSetup.Value is SerialPortSetup port)
             {
@@ -961,7 +959,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
                 case UdpPortSetup.EUdpType.Unicast:
                 case UdpPortSetup.EUdpType.PuTtPortComplex:
                 case UdpPortSetup.EUdpType.Anchor: return PortDirection.InputOutput;
-                default: return PortDirection.Unconfigured;
+                default: return PortDirection.Undefined;
             }
         }
 

@@ -3,7 +3,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.Model.Utility;
 using Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementation;
 using Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Interface;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface;
-using Taltezo.CommonNG.VesselModels.Extensions;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Sensors.MRUV;
 using Taltezo.Infrastructure.Geometry;
@@ -13,14 +12,14 @@ using Taltezo.UI.Core.AppInfo;
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
 {
     /// <summary>
-    /// Mounting geometry of the motion sensor. It is always built for the SPP product, whatever the
+    /// Mounting geometry of the motion sensor. It is always built for the MRU product, whatever the
     /// caller uses.
     /// </summary>
     public class MRUGeometryModel : BaseVesselModel,
         IMRUGeometryModel
     {
         public MRUGeometryModel(IMUType imuType, IMUVariant imuVariant = IMUVariant.Default )
-            :base(TaltezoProduct.SPP)
+            :base(TaltezoProduct.MRU)
         {
             SensorType = imuType;
             SensorVariant = imuVariant;
@@ -52,7 +51,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             // loaded from the parent and takes the parent's identifier.
             var mruContainer = geomContainer.Parent;
 
-            var mruModelObject = new MRUModelObject(mruContainer.Identifier, AngleUnit.DEG) { SensorType = SensorType, SensorVariant = SensorVariant };
+            var mruModelObject = new MRUModelObject(mruContainer.Identifier, AngleUnit.Degrees) { SensorType = SensorType, SensorVariant = SensorVariant };
 
             return LoadSensor(mruModelObject, mruContainer, translator);
         }

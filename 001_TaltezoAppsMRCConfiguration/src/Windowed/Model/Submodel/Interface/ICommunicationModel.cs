@@ -6,7 +6,7 @@ using Taltezo.Apps.MRC.Configuration.Windowed.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview;
 using Taltezo.CommonNG.PortSetup;
 using Taltezo.CommonNG.PortSetup.Enums;
-using Taltezo.CommonNG.PortSetup.SerialPortSetup;
+using static Taltezo.CommonNG.PortSetup.SerialPortSetup;
 using Taltezo.Infrastructure;
 using Taltezo.Sensors.MRUV;
 using Taltezo.UI.Core.AppInfo;

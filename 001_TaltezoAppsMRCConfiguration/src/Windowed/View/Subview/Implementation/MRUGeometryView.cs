@@ -308,7 +308,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
 
                 // Only the first three space-separated parts are used. With AnglePrecision 3 the
                 // format is "0.000", so a roll of 1.5 becomes "1.500".
-                string[] angles = value.ToString("0." + new string('0', AnglePrecision), AngleUnit.Degree).Split(
+                string[] angles = value.ToString("0." + new string('0', AnglePrecision), AngleUnit.Degrees).Split(
                     " ".ToCharArray());
 
                 mountAngRoll.Text = angles[0];

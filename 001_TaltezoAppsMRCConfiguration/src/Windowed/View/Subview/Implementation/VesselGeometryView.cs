@@ -21,9 +21,7 @@ using Taltezo.Apps.MRC.Configuration.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;
 using Taltezo.CommonNG.VesselModels.Models;
-using Taltezo.Infrastructure.Vessel.Configuration;
 using Taltezo.UI.Core.Commands;
-using Taltezo.UI.WinForms.Commands;
 using Taltezo.UI.WinForms.Drawing.Vessel.Point;
 using Taltezo.UI.WinForms.Drawing.Vessel.Point.Relative;
 using SolteTor.Ui.Vectors;
@@ -323,7 +321,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation {
                     StxMessageBox.Show(
                         string.Format(ENFormat.FrameworkCulture, "Vessel definition in file \"{0}\" has incorrect format.",
                             Path.GetFileName(openImageDialog.FileName)),
-                        "Wrong vessel file format", MessageButtons.OK, MessageIcons.Warning);
+                        "Wrong vessel file format", MessageButtons.Ok, MessageIcons.Warning);
                     ResetShapeUsage();
                 }
             }

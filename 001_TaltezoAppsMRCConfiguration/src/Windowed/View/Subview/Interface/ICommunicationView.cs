@@ -1,6 +1,6 @@
 using Taltezo.CommonNG.PortSetup;
 using Taltezo.CommonNG.PortSetup.Enums;
-using Taltezo.CommonNG.PortSetup.SerialPortSetup;
+using static Taltezo.CommonNG.PortSetup.SerialPortSetup;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.EventArgument;
 using System;

@@ -1,0 +1,7 @@
+namespace Taltezo.Apps.MRC.MRCLibrary.Connection
+{
+    public enum ConfigurationMedium
+    {
+        Mru
+    }
+}

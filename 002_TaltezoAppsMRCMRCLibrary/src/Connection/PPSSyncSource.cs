@@ -1,0 +1,9 @@
+namespace Taltezo.Apps.MRC.MRCLibrary.Connection
+{
+    public enum PPSSyncSource
+    {
+        Unknown,
+        Hardware,
+        NMEASimulated
+    }
+}

@@ -1,0 +1,8 @@
+namespace Taltezo.Apps.MRC.MRCLibrary.Model
+{
+    public enum OperationMode
+    {
+        Unknown,
+        Navigation
+    }
+}

@@ -1,0 +1,39 @@
+namespace Taltezo.CommonNG.GeoLib.Enums
+{
+    public enum DatumShiftType
+    {
+        NoShift,
+        WGS84_TO_NAD27,
+        NAD27_TO_WGS84,
+        WGS84_TO_ED50,
+        ED50_TO_WGS84,
+        WGS84_TO_ED87,
+        ED87_TO_WGS84,
+        WGS84_TO_MINNA,
+        MINNA_TO_WGS84,
+        WGS84_TO_ARATU_BAHIA,
+        ARATU_BAHIA_TO_WGS84,
+        WGS84_TO_ARATU_CAMPOS,
+        ARATU_CAMPOS_TO_WGS84,
+        WGS84_TO_ARATU_ES,
+        ARATU_ES_TO_WGS84,
+        WGS84_TO_ARATU_SANTOS,
+        ARATU_SANTOS_TO_WGS84,
+        WGS84_TO_SIRGAS2000,
+        SIRGAS2000_TO_WGS84,
+        WGS84_TO_CAMACUPA,
+        CAMACUPA_TO_WGS84,
+        USERDEF1_TO_WGS84,
+        USERDEF2_TO_WGS84,
+        USERDEF3_TO_WGS84,
+        USERDEF4_TO_WGS84,
+        USERDEF5_TO_WGS84,
+        WGS84_TO_USERDEF1,
+        WGS84_TO_USERDEF2,
+        WGS84_TO_USERDEF3,
+        WGS84_TO_USERDEF4,
+        WGS84_TO_USERDEF5,
+        ED50_TO_ED87,
+        ED87_TO_ED50
+    }
+}

@@ -1,0 +1,10 @@
+namespace Taltezo.CommonNG.GeoLib
+{
+    public class NoShift : DatumShift
+    {
+        public override Geog Transform(Geog g)
+        {
+            return g;
+        }
+    }
+}

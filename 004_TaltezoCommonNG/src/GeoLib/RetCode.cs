@@ -1,0 +1,9 @@
+namespace Taltezo.CommonNG.GeoLib
+{
+    public enum RetCode
+    {
+        SUCCESS,
+        INVALID_ARGUMENT,
+        NOT_DEFINED
+    }
+}

@@ -1,0 +1,10 @@
+namespace Taltezo.CommonNG.GeoLib
+{
+    public class WGS84ToAratuCampos : DatumShift
+    {
+        public override Geog Transform(Geog g)
+        {
+            return Geocalc.Transform(g, EllipsoidFactory.Wgs1984, EllipsoidFactory.International1924, DatumShiftParameters.AratuCamposToWgs84, true);
+        }
+    }
+}

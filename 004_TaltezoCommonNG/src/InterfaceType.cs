@@ -1,0 +1,9 @@
+namespace Taltezo.CommonNG
+{
+    public enum InterfaceType
+    {
+        Ethernet,
+        Serial,
+        Analog
+    }
+}

@@ -1,0 +1,8 @@
+namespace Taltezo.CommonNG.NMEA0183.MWV
+{
+    public enum Reference
+    {
+        Relative,
+        True
+    }
+}

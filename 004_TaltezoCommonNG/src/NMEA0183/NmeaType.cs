@@ -1,0 +1,36 @@
+namespace Taltezo.CommonNG.NMEA0183
+{
+    public enum NmeaType
+    {
+        Unknown,
+        Aam,
+        Apb,
+        Bwc,
+        Gga,
+        Gsa,
+        Rmb,
+        Rmc,
+        Rot,
+        Vtg,
+        Wcv,
+        Wnc,
+        Rma,
+        Xte,
+        Rpc,
+        Rbv,
+        Rha,
+        Pkonf,
+        Pkonx,
+        Pkons,
+        Pkonl,
+        Pkonv,
+        Pkont,
+        Pkonp,
+        Konfmsg,
+        Konv,
+        Hdg,
+        Pkon,
+        Pkond,
+        Eta
+    }
+}

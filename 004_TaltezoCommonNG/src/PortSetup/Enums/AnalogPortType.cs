@@ -1,0 +1,10 @@
+namespace Taltezo.CommonNG.PortSetup.Enums
+{
+    public enum AnalogPortType
+    {
+        Function,
+        MinMax,
+        Industrial,
+        PWL
+    }
+}

@@ -1,0 +1,11 @@
+namespace Taltezo.CommonNG.PortSetup.Enums
+{
+    public enum AnalogValueType
+    {
+        Unknown,
+        Voltage,
+        Current,
+        Angle,
+        Rpm
+    }
+}

@@ -1,0 +1,8 @@
+namespace Taltezo.CommonNG.PortSetup.Enums
+{
+    public enum PortKeyFormat
+    {
+        Simple,
+        Info
+    }
+}

@@ -1,0 +1,6 @@
+namespace Taltezo.CommonNG.PortSetup
+{
+    public abstract class PortKey
+    {
+    }
+}

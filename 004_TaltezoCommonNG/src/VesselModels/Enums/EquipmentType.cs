@@ -1,0 +1,41 @@
+namespace Taltezo.CommonNG.VesselModels.Enums
+{
+    public enum EquipmentType
+    {
+        Invalid,
+        Aar,
+        Aframe,
+        AidedTransform,
+        Antenna,
+        CenterOfGravity,
+        Compass,
+        Crane,
+        DgnssAntenna,
+        Frame,
+        GnssAntenna,
+        GnssSecondaryAntenna,
+        HeavingMotionSensor,
+        Helideck,
+        HiPapTransducer,
+        IntegratedNavigationIndex,
+        Interrogator,
+        MagneticHeadingSensor,
+        MoonPool,
+        MotionCorrection,
+        MotionSensor,
+        MRU,
+        MRU_HYDRINS,
+        MRU_Seapath,
+        NavigationReferencePoint,
+        NMEAString,
+        Proprietary,
+        Radar,
+        RadarTransceiver,
+        RateOfTurnSensor,
+        ReferencePoint,
+        Seapath,
+        Thruster,
+        Torch,
+        WindSensor
+    }
+}

@@ -1,0 +1,8 @@
+namespace Taltezo.CommonNG.VesselModels.Enums
+{
+    public enum ShapeFormat
+    {
+        BasicShape,
+        CustomShape
+    }
+}

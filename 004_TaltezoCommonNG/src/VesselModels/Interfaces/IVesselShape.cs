@@ -1,0 +1,9 @@
+namespace Taltezo.CommonNG.VesselModels.Interfaces
+{
+    public interface IVesselShape
+    {
+        ITargetId TargetId { get; }
+
+        ushort CheckSum { get; }
+    }
+}

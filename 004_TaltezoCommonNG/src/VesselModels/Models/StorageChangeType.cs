@@ -1,0 +1,10 @@
+namespace Taltezo.CommonNG.VesselModels.Models
+{
+    public enum StorageChangeType
+    {
+        Added,
+        Changed,
+        ToBeDeleted,
+        NotFetched
+    }
+}

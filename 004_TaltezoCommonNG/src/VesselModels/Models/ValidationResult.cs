@@ -1,0 +1,10 @@
+namespace Taltezo.CommonNG.VesselModels.Models
+{
+    public enum ValidationResult
+    {
+        OK,
+        BelowMinimumValue,
+        AboveMaximumValue,
+        InvalidValue
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Taltezo.CommonNG.VesselModels.Models
+{
+    public class VesselShapeOpacityChangedEventArgs : EventArgs
+    {
+    }
+}

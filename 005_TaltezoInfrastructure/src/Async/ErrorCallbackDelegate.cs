@@ -1,0 +1,6 @@
+using System;
+
+namespace Taltezo.Infrastructure.Async
+{
+    public delegate void ErrorCallbackDelegate(Exception exception);
+}

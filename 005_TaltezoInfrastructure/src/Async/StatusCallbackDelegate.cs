@@ -1,0 +1,4 @@
+namespace Taltezo.Infrastructure.Async
+{
+    public delegate object StatusCallbackDelegate(object state);
+}

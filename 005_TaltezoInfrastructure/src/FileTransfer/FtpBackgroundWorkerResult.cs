@@ -1,0 +1,10 @@
+namespace Taltezo.Infrastructure.FileTransfer
+{
+    public enum FtpBackgroundWorkerResult
+    {
+        Success,
+        QueryResultNotFound,
+        UnknownError,
+        FileTransferFailed
+    }
+}

@@ -1,0 +1,4 @@
+namespace Taltezo.Infrastructure.FileTransfer
+{
+    public delegate void ReportProgress(string text, long size, int percent);
+}

@@ -1,0 +1,10 @@
+namespace Taltezo.Infrastructure.Geometry.Enums
+{
+    public enum AxisOrientation
+    {
+        Forward,
+        Portside,
+        Upwards,
+        Down
+    }
+}

@@ -1,0 +1,6 @@
+namespace Taltezo.Infrastructure.Time
+{
+    public interface ITimeManager
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Taltezo.Infrastructure.Utils
+{
+    public enum FtpUserType
+    {
+        Unknown,
+        Root,
+        Support,
+        Navigator
+    }
+}

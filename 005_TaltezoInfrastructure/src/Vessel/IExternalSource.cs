@@ -1,0 +1,13 @@
+using System.IO;
+
+namespace Taltezo.Infrastructure.Vessel
+{
+    public interface IExternalSource
+    {
+        Stream Stream { get; }
+
+        bool Binary { get; }
+
+        bool Serialize(Stream stream);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Taltezo.Infrastructure.i18n
+{
+    public enum AngleUnit
+    {
+        Degrees,
+        Radians
+    }
+}

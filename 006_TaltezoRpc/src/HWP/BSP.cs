@@ -1,0 +1,13 @@
+namespace HWP
+{
+    public static class BSP
+    {
+        public enum HWPFormFactor
+        {
+            Rack,
+            Pc
+        }
+
+        public static HWPFormFactor FormFactor => HWPFormFactor.Pc;
+    }
+}

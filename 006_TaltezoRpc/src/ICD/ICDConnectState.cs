@@ -1,0 +1,7 @@
+namespace Taltezo.Rpc.ICD
+{
+    public class ICDConnectState
+    {
+        public bool Connected { get; set; }
+    }
+}

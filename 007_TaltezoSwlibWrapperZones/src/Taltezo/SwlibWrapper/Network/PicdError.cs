@@ -1,0 +1,9 @@
+namespace Taltezo.SwlibWrapper.Network
+{
+    public enum PicdError
+    {
+        Success,
+        Communication,
+        UnknownError
+    }
+}

@@ -1,0 +1,10 @@
+namespace Taltezo.UI.Core.Interfaces
+{
+    /// <summary>
+    /// Connection state of a data source.
+    /// </summary>
+    public enum DataClientStatus
+    {
+        LostConnection
+    }
+}

@@ -1,0 +1,10 @@
+namespace Taltezo.UI.Core.Interfaces
+{
+    /// <summary>
+    /// How a time graph draws its values.
+    /// </summary>
+    public enum GraphTypes
+    {
+        LinePlot
+    }
+}

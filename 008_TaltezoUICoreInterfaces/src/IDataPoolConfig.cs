@@ -1,0 +1,6 @@
+namespace Taltezo.UI.Core.Interfaces
+{
+    public interface IDataPoolConfig
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace Taltezo.UI.Core.Dialog
+{
+    /// <summary>
+    /// The button that closed a dialog.
+    /// </summary>
+    public enum DialogResultState
+    {
+        Ok,
+        Cancel,
+        Yes,
+        No
+    }
+}

@@ -1,0 +1,6 @@
+namespace Taltezo.UI.Core.Dialog
+{
+    public interface IDialogViewModel
+    {
+    }
+}

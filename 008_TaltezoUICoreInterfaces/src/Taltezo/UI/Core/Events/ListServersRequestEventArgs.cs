@@ -1,0 +1,6 @@
+namespace Taltezo.UI.Core.Events
+{
+    public class ListServersRequestEventArgs : System.EventArgs
+    {
+    }
+}

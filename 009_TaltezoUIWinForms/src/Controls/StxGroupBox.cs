@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+
+using SolteTor.Ui.Drawing;
+
+namespace Taltezo.UI.WinForms.Controls
+{
+    public class StxGroupBox : GroupBox
+    {
+        private StxFontTypes _fontType = StxFontTypes.Normal;
+
+        public StxFontTypes FontType
+        {
+            get { return _fontType; }
+            set
+            {
+                _fontType = value;
+                Font = StxFonts.GetFont(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Taltezo.UI.WinForms.Controls
+{
+    public class StxUserControl : UserControl
+    {
+    }
+}

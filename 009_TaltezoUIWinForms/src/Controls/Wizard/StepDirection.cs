@@ -1,0 +1,8 @@
+namespace Taltezo.UI.WinForms.Controls.Wizard
+{
+    public enum StepDirection
+    {
+        Next,
+        Previous
+    }
+}

@@ -1,0 +1,6 @@
+namespace Taltezo.UI.WinForms.Drawing.Vessel
+{
+    public interface ISensorScreenObject : IConfigurationScreenObject
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Taltezo.UI.WinForms.Forms
+{
+    public enum MessageIcons
+    {
+        Error,
+        Warning,
+        Question
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the EnterpriseDT edtFTPnet/PRO library (not served by NuGet): only the members the MRC code calls.
+using System;
+
+namespace EnterpriseDT.Net.Ftp
+{
+    public class BytesTransferredEventArgs : EventArgs
+    {
+        public BytesTransferredEventArgs(string remoteFile, long byteCount)
+        {
+            RemoteFile = remoteFile;
+            ByteCount = byteCount;
+        }
+
+        public string RemoteFile { get; }
+
+        public long ByteCount { get; }
+    }
+}
