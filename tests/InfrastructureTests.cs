@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Threading;
 using Taltezo.Infrastructure.Async;
@@ -11,7 +12,8 @@ namespace Taltezo.Tests
 {
     public class InfrastructureTests
     {
-        private const string Unit = "127.0.0.1";
+        private static readonly string Unit = ConfigurationManager.OpenExeConfiguration(typeof(InfrastructureTests).Assembly.Location)
+            .AppSettings.Settings["unit.address"].Value;
 
         [Fact]
         public void AsyncWorkerRunsJobsOneAtATimeAndReportsErrors()

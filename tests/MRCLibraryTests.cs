@@ -46,12 +46,43 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void SecureConnectFallsBackToFtpWithoutSftp()
+        public void UnitConfigurationDownloadsAndParses()
         {
+            var ftp = FTPUtilities.ConnectToServer("127.0.0.1", "support", "baf", out var message);
+            try
+            {
+                var transfer = new MruFtpFileTransfer(ftp);
+                var stream = transfer.GetFile(transfer.ConfigurationFileName, "Receiving", true, out message);
+                var parser = new MRUConfigParser(IMUType.MRUV_5, IMUVariant.Normal).ParseMruConfiguration(stream);
+                Assert.Equal("T0200", parser.MagicNumber);
+                Assert.False(parser.IsMgcFile);
+                Assert.Null(transfer.GetFile("missing.cfg", "Receiving", true, out message));
+                Assert.NotEmpty(message);
+            }
+            finally
+            {
+                ftp.Close();
+            }
+        }
+
+        [Fact]
+        public void SftpPutGetDeleteOnTheUnit()
+        {
+            FTPUtilities.PrepareEdtLogging();
             var ftp = FTPUtilities.ConnectToServer("127.0.0.1", "support", "baf", EnterpriseDT.Net.Ftp.FileTransferProtocol.SFTP, out var message);
-            Assert.True(ftp is FtpConnection, message);
-            Assert.True(ftp.IsConnected);
-            ftp.Close();
+            Assert.True(ftp is SecureFtpConnection, message);
+            try
+            {
+                var bytes = Encoding.ASCII.GetBytes("MRC library SFTP test file");
+                ftp.UploadByteArray(bytes, "mrclib-sftp.txt");
+                Assert.Equal(bytes, ftp.DownloadByteArray("mrclib-sftp.txt"));
+                Assert.True(ftp.DeleteFile("mrclib-sftp.txt"));
+                Assert.Equal("known_hosts", Path.GetFileName(((SecureFtpConnection)ftp).KnownHostsPath));
+            }
+            finally
+            {
+                ftp.Close();
+            }
         }
 
         [Fact]
@@ -150,14 +181,16 @@ namespace Taltezo.Tests
             var log = new List<string>();
             var received = new List<byte[]>();
             using (MrcPubSub.LogData.Subscribe(d => { lock (log) log.Add(d.Message); }))
-            using (var sender = new UdpClient(new IPEndPoint(IPAddress.Loopback, 47551)))
+            using (var sender = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
-                var receiver = new UdpReceiver("test", IPAddress.Loopback, 47552, 47551);
+                var port = FreeUdpPort();
+                var receiver = new UdpReceiver("test", IPAddress.Loopback, port, ((IPEndPoint)sender.Client.LocalEndPoint).Port);
                 receiver.DataReceivedEvent += (s, e) => { lock (received) received.Add(e.Data); };
                 Assert.True(receiver.Start());
+                Thread.Sleep(700);
                 for (var i = 0; i < 10; i++)
                 {
-                    sender.Send(new byte[] { 1, 2, (byte)i }, 3, new IPEndPoint(IPAddress.Loopback, 47552));
+                    sender.Send(new byte[] { 1, 2, (byte)i }, 3, new IPEndPoint(IPAddress.Loopback, port));
                     Thread.Sleep(50);
                 }
 
@@ -240,6 +273,14 @@ namespace Taltezo.Tests
             var lines = Encoding.ASCII.GetString(output.ToArray()).Split('\n');
             Assert.Equal("HEAVEPERIOD    12.3 \t# Heave filter period [s]", lines[2]);
             Assert.Equal(text.Split('\n').Where((l, i) => i != 2), lines.Where((l, i) => i != 2));
+        }
+
+        private static ushort FreeUdpPort()
+        {
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                return (ushort)((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            }
         }
 
         private static StreamReader Reader(string text)

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text;
 using Taltezo.Sensors.MRUV;
+using Taltezo.SwlibWrapper.Zones;
 using Xunit;
 
 namespace Taltezo.Tests
@@ -45,6 +46,34 @@ namespace Taltezo.Tests
             var desc = new MRUVDecoder.MRUVDialogDesc(6);
             desc.AddChannel(63, MRUVDataType.Ffloat);
             Assert.Equal(MRUVDecoder.MruDecodingError.UnexpectedToken, Decode(MRUVOutputProtocol.BIN26, Telegram, desc, out _));
+        }
+
+        [Fact]
+        public void ZoneWrapperWritesAndReadsBack()
+        {
+            using (var zone = new ZoneWrapper())
+            using (var copy = new ZoneWrapper())
+            {
+                zone.Initialize();
+                zone.SetMmsi(257123456);
+                zone.SetName("No go");
+                zone.SetShape(ZoneWrapper.ZoneShapeCircleValue);
+                zone.SetOrigo(60.39, 5.32, 0);
+                zone.SetCircleRadius(250f);
+                var buffer = new byte[512];
+                Assert.Equal(0, zone.Write(buffer, true, out _));
+                Assert.Equal(0, copy.Initialize(buffer));
+                Assert.Equal(257123456, copy.GetMmsi());
+                Assert.Equal("No go", copy.GetName());
+                Assert.Equal(ZoneWrapper.ZoneShapeCircleValue, copy.GetShape());
+                copy.GetOrigo(out var lat, out _, out _);
+                Assert.Equal(60.39, lat);
+                Assert.Equal(250f, copy.GetCircleRadius());
+                Assert.Equal(1, copy.GetRevision());
+                Assert.Equal(zone.GetCrc(), copy.GetCrc());
+                copy.SetName("Stand-by");
+                Assert.NotEqual(zone.GetCrc(), copy.GetCrc());
+            }
         }
     }
 }

@@ -10,6 +10,8 @@ namespace Taltezo.Sensors.MRUV
         [Description("Normal")] Normal = 0,
         [Description("OEM")] Oem,
         [Description("Compass")] Compass,
-        [Description("SB50")] Sb50
+        [Description("SB50")] Sb50,
+        [Description("Pseudo standard")] PseudoStandard,
+        [Description("Pseudo MGC")] PseudoMgc
     }
 }

@@ -11,6 +11,8 @@ namespace Taltezo.Sensors.MRUV
         [Description("MRU 5th generation")] Mru,
         [Description("Seapath")] Seapath,
         [Description("NMEA based sensor")] Nmea,
-        [Description("Analogue sensor")] Analogue
+        [Description("Analogue sensor")] Analogue,
+        [Description("MOWS")] Mows,
+        [Description("BS221")] Bs221
     }
 }

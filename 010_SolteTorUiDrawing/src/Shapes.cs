@@ -438,6 +438,12 @@ namespace SolteTor.Ui.Drawing
                 // Unknown is written as "Point", so it reads back as Point rather than Unknown.
                 case SymbolShape.Unknown:
                     return "Point";
+                case SymbolShape.ArrowSymbol:
+                case SymbolShape.CircleSymbol:
+                case SymbolShape.DiamondSymbol:
+                case SymbolShape.TriangleSymbol:
+                case SymbolShape.Rectangle:
+                    return shape.ToString();
                 default:
                     // Any value outside the listed members throws.
                     throw new ArgumentOutOfRangeException("shape",

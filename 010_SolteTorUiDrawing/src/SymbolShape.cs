@@ -31,6 +31,16 @@ namespace SolteTor.Ui.Drawing {
         /// <summary>Transponder</summary>
         [Description("Transponder")]    Transponder = 11,
         /// <summary>Custom</summary>
-        [Description("Custom")]         Custom = 12
+        [Description("Custom")]         Custom = 12,
+        /// <summary>Arrow</summary>
+        [Description("Arrow")]          ArrowSymbol = 13,
+        /// <summary>Circle</summary>
+        [Description("Circle")]         CircleSymbol = 14,
+        /// <summary>Diamond</summary>
+        [Description("Diamond")]        DiamondSymbol = 15,
+        /// <summary>Triangle</summary>
+        [Description("Triangle")]       TriangleSymbol = 16,
+        /// <summary>Rectangle</summary>
+        [Description("Rectangle")]      Rectangle = 17
     }
 }

@@ -33,3 +33,13 @@ if ! listening 21; then
 fi
 start_service ftp 21 /usr/bin/python3 ftp_server.py "$UNIT_RUN/files" 21 || exit 1
 start_service appcontrol 30999 /usr/bin/python3 appcontrol.py 30999 || exit 1
+
+# SFTP (Debian's openssh-server): the user support (password baf) has the served folder as its home.
+if ! listening 22; then
+    id support >/dev/null 2>&1 || useradd -M -s /usr/sbin/nologin support || exit 1
+    usermod -d "$UNIT_RUN/files" support 2>/dev/null; echo support:baf | chpasswd || exit 1
+    [ -f "$UNIT_RUN/ssh_host_key" ] || ssh-keygen -q -t ed25519 -N '' -f "$UNIT_RUN/ssh_host_key" || exit 1
+    mkdir -p /run/sshd
+fi
+chown -R support "$UNIT_RUN/files"
+start_service sftp 22 /usr/sbin/sshd -D -e -f "$PWD/sshd_config" -h "$UNIT_RUN/ssh_host_key" || exit 1

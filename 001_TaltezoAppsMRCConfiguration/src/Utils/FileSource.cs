@@ -152,7 +152,7 @@ namespace Taltezo.Apps.MRC.Configuration.Utils
                 filePath = ReplaceExtension(filePath, useSvmExtension ? ".svm" : ".img");
             }
 
-            return filePath.Replace('/', '\\');
+            return filePath.Replace('/', Path.DirectorySeparatorChar);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.Common;
-using Taltezo.Apps.MRC.Configuration.Data;
 using Taltezo.UI.WinForms.Drawing.Vessel;
 
 namespace Taltezo.Apps.MRC.Configuration.View

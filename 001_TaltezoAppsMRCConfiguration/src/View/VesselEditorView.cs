@@ -26,7 +26,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
     /// Edits the vessel's items in two projections, side and top. Both views read the same item
     /// dictionary through this object, and their edit events are forwarded as this view's events.
     /// </summary>
-    public class VesselEditorView : BaseConfigurationView, IVesselEditorView
+    public class VesselEditorView : BaseConfigurationView, IVesselEditorView, IItemList<IConfigurationScreenObject>, IEnvironmentState<IConfigurationScreenObject>
     {
         /// <summary>
         /// These ratios are passed to ResizeView together with the shared bounds of both views.
@@ -345,7 +345,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             }
             else if (e.Item.ViewObject is IMonitoringPointViewObject monitoringPoint)
             {
-                var screenObject = MonitoringPointScreenObjectFactory.CreateMonitoringPoint(MonitoringPointViewObjectFactory.Instance.ConvertTemporaryToPermanent(monitoringPoint), isPermanent: true);
+                var screenObject = MonitoringPointScreenObjectFactory.CreateMonitoringPoint(MonitoringPointViewObjectFactory.Instance.ConvertTemporaryToPermanent(monitoringPoint), designMode: true);
                 screenObject.ConvertMetersToPixels = this.ConvertItemMetersToPixelsForwarder;
                 screenObject.ConvertPixelsToMeters = this.ConvertItemPixelsToMetersForwarder;
                 screenObject.DesignMode = true;
@@ -411,7 +411,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
                 this._vesselSideView.CursorLinesLabel = "Left click to define X- and Z-coordinate";
                 this._vesselTopView.CursorLinesLabel = "Left click to define X- and Y-coordinate";
                 IMonitoringPointViewObject interfaceEquipmentView = MonitoringPointViewObjectFactory.Instance.CreateTemporaryMonitoringPoint(type);
-                var screenEquipment = MonitoringPointScreenObjectFactory.CreateMonitoringPoint(interfaceEquipmentView, isPermanent: true);
+                var screenEquipment = MonitoringPointScreenObjectFactory.CreateMonitoringPoint(interfaceEquipmentView, designMode: true);
 
                 screenEquipment.ConvertMetersToPixels = this.ConvertItemMetersToPixelsForwarder;
                 screenEquipment.ConvertPixelsToMeters = this.ConvertItemPixelsToMetersForwarder;

@@ -41,7 +41,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Configuration
 
         private MruConfigFileParser LoadDefaultConfiguration()
         {
-            var family = _type.ToString().StartsWith("MGC") ? "MGC" : "MRU";
+            var family = ImuTypeHelper.IsMgc(_type) ? "MGC" : "MRU";
             var assembly = Assembly.GetExecutingAssembly();
             foreach (var name in new[] { $"{_type}_{_variant}", _type.ToString(), family })
             {

@@ -41,8 +41,9 @@ namespace Taltezo.Infrastructure.Geometry
             var unit = bracket < 0 ? "rad" : text.Substring(bracket + 1).TrimEnd(']', ' ').ToLowerInvariant();
             var parts = (bracket < 0 ? text : text.Remove(bracket))
                 .Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(p => double.Parse(p, NumberStyles.Float, ENFormat.FrameworkCulture)).ToArray();
-            if (parts.Length != 3 || (unit != "deg" && unit != "rad"))
+                .Select(p => double.Parse(p, NumberStyles.Float, ENFormat.FrameworkCulture))
+                .Concat(new[] { double.NaN, double.NaN, double.NaN }).Take(3).ToArray();
+            if (unit != "deg" && unit != "rad")
                 throw new FormatException("Not roll, pitch and yaw in [deg] or [rad]: " + text);
             return unit == "deg"
                 ? new EulerAngles(StxMath.DegToRad(parts[0]), StxMath.DegToRad(parts[1]), StxMath.DegToRad(parts[2]))

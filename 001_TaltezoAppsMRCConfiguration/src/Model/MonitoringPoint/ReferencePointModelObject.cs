@@ -11,7 +11,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.MonitoringPoint
     public class ReferencePointModelObject : IEquipmentModelObject, IConfigurationModelObject
     {
         public ReferencePointModelObject(string referencePointName, string contextName)
-            : this(referencePointName, contextName, EquipmentType.ReferencePoint)
+            : this(referencePointName, contextName, EquipmentType.NavigationReferencePoint)
         {
 
         }
@@ -29,7 +29,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.MonitoringPoint
                 case EquipmentType.CenterOfGravity:
                     ConfigParameterName = "CG";
                     break;
-                case EquipmentType.ReferencePoint:
+                case EquipmentType.NavigationReferencePoint:
                     ConfigParameterName = "NavRef";
                     break;
                 default:

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using Taltezo.Apps.MRC.Infrastructure.Models;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.Infrastructure.Geometry;
 

@@ -1,5 +1,4 @@
 using System;
-using Taltezo.Apps.MRC.Configuration.Model.Equipment;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.Infrastructure.Geometry;
 

@@ -61,7 +61,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.MonitoringPoint
                 _idList.Add(id, id);
             }
 
-            if (type == MonitoringPointType.Standard)
+            if (type == MonitoringPointType.MonitoringPoint)
             {
                 return new MonitoringPointViewObject(id, name);
             }
@@ -107,7 +107,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.MonitoringPoint
                 _idList.Add(id, id);
             }
 
-            if (type == MonitoringPointType.Standard)
+            if (type == MonitoringPointType.MonitoringPoint)
             {
                 return new MonitoringPointViewObject(id, name, location, size);
             }

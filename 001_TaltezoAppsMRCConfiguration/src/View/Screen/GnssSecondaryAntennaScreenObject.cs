@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Taltezo.Apps.MRC.Configuration.Model.Equipment;
 using Taltezo.Apps.MRC.Configuration.View.Equipment;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.UI.WinForms.Drawing.Vessel;

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Text;
-using Taltezo.Apps.Common.Extensions;
 using Taltezo.Apps.MRC.Configuration.View.Equipment;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.UI.WinForms.Drawing.Vessel;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using Taltezo.Apps.MRC.Configuration.Model.Equipment;
 using Taltezo.Apps.MRC.Configuration.View.Equipment;
 using Taltezo.Infrastructure.Calculations;
 using Taltezo.Infrastructure.Geometry;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using Taltezo.Apps.Common.Extensions;
-using Taltezo.Apps.MRC.Configuration.Model.Equipment;
 using Taltezo.Apps.MRC.Configuration.Model.MonitoringPoint;
 using Taltezo.Apps.MRC.Configuration.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.View.MonitoringPoint;

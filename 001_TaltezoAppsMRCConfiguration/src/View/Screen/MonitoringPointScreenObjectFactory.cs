@@ -10,8 +10,8 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
             IMonitoringPointViewObject viewObject,
             bool designMode)
         {
-            // Only HsmsMS50Sensor is supported; any other type throws before an object is built.
-            if (MonitoringPointType.HsmsMS50Sensor != viewObject.MonitoringPointType)
+            // Only the plain monitoring point is supported; any other type throws before an object is built.
+            if (MonitoringPointType.MonitoringPoint != viewObject.MonitoringPointType)
             {
                 throw new ArgumentException(
                     "Type " + viewObject.MonitoringPointType.ToString() + " is not supported.");

@@ -263,6 +263,25 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             }
         }
 
+        protected virtual void OnEquipmentChanged(object sender, VerifiableConfigurationItemEventArgs<IConfigurationViewObject> e)
+        {
+            if (e.Item is IEquipmentViewObject equipment
+                && _model.UpdateEquipment(e.Item.Id, PointToVesselReferencePointSystem(e.Item.Location), e.Item.Size, equipment.Direction, equipment.Name))
+            {
+                e.VerifiedItem = e.Item;
+                OnConfigurationModified(EventArgs.Empty);
+            }
+        }
+
+        protected virtual void OnEquipmentDeleted(object sender, ItemIdEventArgs e)
+        {
+            if (_model.DeleteEquipment(e.Id))
+            {
+                EquipmentViewObjectFactory.Instance.FreeEquipmentId(e.Id);
+                OnConfigurationModified(EventArgs.Empty);
+            }
+        }
+
         protected virtual void OnVesselValidating(object sender, VesselValidationEventArgs e)
         {
         }

@@ -7,8 +7,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.Model;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface;
-using Taltezo.Apps.MRC.Configuration.Windowed.View.Impl;
-using Taltezo.Apps.MRC.Configuration.Windowed.View.Impl.Equipment;
 using Taltezo.Apps.MRC.Configuration.View.Equipment;
 using Taltezo.Apps.MRC.Configuration.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View;
@@ -20,7 +18,6 @@ using Taltezo.Infrastructure.Conversion;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.Geometry.Enums;
 using Taltezo.UI.WinForms.Drawing.Vessel;
-using Taltezo.Utility.Extensions.System;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 {

@@ -113,7 +113,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
 
 
     private void CreateSensorLayer(IConfigurationLayer<IConfigurationScreenObject> sensorLayer) {
-      foreach (var sensorObject in DataModel.SensorList) {
+      foreach (IEquipmentModelObject sensorObject in DataModel.SensorList) {
         var pos = PointToUserReferencePointSystem(sensorObject.Location);
 
         var sensor = EquipmentViewObjectFactory.Instance.CreateEquipment(sensorObject.EquipmentType, sensorObject.Id, sensorObject.Name, pos, sensorObject.Size, sensorObject.Direction);
@@ -130,7 +130,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
         if (mop is DeletedMonitoringPointModelObject) { continue; }
 
         var pos = PointToUserReferencePointSystem(mop.Location);
-        View.CreateNewMonitoringPoint(mop.MonitoringPointType, mop.Id, mop.Name, pos, mop.Size);
+        View.CreateNewMonitoringPoint(((IMonitoringPointModelObject)mop).MonitoringPointType, mop.Id, mop.Name, pos, mop.Size);
       }
     }
 
@@ -146,7 +146,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
     }
 
     private void CreateEquipmentLayer(IConfigurationLayer<IConfigurationScreenObject> equipmentLayer) {
-      foreach (var equipmentObject in DataModel.EquipmentList) {
+      foreach (IEquipmentModelObject equipmentObject in DataModel.EquipmentList) {
         var pos = PointToUserReferencePointSystem(equipmentObject.Location);
 
         var equipment = EquipmentViewObjectFactory.Instance.CreateEquipment(equipmentObject.EquipmentType, equipmentObject.Id, equipmentObject.Name, pos, equipmentObject.Size, equipmentObject.Direction);

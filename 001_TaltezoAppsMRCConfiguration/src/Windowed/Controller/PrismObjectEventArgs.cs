@@ -16,6 +16,9 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
       Delete = 2
     }
 
+    public PrismObjectEventArgs(string id) : this(id, null) {
+    }
+
     public PrismObjectEventArgs(string id, object data) {
       Id = id;
       Data = data;

@@ -196,14 +196,14 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                 // is taken as an MRU and "Gnss1" as an antenna.
                 if (!FilterSensor(node.Identifier, "mru")) {
                     sensor = new MRUModelObject(node.Identifier);
-                    translator = null;
                 } else if (!FilterSensor(node.Identifier, "gnss")) {
                     sensor = new GnssAntennaModelObject(node.Identifier) { SupportsSecondaryAntenna = false };
                 }
                 if (sensor != null) {
                     // One failed sensor stops loading and returns false. Sensors added before it
                     // stay in the list.
-                    if (!sensor.Load(node, translator)) return false;
+                    // The MRU is loaded untranslated; the sensors after it keep the translator.
+                    if (!sensor.Load(node, sensor is MRUModelObject ? null : translator)) return false;
                     if (!sensor.IsDisabled)
                         _sensors.Add(sensor.Id, sensor);
                 }
@@ -338,8 +338,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                     if (!String.IsNullOrEmpty(host)) {
                         try {
                             // Only the text before the first colon is kept, so "srv:21" connects
-                            // to "srv".
-                            string hostName = host.Substring(0, host.IndexOf(":"));
+                            // to "srv"; a host without a port is used as it is.
+                            string hostName = host.Split(':')[0];
                             source = new FTPSource(hostName, user, passwd, folder, isBinary, passivMode: false);
                             // The new source is written back to listeners so later requests for
                             // "vessel.svm" return it directly.
@@ -444,7 +444,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
 
         public bool UpdateEquipment(int id, PointF3D location, SizeF3D size, float direction, string name) {
             if (_equipment.ContainsKey(id)) {
-                IConfigurationModelObject eqp = _equipment[id];
+                var eqp = (IEquipmentModelObject)_equipment[id];
                 eqp.Location = location;
                 eqp.Size = size;
                 eqp.Direction = direction;

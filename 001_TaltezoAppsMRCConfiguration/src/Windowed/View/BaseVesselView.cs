@@ -493,7 +493,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View
             catch (VesselSpecificationException ex)
             {
                 // Problems loading external vessel shape: Use basic vessel shape.
-                vesselShape = new BasicVesselShapeSpecification(SymbolShape.Box)
+                vesselShape = new BasicVesselShapeSpecification(SymbolShape.Rectangle)
                 {
                     VesselWorldSize = _validatedVesselSize
                 };

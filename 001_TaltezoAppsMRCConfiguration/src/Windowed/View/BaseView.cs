@@ -9,7 +9,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
 using System.Collections.Generic;
 using System.Drawing;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.Configuration;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.View {
     /// <summary>

@@ -491,13 +491,13 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View
 
 			    switch (e.ColumnIndex)
 			    {
-			        case 1:
+			        case 2:
                         item.Cells[e.ColumnIndex].Value = mp.Location.X;
 			            break;
-			        case 2:
+			        case 3:
 			            item.Cells[e.ColumnIndex].Value = mp.Location.Y;
 			            break;
-			        case 3:
+			        case 4:
                         item.Cells[e.ColumnIndex].Value = mp.Location.Z;
 			            break;
 			    }

@@ -32,7 +32,6 @@ namespace Taltezo.CommonNG.VesselModels.Enums
         Radar,
         RadarTransceiver,
         RateOfTurnSensor,
-        ReferencePoint,
         Seapath,
         Thruster,
         Torch,

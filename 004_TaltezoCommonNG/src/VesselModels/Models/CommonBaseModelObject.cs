@@ -23,7 +23,13 @@ namespace Taltezo.CommonNG.VesselModels.Models
 
         public PointF3D Location { get; set; }
 
-        public SizeF3D Size { get; set; }
+        protected SizeF3D _size;
+
+        public SizeF3D Size
+        {
+            get { return _size; }
+            set { _size = value; }
+        }
 
         public BoxF Bounds
         {

@@ -364,7 +364,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
                         if (_enabled.IsDirty)
                         {
                             // Stored as 1 or 0, which Load reads back as non-zero or zero.
-                            parameter.Value = _enabled.Value ? 1 : 0;
+                            parameter.Value = _enabled.Value ? "1" : "0";
                             _enabled.ResetDirtyFlag();
                         }
                         break;

@@ -1,5 +1,4 @@
 using System;
-using MrcConfig;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Utility
 {

@@ -26,17 +26,17 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Wizards
                 return false;
             }
 
-            if (sensorType == IMUType.None)
+            if (sensorType == IMUType.Unknown)
             {
                 sensorType = IMUType.Unknown;
             }
 
             switch (ImuTypeHelper.Family(sensorType))
             {
-                case IMUFamily.MRU5:
+                case IMUFamily.MRU4thGen:
                     imageString = "MRU5" + imgNameException[1];
                     break;
-                case IMUFamily.MRUV:
+                case IMUFamily.MRU:
                     imageString = "MRUV" + imgNameException[1];
                     break;
                 case IMUFamily.MGC:

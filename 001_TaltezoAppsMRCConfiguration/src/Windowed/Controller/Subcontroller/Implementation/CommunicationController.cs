@@ -21,9 +21,9 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
     public abstract class CommunicationController : BaseController, Interface.ISubController
     {
         private readonly ICommunicationModel _model;
-        private readonly Subview.Interface.ICommunicationView _view;
+        private readonly ICommunicationView _view;
 
-        protected CommunicationController(ICommunicationModel model, Subview.Interface.ICommunicationView view)
+        protected CommunicationController(ICommunicationModel model, ICommunicationView view)
         {
             // Model and view must describe the same product. A mismatch throws before any handler
             // is attached, so a rejected controller never has view subscriptions.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.Observable;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface;
 using Taltezo.Apps.MRC.Configuration.Windowed.View;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;

@@ -199,7 +199,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
         {
             var equipment = DataModel.CG;
             var location = PointToUserReferencePointSystem(equipment.Location);
-            View.AddEquipmentObject(equipment.Id, equipment.Name, EquipmentType.ReferencePoint, location, equipment.Size, equipment.Direction, equipment.ContextName, equipment.Description);
+            View.AddEquipmentObject(equipment.Id, equipment.Name, EquipmentType.NavigationReferencePoint, location, equipment.Size, equipment.Direction, equipment.ContextName, equipment.Description);
             View.NavReferencePoint = location;
         }
         #endregion

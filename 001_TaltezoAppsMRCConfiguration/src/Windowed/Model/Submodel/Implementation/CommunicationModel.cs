@@ -289,17 +289,17 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
         public virtual IDictionary<SerialPortSetup.EBaudRate, string> ConstructBaudRates()
         {
             Dictionary<SerialPortSetup.EBaudRate, string> result = new Dictionary<SerialPortSetup.EBaudRate, string>();
-            result.Add(SerialPortSetup.EBaudRate.Speed150, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed150));
-            result.Add(SerialPortSetup.EBaudRate.Speed300, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed300));
-            result.Add(SerialPortSetup.EBaudRate.Speed600, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed600));
-            result.Add(SerialPortSetup.EBaudRate.Speed1200, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed1200));
-            result.Add(SerialPortSetup.EBaudRate.Speed2400, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed2400));
-            result.Add(SerialPortSetup.EBaudRate.Speed4800, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed4800));
-            result.Add(SerialPortSetup.EBaudRate.Speed9600, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed9600));
-            result.Add(SerialPortSetup.EBaudRate.Speed19200, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed19200));
-            result.Add(SerialPortSetup.EBaudRate.Speed38400, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed38400));
-            result.Add(SerialPortSetup.EBaudRate.Speed57600, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed57600));
-            result.Add(SerialPortSetup.EBaudRate.Speed115200, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Speed115200));
+            result.Add(SerialPortSetup.EBaudRate.Baud150, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud150));
+            result.Add(SerialPortSetup.EBaudRate.Baud300, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud300));
+            result.Add(SerialPortSetup.EBaudRate.Baud600, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud600));
+            result.Add(SerialPortSetup.EBaudRate.Baud1200, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud1200));
+            result.Add(SerialPortSetup.EBaudRate.Baud2400, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud2400));
+            result.Add(SerialPortSetup.EBaudRate.Baud4800, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud4800));
+            result.Add(SerialPortSetup.EBaudRate.Baud9600, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud9600));
+            result.Add(SerialPortSetup.EBaudRate.Baud19200, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud19200));
+            result.Add(SerialPortSetup.EBaudRate.Baud38400, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud38400));
+            result.Add(SerialPortSetup.EBaudRate.Baud57600, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud57600));
+            result.Add(SerialPortSetup.EBaudRate.Baud115200, SerialPortSetup.BaudRateToString(SerialPortSetup.EBaudRate.Baud115200));
             return result;
         }
 
@@ -448,7 +448,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
         private PortSetup CreateValidSerialPortSetup(ISharedProperties properties)
         {
             string portName = string.Empty;
-            SerialPortSetup.EBaudRate baudRate = SerialPortSetup.EBaudRate.Speed9600;
+            SerialPortSetup.EBaudRate baudRate = SerialPortSetup.EBaudRate.Baud9600;
             SerialPortSetup.EParity parity = SerialPortSetup.EParity.None;
             byte dataBits = 8;
             byte stopBits = 1;
@@ -571,7 +571,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
                             dataSource.Add(NmeaType.Pkon, NmeaTypeConversion.NmeaTypeToString(NmeaType.Pkon));
                             dataSource.Add(NmeaType.Pkond, NmeaTypeConversion.NmeaTypeToString(NmeaType.Pkond));
                         }
-                        if (TaltezoProductUtils.Is5D(Product) || TaltezoProductUtils.SupportsHeadingLink(Product))
+                        else if (TaltezoProductUtils.Is5D(Product) || TaltezoProductUtils.SupportsHeadingLink(Product))
                         {
                             dataSource.Add(NmeaType.Hdg, NmeaTypeConversion.NmeaTypeToString(NmeaType.Hdg));
                             dataSource.Add(NmeaType.Pkon, NmeaTypeConversion.NmeaTypeToString(NmeaType.Pkon));

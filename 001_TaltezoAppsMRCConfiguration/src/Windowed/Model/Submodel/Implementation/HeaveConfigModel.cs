@@ -88,7 +88,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             }
             set
             {
-                if (value < 0 && value > 3)
+                if (value < 0 || value > 3)
                     throw new ArgumentOutOfRangeException("Valid range for MRU Heave filter is 0 to 3");
 
                 _heaveFilter.Value = value;

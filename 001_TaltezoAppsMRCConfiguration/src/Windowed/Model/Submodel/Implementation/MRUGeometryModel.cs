@@ -18,7 +18,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
     public class MRUGeometryModel : BaseVesselModel,
         IMRUGeometryModel
     {
-        public MRUGeometryModel(IMUType imuType, IMUVariant imuVariant = IMUVariant.Default )
+        public MRUGeometryModel(IMUType imuType, IMUVariant imuVariant = IMUVariant.Normal )
             :base(TaltezoProduct.MRU)
         {
             SensorType = imuType;

@@ -3,7 +3,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Config;
-using Taltezo.Sensors.HeaveCompensatedAutopilotV;
 using Taltezo.UI.Core.AppInfo;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface

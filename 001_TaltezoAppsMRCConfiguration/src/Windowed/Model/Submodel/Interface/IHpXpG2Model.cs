@@ -1,15 +1,7 @@
 using System.Collections.Generic;
-using HPXP.Applications.Platform.Common.Constants;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.LocalData;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.HPXPG2;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface;
-using Taltezo.Apps.MRC.Installation.Resources;
-using Taltezo.Apps.MRC.Installation.TaltezoSetup.Enums;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.CommonNG.VesselModels.Models;
-using Taltezo.Sensors.Common.Container.Common;
-using Taltezo.Sensors.HPXP;
-using Taltezo.Sensors.HPXP.Common;
 using Taltezo.UI.Core.AppInfo;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Interface

@@ -299,7 +299,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls
             this.interfaceList.Size = new Size(649, 175);
             this.interfaceList.TabIndex = 0;
             this.interfaceList.UseCompatibleStateImageBehavior = false;
-            this.interfaceList.View = View.Details;
+            this.interfaceList.View = System.Windows.Forms.View.Details;
             this.interfaceList.ItemCheck += new ItemCheckEventHandler(this.interfaceList_ItemCheck);
             this.interfaceList.ItemChecked += new ItemCheckedEventHandler(this.interfaceList_ItemChecked);
             this.interfaceList.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.OnItemSelectionChanged);

@@ -4,8 +4,6 @@ using Taltezo.Apps.MRC.Configuration.Windowed.View.Common;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;
-using Taltezo.Apps.MRC.Library.MRUVal;
-using Taltezo.Apps.MRC.Library.MrcEnums;
 using Taltezo.Infrastructure.Config;
 using Taltezo.Infrastructure.i18n;
 using Taltezo.UI.Core;
@@ -24,7 +22,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
         private const int Precision = 2;
 
         public HeaveConfigView()
-            : base(AppInfo.TaltezoProduct.MRU)
+            : base(Taltezo.UI.Core.AppInfo.TaltezoProduct.MRU)
         {
             // The InitialValueChanged handlers touch controls, so no initial value may be set
             // before InitializeComponent runs.

@@ -49,7 +49,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
         #region Constructors
 
         public MRUGeometryView()
-            : base(AppInfo.TaltezoProduct.MRU)
+            : base(Taltezo.UI.Core.AppInfo.TaltezoProduct.MRU)
         {
             InitializeComponent();
             VesselPointDisplayName = "MRU";
@@ -515,7 +515,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             double value = UnitConversion.ParseDistance(textBox.Text, DistancePrecision);
             var e = new MruGeometryValidationEventArgs(SelectedEquipmentId, type, value);
             OnValidationRequest(e);
-            if (e.Result == MruGeometryValidationType.Ok)
+            if (e.Result != MruGeometryValidationType.Ok)
             {
                 SuspendEvents();
                 textBox.Text = UnitConversion.FormatDistance(e.OriginalValue, DistanceFormat);

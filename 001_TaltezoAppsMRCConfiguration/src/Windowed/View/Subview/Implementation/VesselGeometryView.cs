@@ -21,10 +21,6 @@ using Taltezo.Apps.MRC.Configuration.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.EventArgument;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;
 using Taltezo.CommonNG.VesselModels.Models;
-using Taltezo.UI.Core.Commands;
-using Taltezo.UI.WinForms.Drawing.Vessel.Point;
-using Taltezo.UI.WinForms.Drawing.Vessel.Point.Relative;
-using SolteTor.Ui.Vectors;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation {
     public partial class VesselGeometryView
