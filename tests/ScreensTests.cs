@@ -189,11 +189,12 @@ namespace Taltezo.Tests
                 Assert.Equal("Bow", bow.GetString("Name"));
                 Assert.Equal(30.0, Read3D(bow, "LeverArm").First, 3);
                 Assert.Equal("MP", deck.GetString("Name"));
-                Assert.Equal("0.000 0.000 0.000", deck.GetString("LeverArm"));
+                Assert.Equal("0", deck.GetString("Enable"));
 
                 Assert.True(model.AddNewMonitoringPoint(2, model.MonitoringPointById(1).Location, "Crane tip"));
                 Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
                 Assert.Equal("Crane tip", deck.GetString("Name"));
+                Assert.Equal("1", deck.GetString("Enable"));
                 Assert.Equal(30.0, Read3D(deck, "LeverArm").First, 3);
             }
         }
@@ -243,6 +244,7 @@ namespace Taltezo.Tests
             controller.RequestLock += (s, e) => locks.Add(e.LockApplication);
             using (var form = Host(view))
             {
+                foreach (var angle in new[] { "mountAngRoll", "mountAngPitch", "mountAngYaw" }) Find<TextBox>(view, angle).Text = "0";
                 Assert.Same(view, controller.PrepareForView(mru, externals, null));
                 controller.ShowView();
                 Find<Button>(view, "automountWizBtn").PerformClick();

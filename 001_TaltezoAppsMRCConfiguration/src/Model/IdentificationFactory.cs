@@ -43,7 +43,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model
 			var offset = 0;
 			switch ( equipmentType )
 			{
-				case EquipmentType.Antenna:
+				case EquipmentType.GnssAntenna:
 				case EquipmentType.IntegratedNavigationIndex:
 				case EquipmentType.MotionSensor:
 				case EquipmentType.MotionCorrection:
@@ -54,7 +54,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model
 					offset = 50; // reserved for more Antenna related
 					break;
 			
-				case EquipmentType.HeavingMotionSensor:
+				case EquipmentType.MRU:
 					offset = 100; // reserved for more Sensor related
 					break;
 			case EquipmentType.Compass:

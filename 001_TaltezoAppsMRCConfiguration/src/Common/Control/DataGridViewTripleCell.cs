@@ -240,7 +240,10 @@ namespace Taltezo.Apps.MRC.Configuration.Common.Control
         /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (DataGridView.EditingControl?.Parent == null)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            }
 
             DataGridViewTripleEditor editor = DataGridView.EditingControl as DataGridViewTripleEditor;
             if (editor == null)

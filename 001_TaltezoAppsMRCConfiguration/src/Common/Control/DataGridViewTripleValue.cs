@@ -8,6 +8,7 @@ namespace Taltezo.Apps.MRC.Configuration.Common.Control
     /// An immutable set of three floats. The parameterless constructor gives all NaN, which Parse
     /// also returns for text it cannot read.
     /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(DataGridViewTripleValueConverter))]
     public sealed class DataGridViewTripleValue
     {
         public DataGridViewTripleValue()
