@@ -244,14 +244,13 @@ namespace Taltezo.Tests
             controller.RequestLock += (s, e) => locks.Add(e.LockApplication);
             using (var form = Host(view))
             {
-                foreach (var angle in new[] { "mountAngRoll", "mountAngPitch", "mountAngYaw" }) Find<TextBox>(view, angle).Text = "0";
                 Assert.Same(view, controller.PrepareForView(mru, externals, null));
                 controller.ShowView();
                 Find<Button>(view, "automountWizBtn").PerformClick();
                 var wizard = form.Controls.OfType<AutomountView>().Single();
 
                 var rotations = Find<ListBox>(wizard, "mainRotationList");
-                rotations.SelectedIndex = rotations.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("-X towards Fwd, -Y towards Stbd");
+                rotations.SelectedIndex = rotations.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("-X towards Port, -Y towards Fwd");
                 Find<Button>(wizard, "btnNext").PerformClick();
                 Find<TextBox>(wizard, "offsetPitch").Text = "25";
                 Assert.False(Find<Button>(wizard, "btnFinish").Enabled);
@@ -265,7 +264,7 @@ namespace Taltezo.Tests
                 var angles = Read3D(mru.GetChildContainer("Geometry"), "MountingAngles");
                 Assert.Equal(2.0, angles.First, 3);
                 Assert.Equal(0.0, angles.Second, 3);
-                Assert.Equal(180.0, System.Math.Abs(angles.Third), 3);
+                Assert.Equal(90.0, angles.Third, 3);
             }
         }
 

@@ -1,11 +1,18 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using SolteTor.Ui.Drawing;
 using Taltezo.Apps.MRC.Configuration.View;
+using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation;
+using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
+using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation;
+using Taltezo.Apps.MRC.Configuration.Windowed.View;
+using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation;
 using Taltezo.CommonNG.VesselModels.Enums;
+using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Geometry;
+using Taltezo.UI.Core.AppInfo;
 using Taltezo.UI.WinForms.Drawing.Vessel;
 using Taltezo.UI.WinForms.Forms;
 using Xunit;
@@ -14,80 +21,78 @@ namespace Taltezo.Tests
 {
     public class VesselEditorTests
     {
-        private static readonly SizeF3D Vessel = new SizeF3D(100, 20, 22);
+        private static ConfigurationStorageContainer Node(string identifier, params string[] parameters)
+        {
+            var node = new ConfigurationStorageContainer(identifier);
+            for (int i = 0; i < parameters.Length; i += 2)
+            {
+                node.AddParameter(new ConfigurationParameter(parameters[i], parameters[i + 1]));
+            }
+            return node;
+        }
 
         [Fact]
         public void EquipmentIsAddedWithTwoClicksThenSelectedMovedAndDeleted()
         {
-            using (var form = new Form { ClientSize = new Size(708, 555) })
+            var vessel = Node("Geometry", "LOA", "85.0", "Beam", "18.0", "Height", "12.0", "ShapeFormat", "Basic", "Shape", "Ship", "CG", "-2.500 0.000 -1.200");
+            var mru = Node("MRU");
+            mru.AddChildContainer(Node("Geometry", "Location", "1.250 -0.400 2.100", "MountingAngles", "0.150 -0.300 1.200"));
+            var view = new VesselGeometryView(TaltezoProduct.MRC);
+            var model = new VesselGeometryModel(TaltezoProduct.MRC);
+            var controller = new VesselGeometryController(view, model);
+            using (var form = new Form { ClientSize = new Size(1000, 760) })
             {
-                var view = new VesselEditorView { Dock = DockStyle.Fill };
-                Wire(view);
+                view.Dock = DockStyle.Fill;
                 form.Controls.Add(view);
                 form.Show();
+                controller.PrepareForView(vessel, new Dictionary<string, IStorageContainer> { { "MruGeometry", mru } }, null);
+                controller.ShowView();
                 Application.DoEvents();
-                var top = Field<Control>(view, "_vesselTopView");
-                var side = Field<Control>(view, "_vesselSideView");
-                PointF3D rp = view.ReferencePoint.Location;
-                float scale = view.VesselBounds.Size.Length / Vessel.Length;
-                int x = (int)rp.X + 60, y = (int)rp.Y + 20, z = (int)rp.Z + 30;
+                var editor = Field<VesselEditorView>(typeof(BaseVesselView), view, "vesselShapeView");
+                var top = Field<Control>(typeof(VesselEditorView), editor, "_vesselTopView");
+                var side = Field<Control>(typeof(VesselEditorView), editor, "_vesselSideView");
+                PointF3D rp = editor.ReferencePoint.Location;
+                float scale = editor.VesselBounds.Size.Length / 85f;
+                int x = (int)rp.X + 300, y = (int)rp.Y + 60, z = (int)rp.Z + 40;
 
-                IConfigurationScreenObject added = null;
-                view.ScreenObjectAdded += (s, e) => added = e.Item;
-                view.ActivateAddEquipment(EquipmentType.Crane);
+                editor.ActivateAddEquipment(EquipmentType.Aframe);
                 Click(top, x, y);
-                Click(side, x + 140, z);
-                AssertNear(new PointF3D((x - rp.X) / scale, (y - rp.Y) / scale, (z - rp.Z) / scale), added.ViewObject.Location);
+                Click(side, x + 100, z);
+                var aframe = model.EquipmentList.OfType<IEquipmentModelObject>().Single(e => e.EquipmentType == EquipmentType.Aframe);
+                AssertNear(new PointF3D((x - rp.X) / scale, (y - rp.Y) / scale, (z - rp.Z) / scale), aframe.Location);
 
-                int selected = -1;
-                view.ScreenObjectSelected += (s, e) => selected = e.Id;
+                IConfigurationViewObject changed = null;
+                view.EquipmentChanged += (s, e) => changed = e.Item;
                 Click(top, x, y);
-                Assert.Equal(added.Id, selected);
-
-                IConfigurationScreenObject moved = null;
-                view.ScreenObjectLocationChanged += (s, e) => moved = e.Item;
                 Mouse(top, "OnMouseMove", MouseButtons.None, x + 1, y);
                 Mouse(top, "OnMouseDown", MouseButtons.Left, x + 1, y);
                 Mouse(top, "OnMouseMove", MouseButtons.Left, x + 21, y + 10);
                 Mouse(top, "OnMouseUp", MouseButtons.Left, x + 21, y + 10);
-                AssertNear(new PointF3D((x + 20 - rp.X) / scale, (y + 10 - rp.Y) / scale, (z - rp.Z) / scale), moved.ViewObject.Location);
+                AssertNear(new PointF3D((x + 20 - rp.X) / scale, (y + 10 - rp.Y) / scale, (z - rp.Z) / scale), changed.Location);
 
                 int deleted = -1;
-                view.ScreenObjectDeleted += (s, e) => deleted = e.Id;
-                using (var timer = new Timer { Interval = 50 })
+                view.EquipmentDeleted += (s, e) => deleted = e.Id;
+                using (var timer = new Timer { Interval = 1 })
                 {
                     timer.Tick += (s, e) =>
                     {
-                        var box = Application.OpenForms.OfType<StxMessageBox>().FirstOrDefault();
+                        var box = Application.OpenForms.OfType<StxMessageBox>().FirstOrDefault(b => b.Visible);
                         if (box != null)
                         {
                             box.DialogResult = DialogResult.Yes;
                         }
                     };
                     timer.Start();
-                    Field<ToolStripButton>(view, "_deleteBtn").PerformClick();
+                    Field<ToolStripButton>(typeof(VesselEditorView), editor, "_deleteBtn").PerformClick();
                 }
-                Assert.Equal(added.Id, deleted);
-                Assert.Empty(view.Items);
+                Assert.Equal(changed.Id, deleted);
+                Assert.DoesNotContain(editor.Items, i => i.Id == deleted);
             }
         }
 
-        private static void Wire(VesselEditorView view)
+        private static T Field<T>(System.Type owner, object instance, string name)
         {
-            view.VesselScreenLayoutRecalculate += (s, e) =>
-                e.VesselBounds = ConfigurationCalculation.VesselBoundsToScreenBounds(Vessel, e.ClientBounds);
-            view.ReferencePointScreenLayoutRecalculate += (s, e) =>
-                e.ReferencePoint = ConfigurationCalculation.VesselToScreen(e.VesselBounds.Location, RefPointOrientation.Default, new PointF3D(50, 10, 11), Vessel, e.VesselBounds.Size);
-            view.ConvertItemMetersToPixels = (l, size, screen, rp) => new BoxF(
-                ConfigurationCalculation.VesselToScreen(rp.Location, rp.Orientation, l, Vessel, screen), ConfigurationCalculation.VesselToScreen(size, Vessel, screen));
-            view.ConvertItemPixelsToMeters = (l, size, screen, rp) => new BoxF(
-                ConfigurationCalculation.ScreenToVessel(rp.Location, rp.Orientation, l, Vessel, screen), ConfigurationCalculation.ScreenToVessel(size, Vessel, screen));
-            view.VesselShape = new BasicVesselShapeSpecification(SymbolShape.Ship) { VesselWorldSize = Vessel }.CreateImplementation();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)typeof(VesselEditorView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return (T)owner.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
         }
 
         private static void Click(Control editor, int x, int y)

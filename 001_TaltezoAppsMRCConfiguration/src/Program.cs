@@ -1,6 +1,5 @@
 using System;
-using System.Configuration;
-using System.Net;
+using System.Drawing;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
 using Taltezo.Apps.MRC.Configuration.Windowed.View;
@@ -22,7 +21,7 @@ namespace Taltezo.Apps.MRC.Configuration
             Application.EnableVisualStyles();
             MainController controller;
             var window = CreateMainWindow(out controller);
-            window.Shown += (sender, e) => controller.Connect(IPAddress.Parse(ConfigurationManager.AppSettings["unit.address"]));
+            window.Shown += (sender, e) => controller.Connect(controller.DefaultAddress);
             Application.Run(window);
         }
 
@@ -39,6 +38,7 @@ namespace Taltezo.Apps.MRC.Configuration
             var window = new WindowForm(CaldeviaApplicationType.Iah, true, true) { ApplicationName = ApplicationName };
             var view = new MainView();
             window.MainView = view;
+            window.ClientSize = new Size(1000, 720);
             controller = new MainController(view, window);
             return window;
         }

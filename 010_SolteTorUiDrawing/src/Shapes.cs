@@ -247,6 +247,29 @@ namespace SolteTor.Ui.Drawing
             };
 
         /// <summary>
+        /// The vessel symbols are 20 wide (-10 to 10) and 20 long, with the bow at y = 0.
+        /// </summary>
+        private static readonly PointF[] Arrow =
+            {
+                new PointF(0, 0), new PointF(10, 8), new PointF(4, 8), new PointF(4, 20),
+                new PointF(-4, 20), new PointF(-4, 8), new PointF(-10, 8), new PointF(0, 0)
+            };
+
+        private static readonly PointF[] Circle =
+            Enumerable.Range(0, 25).Select(i => new PointF((float)(10 * Math.Sin(i * Math.PI / 12)),
+                                                           (float)(10 - 10 * Math.Cos(i * Math.PI / 12)))).ToArray();
+
+        private static readonly PointF[] Diamond =
+            {
+                new PointF(0, 0), new PointF(10, 10), new PointF(0, 20), new PointF(-10, 10), new PointF(0, 0)
+            };
+
+        private static readonly PointF[] Triangle =
+            {
+                new PointF(0, 0), new PointF(10, 20), new PointF(-10, 20), new PointF(0, 0)
+            };
+
+        /// <summary>
         /// Draws the shape on the Graphics surface and returns its size.
         /// </summary>
         /// <returns>The size of the shape.</returns>
@@ -381,6 +404,20 @@ namespace SolteTor.Ui.Drawing
                     y = 1.0f;
                     size.Width = 40;
                     size.Height = 40;
+                    break;
+                case SymbolShape.ArrowSymbol:
+                case SymbolShape.CircleSymbol:
+                case SymbolShape.DiamondSymbol:
+                case SymbolShape.TriangleSymbol:
+                    var template = ts == SymbolShape.ArrowSymbol ? Arrow
+                                 : ts == SymbolShape.CircleSymbol ? Circle
+                                 : ts == SymbolShape.DiamondSymbol ? Diamond : Triangle;
+                    bp = new PointF[template.Length];
+                    template.CopyTo(bp, 0);
+                    x = width/20f;
+                    y = length/20f;
+                    size.Width = width;
+                    size.Height = length;
                     break;
                 default:
                     bp = new PointF[0];

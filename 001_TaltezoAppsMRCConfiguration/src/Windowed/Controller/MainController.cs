@@ -29,6 +29,7 @@ using Taltezo.Infrastructure.Vessel;
 using Taltezo.Sensors.MRUV;
 using Taltezo.SwlibWrapper.Configuration;
 using Taltezo.UI.Core.AppInfo;
+using Taltezo.UI.Core.Interfaces;
 using Taltezo.UI.WinForms.Forms;
 
 namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
@@ -47,28 +48,29 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         private const ushort FtpPort = 21;
         private const string User = "support";
         private const string Password = "baf";
+        private const string BackupFolder = "Backup";
 
         /// <summary>
-        /// Screen identifier, then its name in the list and the configuration context it edits.
+        /// Screen identifier, then its name in the list, the configuration context it edits and the
+        /// externals it reads.
         /// </summary>
         private static readonly string[,] Screens =
         {
-            { "Vessel.Description", "Vessel description", "Vessel/Description" },
-            { "Vessel.Geometry", "Vessel geometry", "Vessel/Geometry" },
-            { "Sensors.MRU.Description", "MRU description", "Sensors/MRU" },
-            { "Sensors.MRU.Geometry", "MRU geometry", "Sensors/MRU" },
-            { "Sensors.MRU.HeaveConfig", "Heave filter", "Sensors/MRU" },
-            { "Sensors.GNSS.Geometry", "GNSS geometry", "Sensors/GNSS/Geometry" },
-            { "MonitoringPoints.Geometry", "Monitoring points", "MonitoringPoints" },
-            { "CommunicationInterface.InputOutput", "Input/output interfaces", "Communication/Interfaces" },
-            { "CommunicationInterface.AlertHandling", "Alert handling", "Communication/AlertHandling" }
+            { "Vessel.Description", "Vessel description", "Vessel/Description", "" },
+            { "Vessel.Geometry", "Vessel geometry", "Vessel/Geometry", "MruGeometry SensorGeometry MonitoringPointsGeometry" },
+            { "Sensors.MRU.Description", "MRU description", "Sensors/MRU", "" },
+            { "Sensors.MRU.Geometry", "MRU geometry", "Sensors/MRU", "VesselGeometry SensorGeometry MonitoringPointsGeometry" },
+            { "Sensors.MRU.HeaveConfig", "Heave filter", "Sensors/MRU", "" },
+            { "Sensors.GNSS.Geometry", "GNSS geometry", "Sensors/GNSS/Geometry", "VesselGeometry MruGeometry SensorGeometry MonitoringPointsGeometry" },
+            { "MonitoringPoints.Geometry", "Monitoring points", "MonitoringPoints", "VesselGeometry MruGeometry SensorGeometry" },
+            { "CommunicationInterface.InputOutput", "Input/output interfaces", "Communication/Interfaces", "MonitoringPointsGeometry" },
+            { "CommunicationInterface.AlertHandling", "Alert handling", "Communication/AlertHandling", "" }
         };
 
         /// <summary>
-        /// The geometry screens draw the vessel, the sensors and the monitoring points from these
-        /// contexts.
+        /// The context of each external.
         /// </summary>
-        private static readonly Dictionary<string, string> GeometryExternals = new Dictionary<string, string>
+        private static readonly Dictionary<string, string> ExternalPaths = new Dictionary<string, string>
         {
             { "VesselGeometry", "Vessel/Geometry" },
             { "MruGeometry", "Sensors/MRU" },
@@ -97,7 +99,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             _window = window;
             _view.Product = Product;
             _view.MenuPanel = window.AppContext.MenuPanel;
-            _view.CreateMenus((Taltezo.UI.Core.Interfaces.IMenuBuilder<Keys>)window.AppContext.MenuPanel);
+            _view.CreateMenus((IMenuBuilder<Keys>)window.AppContext.MenuPanel);
             _view.DisplayConnectButton = true;
             EnableCommands(false, false);
 
@@ -110,6 +112,11 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             _view.SubViewChangeRequest += OnSubViewChangeRequest;
             _view.FormClosing += OnFormClosing;
         }
+
+        /// <summary>
+        /// The unit's address from the program's settings.
+        /// </summary>
+        public IPAddress DefaultAddress => IPAddress.Parse(System.Configuration.ConfigurationManager.OpenExeConfiguration(typeof(MainController).Assembly.Location).AppSettings.Settings["unit.address"].Value);
 
         /// <summary>
         /// The screens' controllers by identifier, after a load.
@@ -163,9 +170,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
                 return;
             }
 
-            var backupFolder = System.Configuration.ConfigurationManager.AppSettings["backup.folder"] ?? "Backup";
-            Directory.CreateDirectory(backupFolder);
-            var backupFile = Path.Combine(backupFolder, "mru_" + DateTime.Now.ToString("yyyyMMdd_HHmmss", ENFormat.FrameworkCulture) + ".cfg");
+            Directory.CreateDirectory(BackupFolder);
+            var backupFile = Path.Combine(BackupFolder, "mru_" + DateTime.Now.ToString("yyyyMMdd_HHmmss", ENFormat.FrameworkCulture) + ".cfg");
             using (var stream = File.Create(backupFile))
                 ConfigurationBuilder.SaveConfigurationToStream(_config, stream, MruType, MruVariant);
 
@@ -201,7 +207,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 
             _changed = false;
             EnableCommands(true, false);
-            _view.ConfigurationSource = "Sensor Unit " + _address;
+            _view.ConfigurationSource = _address.ToString();
             _view.ConfigurationTime = DateTime.Now;
             _view.SelectSubView(Screens[0, 0]);
             _view.StatusBarMessage = "Configuration loaded from " + _address;
@@ -288,11 +294,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         {
             var path = Screens[screen, 2];
             var node = factory.CreateNode(Screens[screen, 0], Screens[screen, 1], path, FindContext(path), null, true, true, new TaltezoProduct[0], ConfigurationNodeTagType.Autonomous);
-            if (Screens[screen, 0].EndsWith(".Geometry", StringComparison.Ordinal))
-            {
-                foreach (var external in GeometryExternals)
-                    node.AddExternalNode(factory.CreateExternalNode(external.Key, external.Key, external.Value, FindContext(external.Value), null, false, new TaltezoProduct[0], ConfigurationNodeTagType.Derived));
-            }
+            foreach (var external in Screens[screen, 3].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                node.AddExternalNode(factory.CreateExternalNode(external, external, ExternalPaths[external], FindContext(ExternalPaths[external]), null, false, new TaltezoProduct[0], ConfigurationNodeTagType.Derived));
 
             return node;
         }
@@ -379,7 +382,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 
         private void OnConnectionDataRequest(object sender, ConnectionDataRequestEventArgs e)
         {
-            e.Address = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["unit.address"]);
+            e.Address = DefaultAddress;
             e.Port = FtpPort;
             e.Product = Product;
         }
@@ -411,9 +414,6 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
                     break;
                 case "IPConnection":
                     e.Data = _address + ":" + FtpPort;
-                    break;
-                case "MiscDirectory":
-                    e.Data = System.Configuration.ConfigurationManager.AppSettings["unit.miscDirectory"];
                     break;
                 case "Username":
                     e.Data = User;

@@ -5,8 +5,8 @@ using Taltezo.CommonNG.VesselModels.Models;
 namespace Taltezo.UI.WinForms.Drawing.Vessel
 {
     /// <summary>
-    /// Draws the symbol shape from above with the bow at the left, and from the side as a hull
-    /// with a raked bow. A shape without an outline is drawn as a box.
+    /// Draws the symbol shape from above with the stern at the left (vessel X grows forward), and
+    /// from the side as a hull with a raked bow. A shape without an outline is drawn as a box.
     /// </summary>
     public class BasicVesselShapeImplementation : VesselShapeImplementation
     {
@@ -30,7 +30,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
 
             for (int i = 0; i < outline.Length; i++)
             {
-                outline[i] = new PointF(bounds.Left + outline[i].Y, bounds.Top + bounds.Height / 2 + outline[i].X);
+                outline[i] = new PointF(bounds.Right - outline[i].Y, bounds.Top + bounds.Height / 2 + outline[i].X);
             }
             DrawOutline(g, outline);
         }
@@ -48,7 +48,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
             DrawOutline(g, new[]
             {
                 new PointF(bounds.Left, bounds.Top), new PointF(bounds.Right, bounds.Top),
-                new PointF(bounds.Right, bounds.Bottom), new PointF(bounds.Left + bounds.Width * BowRake, bounds.Bottom)
+                new PointF(bounds.Right - bounds.Width * BowRake, bounds.Bottom), new PointF(bounds.Left, bounds.Bottom)
             });
         }
     }

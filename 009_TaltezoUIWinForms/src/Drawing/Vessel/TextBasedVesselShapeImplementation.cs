@@ -17,8 +17,8 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
     /// TOP                       (then one "x y" line per point of the top view outline)
     /// SIDE                      (then one "x z" line per point of the side view outline)
     /// </code>
-    /// Coordinates start at the corner of the drawing: x from the bow, y from port, z from the top.
-    /// Each outline needs at least three points.
+    /// x is measured aft from the bow, y from port, z down from the top; the bow is drawn at the
+    /// right, where vessel X is largest. Each outline needs at least three points.
     /// </summary>
     public class TextBasedVesselShapeImplementation : VesselShapeImplementation
     {
@@ -134,7 +134,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
             var points = new PointF[outline.Count];
             for (int i = 0; i < points.Length; i++)
             {
-                points[i] = new PointF(bounds.Left + outline[i].X * bounds.Width / worldWidth,
+                points[i] = new PointF(bounds.Right - outline[i].X * bounds.Width / worldWidth,
                                        bounds.Top + outline[i].Y * bounds.Height / worldHeight);
             }
             return points;

@@ -191,6 +191,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
 
             SuspendEvents();
             configurationDetails.Interface = properties.DisplayName;
+            configurationDetails.Info = properties.Info;
             configurationDetails.Description.InitialValue = properties.Description.Value;
             configurationDetails.CableID.InitialValue = properties.CableID.Value;
             var types = new AvailableIOTypesRequestEventArgs(properties);

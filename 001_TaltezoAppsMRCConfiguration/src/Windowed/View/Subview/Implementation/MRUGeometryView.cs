@@ -311,9 +311,11 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
                 string[] angles = value.ToString("0." + new string('0', AnglePrecision), AngleUnit.Degrees).Split(
                     " ".ToCharArray());
 
+                SuspendEvents();
                 mountAngRoll.Text = angles[0];
                 mountAngPitch.Text = angles[1];
                 mountAngYaw.Text = angles[2];
+                ResumeEvents();
 
                 // The image direction is read back from the fields, so this call must come after
                 // the three assignments.

@@ -54,7 +54,6 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             this.alertMode.Name = "alertMode";
             this.alertMode.Size = new System.Drawing.Size(120, 21);
             this.alertMode.TabIndex = 1;
-            this.alertMode.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.alertMode.ValueChanged += new System.EventHandler(this.OnAlertModeChanged);
             // 
             // MruAlertHandlingView

@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using Taltezo.Apps.MRC.Configuration;
+using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
+using Taltezo.Apps.MRC.MRCLibrary.Connection;
+using Taltezo.Apps.MRC.MRCLibrary.Network;
+using Taltezo.Apps.MRC.MRCLibrary.Parsing;
+using Taltezo.UI.WinForms.Forms;
+using Xunit;
+
+namespace Taltezo.Tests
+{
+    /// <summary>
+    /// The program's own start: the main window, view and controller, connected to the unit stand-in.
+    /// </summary>
+    public class StartTests : IDisposable
+    {
+        private readonly string _previousDirectory = Environment.CurrentDirectory;
+        private readonly WindowForm _window;
+        private readonly MainController _controller;
+
+        public StartTests()
+        {
+            // The mapping file and the backups are in the working directory, as beside the program.
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(StartTests).Assembly.Location);
+            _window = Program.CreateMainWindow(out _controller);
+            _window.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            _window.Close();
+            _window.Dispose();
+            Environment.CurrentDirectory = _previousDirectory;
+        }
+
+        private Control Find(string name)
+        {
+            return _window.Controls.Find(name, true).First();
+        }
+
+        private void ConnectToTheUnit()
+        {
+            _controller.Connect(_controller.DefaultAddress);
+            Assert.Equal("Configuration loaded from " + _controller.DefaultAddress, Find("lblStatus").Text);
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog with the result, after handing it to inspect.
+        /// </summary>
+        private static void Answer(DialogResult result, Action<Form> inspect)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                inspect(dialog);
+                dialog.DialogResult = result;
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<string> NodeTexts(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(NodeTexts(n.Nodes)));
+        }
+
+        private MruConfigFileParser UnitFile(out byte[] bytes)
+        {
+            string message;
+            var ftp = FTPUtilities.ConnectToServer(_controller.DefaultAddress.ToString(), "support", "baf", out message);
+            try
+            {
+                var stream = (MemoryStream)new MruFtpFileTransfer(ftp).GetFile("mru.cfg", "Receiving", true, out message);
+                bytes = stream.ToArray();
+                var parser = new MruConfigFileParser();
+                parser.Parse(new MemoryStream(bytes));
+                return parser;
+            }
+            finally
+            {
+                ftp.Close();
+            }
+        }
+
+        [Fact]
+        public void ConnectShowsTheNineScreensWithTheUnitsValues()
+        {
+            ConnectToTheUnit();
+
+            Assert.Equal(9, _controller.SubControllers.Count);
+            Assert.Equal(9, ((ListBox)Find("screenList")).Items.Count);
+            Assert.Equal("Polar Surveyor", Find("txtName").Text);
+            Assert.Equal("12.0", Find("heavePeriod").Text);
+        }
+
+        [Fact]
+        public void PreviewListsTheChangedPeriodAndApplyUploadsItWithABackup()
+        {
+            ConnectToTheUnit();
+            byte[] original;
+            UnitFile(out original);
+            var started = DateTime.Now.AddSeconds(-1);
+            try
+            {
+                Find("heavePeriod").Text = "15.0";
+                var preview = new List<string>();
+                Answer(DialogResult.OK, dialog => preview.AddRange(NodeTexts(dialog.Controls.OfType<TreeView>().Single().Nodes)));
+                _controller.Preview();
+                Assert.Contains("Period [Changed from \"12.0\" to \"15.000\"]", preview);
+
+                Answer(DialogResult.OK, dialog => { });
+                _controller.Apply();
+
+                byte[] uploaded;
+                Assert.Equal("15.0", UnitFile(out uploaded).GetValue("HEAVEPERIOD"));
+                Assert.Contains(Directory.GetFiles("Backup", "mru_*.cfg"), f => File.GetLastWriteTime(f) >= started && File.ReadAllBytes(f).SequenceEqual(uploaded));
+            }
+            finally
+            {
+                string message;
+                var ftp = FTPUtilities.ConnectToServer(_controller.DefaultAddress.ToString(), "support", "baf", out message);
+                new MruFtpFileTransfer(ftp).PutFile("mru.cfg", new MemoryStream(original), "Sending", true, out message);
+                ftp.Close();
+            }
+        }
+
+        [Fact]
+        public void RevertAfterAskingBringsBackTheUnitsValues()
+        {
+            ConnectToTheUnit();
+            Find("heavePeriod").Text = "15.0";
+
+            Answer(DialogResult.Yes, dialog => { });
+            _controller.Revert();
+
+            Assert.Equal("12.0", Find("heavePeriod").Text);
+        }
+
+        [Fact]
+        public void ConnectingWhereNothingListensReportsTheErrorInTheStatusBar()
+        {
+            _controller.Connect(IPAddress.Parse("127.0.0.2"));
+
+            var status = Find("lblStatus");
+            Assert.StartsWith("Could not connect to 127.0.0.2", status.Text);
+            Assert.Equal(Color.Red, status.ForeColor);
+            Assert.Empty(_controller.SubControllers);
+        }
+    }
+}
