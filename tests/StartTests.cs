@@ -24,6 +24,7 @@ namespace Taltezo.Tests
         private readonly string _previousDirectory = Environment.CurrentDirectory;
         private readonly WindowForm _window;
         private readonly MainController _controller;
+        private Timer _answer;
 
         public StartTests()
         {
@@ -36,6 +37,7 @@ namespace Taltezo.Tests
 
         public void Dispose()
         {
+            _answer?.Dispose();
             _window.Close();
             _window.Dispose();
             Environment.CurrentDirectory = _previousDirectory;
@@ -55,19 +57,25 @@ namespace Taltezo.Tests
         /// <summary>
         /// Answers the next modal dialog with the result, after handing it to inspect.
         /// </summary>
-        private static void Answer(DialogResult result, Action<Form> inspect)
+        private void Answer(DialogResult result, Action<Form> inspect)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            _answer = new Timer { Interval = 100 };
+            _answer.Tick += (sender, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                 if (dialog == null)
                     return;
-                timer.Dispose();
-                inspect(dialog);
-                dialog.DialogResult = result;
+                _answer.Dispose();
+                try
+                {
+                    inspect(dialog);
+                }
+                finally
+                {
+                    dialog.DialogResult = result;
+                }
             };
-            timer.Start();
+            _answer.Start();
         }
 
         private static IEnumerable<string> NodeTexts(TreeNodeCollection nodes)

@@ -69,6 +69,7 @@ namespace Taltezo.Tests
                 Mouse(top, "OnMouseMove", MouseButtons.Left, x + 21, y + 10);
                 Mouse(top, "OnMouseUp", MouseButtons.Left, x + 21, y + 10);
                 AssertNear(new PointF3D((x + 20 - rp.X) / scale, (y + 10 - rp.Y) / scale, (z - rp.Z) / scale), changed.Location);
+                AssertNear(changed.Location, aframe.Location);
 
                 int deleted = -1;
                 view.EquipmentDeleted += (s, e) => deleted = e.Id;
@@ -87,6 +88,7 @@ namespace Taltezo.Tests
                 }
                 Assert.Equal(changed.Id, deleted);
                 Assert.DoesNotContain(editor.Items, i => i.Id == deleted);
+                Assert.DoesNotContain(model.EquipmentList.OfType<IEquipmentModelObject>(), e => e.EquipmentType == EquipmentType.Aframe);
             }
         }
 

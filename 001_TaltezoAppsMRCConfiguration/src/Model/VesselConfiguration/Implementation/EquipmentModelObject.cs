@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Geometry;
@@ -8,7 +9,8 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
 {
     /// <summary>
     /// Equipment stored in its own context: Type, Name and Direction beside the lever arm and size
-    /// that the base model object keeps.
+    /// that the base model object keeps. Without an identification factory the id is the number
+    /// that ends the context name, so "Equipment3" has id 3.
     /// </summary>
     public abstract class EquipmentModelObject : BaseModelObject, IEquipmentModelObject
     {
@@ -16,7 +18,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
             : base(contextName)
         {
             EquipmentType = type;
-            Id = idFactory?.NextIdentifier(type) ?? 0;
+            Id = idFactory?.NextIdentifier(type) ?? int.Parse("0" + Regex.Match(contextName, @"\d*$").Value, ENFormat.FrameworkCulture);
             CanChangeSize = true;
             CanChangeDirection = true;
         }
