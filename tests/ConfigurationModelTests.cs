@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration;
 using Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
@@ -9,6 +12,7 @@ using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Geometry;
+using Taltezo.Sensors.MRUV;
 using Taltezo.UI.Core.AppInfo;
 using Xunit;
 
@@ -94,6 +98,36 @@ namespace Taltezo.Tests
 
             Assert.Equal(new PointF3D(1, 2, 3), model.SensorList.OfType<MRUModelObject>().Single().Location);
             Assert.Equal(new PointF3D(11, 2, -2), model.SensorList.OfType<GnssAntennaModelObject>().Single().Location);
+        }
+
+        [Fact]
+        public void MruPositionFieldKeepsAnAcceptedValueAndRevertsARejectedOne()
+        {
+            var mru = Node("MRU");
+            mru.AddChildContainer(Node("Geometry", "Location", "1.250 -0.400 2.100", "MountingAngles", "0 0 0"));
+            var externals = new Dictionary<string, IStorageContainer>
+            {
+                { "VesselGeometry", Node("Geometry", "LOA", "85.0", "Beam", "18.0", "Height", "12.0", "ShapeFormat", "Basic", "Shape", "Ship", "CG", "0 0 0") }
+            };
+            var view = new MRUGeometryView();
+            var controller = new MRUGeometryController(view, new MRUGeometryModel(IMUType.MRUV_5), new VesselGeometryModel(TaltezoProduct.MRU));
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Assert.NotNull(controller.PrepareForView(mru, externals, null));
+                controller.ShowView();
+                var x = view.Controls.Find("mruPosX", true).Single();
+                var validating = typeof(MRUGeometryView).GetMethod("OnMruXValidating", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                x.Text = "3.5";
+                validating.Invoke(view, new object[] { x, new CancelEventArgs() });
+                Assert.Equal("3.500", x.Text);
+
+                x.Text = "600";
+                validating.Invoke(view, new object[] { x, new CancelEventArgs() });
+                Assert.Equal("3.500", x.Text);
+            }
         }
     }
 }
