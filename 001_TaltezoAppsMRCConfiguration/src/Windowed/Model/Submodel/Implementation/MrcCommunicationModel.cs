@@ -58,6 +58,17 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             return result;
         }
 
+        public override bool ValidateInterface(ISharedProperties properties, out string message)
+        {
+            if (!(properties.PortSetup.Value is MrcAnalogPortSetup))
+            {
+                return base.ValidateInterface(properties, out message);
+            }
+
+            properties.HasErrors = !((MrcSensorProperties)properties).ValidatePortSetup(out message);
+            return !properties.HasErrors;
+        }
+
         public override ICollection<string> ConstructInterfaceList(InterfaceType type, ISharedProperties properties)
         {
             return OutList.Where(p => p.IOType == type).Select(p => p.InterfaceName).ToList();
