@@ -73,7 +73,7 @@ namespace Taltezo.Tests
             original.Parse(new MemoryStream(UnitFile));
             var saved = Save(config);
             var keys = Encoding.ASCII.GetString(UnitFile).Split('\n').Select(line => line.Split(' ')[0]).Where(original.ContainsKey).ToList();
-            Assert.Equal(36, keys.Count);
+            Assert.Equal(42, keys.Count);
             Assert.All(keys, key => Assert.Equal(original.GetValue(key), saved.GetValue(key, null)));
             Assert.Equal(original.GetComment("MP2", null), saved.GetComment("MP2", null));
         }

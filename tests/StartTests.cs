@@ -144,6 +144,21 @@ namespace Taltezo.Tests
         }
 
         [Fact]
+        public void APlainLoadPreviewsNoChange()
+        {
+            ConnectToTheUnit();
+            var screens = (ListBox)Find("screenList");
+            for (var i = 0; i < screens.Items.Count; i++)
+                screens.SelectedIndex = i;
+
+            var preview = new List<string>();
+            Answer(DialogResult.OK, dialog => preview.AddRange(NodeTexts(dialog.Controls.OfType<TreeView>().Single().Nodes)));
+            _controller.Preview();
+
+            Assert.Empty(preview);
+        }
+
+        [Fact]
         public void RevertAfterAskingBringsBackTheUnitsValues()
         {
             ConnectToTheUnit();

@@ -42,6 +42,7 @@ namespace Taltezo.Infrastructure.Config
                 _initialValue = value;
                 _value = value;
                 InitialValueChanged?.Invoke(this, EventArgs.Empty);
+                _initialValue = _value;
             }
         }
 
