@@ -123,7 +123,7 @@ namespace Taltezo.Tests
         {
             var port = MrcAnalogPortSetup.Parse("ANA1 1 12 0.5 -3.0", out var error);
             Assert.Equal("ANA1            1  12     0.5000    -3.0000", port.ToConfigString());
-            Assert.Equal("ANA0: 012 Gain:0.5000 Offset:-3.0000", port.ToDisplayString());
+            Assert.Equal("ANA1: 012 Gain:0.5000 Offset:-3.0000", port.ToDisplayString());
             Assert.Equal(MRUVOutputProtocol.ANALOG, port.Protocol);
             Assert.Null(MrcAnalogPortSetup.Parse("ANA1 1 12 gain 0", out error));
             Assert.Contains("does not match", error);

@@ -151,11 +151,11 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
 
     public override string ToDisplayString()
     {
-      // Shows PortNumber minus one, so channel 'ANA2' displays as ANA1. Option 0 shows the output
+      // Shows the channel's own name, so channel 'ANA2' displays as ANA2. Option 0 shows the output
       // as OFF.
       return Type != Taltezo.CommonNG.PortSetup.Enums.AnalogPortType.Industrial
-        ? $"ANA{PortNumber - 1}: {(Option == 0 ? "OFF" : $"{SourceID:000} Gain:{ENFormat.DoubleToString(Gain, "0.0000")} Offset:{ENFormat.DoubleToString(Offset, "0.0000")}")}"
-        : $"ANA{PortNumber - 1}: {Type} is not supported by MRC+";
+        ? $"{Name}: {(Option == 0 ? "OFF" : $"{SourceID:000} Gain:{ENFormat.DoubleToString(Gain, "0.0000")} Offset:{ENFormat.DoubleToString(Offset, "0.0000")}")}"
+        : $"{Name}: {Type} is not supported by MRC+";
     }
 
     public override string ToConfigString()

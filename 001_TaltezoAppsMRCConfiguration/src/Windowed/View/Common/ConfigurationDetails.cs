@@ -127,6 +127,12 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Common
             }
         }
 
+        public bool ShowDescription
+        {
+            get => this.txtDescription.Visible;
+            set => this.lblDescription.Visible = this.txtDescription.Visible = value;
+        }
+
         public IDictionary<InterfaceType, string> TypeSource
         {
             set

@@ -9,6 +9,7 @@ using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Interface;
 using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.CommonNG.PortSetup;
 using Taltezo.CommonNG.PortSetup.Enums;
+using Taltezo.Infrastructure.i18n;
 using Taltezo.Sensors.MRUV;
 using Taltezo.UI.Core.AppInfo;
 using static Taltezo.CommonNG.PortSetup.SerialPortSetup;
@@ -16,19 +17,26 @@ using static Taltezo.CommonNG.PortSetup.SerialPortSetup;
 namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
 {
     /// <summary>
-    /// Lists the unit's port lines and edits the serial settings and texts of the selected one.
+    /// Lists the unit's port lines and edits the serial, analog or replica setup of the selected one.
     /// </summary>
     public partial class CommunicationView : BaseView, ICommunicationView
     {
+        private const string Off = "OFF";
+
+        private static readonly Dictionary<ushort, string> Variables = MruVariableRepository.GetAllVariables().ToDictionary(v => v.Id, v => $"{v.Id} {v.Name}");
+
         private SharedProperties _selected;
 
         public CommunicationView(TaltezoProduct p)
             : base(p)
         {
             InitializeComponent();
-            grpSerial.Visible = false;
-            configurationDetails.ShowCableID = true;
+            grpSerial.Visible = grpAnalog.Visible = grpReplica.Visible = false;
+            configurationDetails.ShowCableID = false;
             configurationDetails.EnableType = false;
+            lstVariables.StringConverter = v => (string)v;
+            lstVariables.SelectionDataSource = MruVariableRepository.GetAllVariables().Where(v => v.UserLevel == MRUVUserLevel.Normal)
+                .ToDictionary(v => (object)v.Id.ToString(), v => Variables[v.Id]);
         }
 
         #region ICommunicationView
@@ -168,6 +176,15 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             comboBox.ValueMember = "Key";
         }
 
+        private static bool IsInUse(SharedProperties properties)
+        {
+            var setup = properties.PortSetup.Value;
+            var off = setup is MrcAnalogPortSetup analog ? analog.Option == 0
+                : setup is MrcReplicaPortSetup replica ? replica.Type == MrcReplicaPortSetup.ReplicaType.Off
+                : setup is MrcSerialPortSetup serial && serial.Protocol == MRUVOutputProtocol.OFF;
+            return !off && !properties.IsDisabled;
+        }
+
         private void UpdateItem(ListViewItem item)
         {
             var properties = (SharedProperties)item.Tag;
@@ -175,8 +192,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             item.SubItems[1].Text = properties.IOType.ToString();
             item.SubItems[2].Text = SharedProperties.PortDirectionToString(properties.Direction);
             item.SubItems[3].Text = properties.PortSetup.Value.ToDisplayString();
-            item.SubItems[4].Text = properties.Description.Value;
-            item.Checked = !properties.IsDisabled;
+            item.SubItems[4].Text = (properties.PortSetup.Value as IMrcPortSetup)?.Comment;
+            item.Checked = IsInUse(properties);
         }
 
         private void ShowInterface(SharedProperties properties)
@@ -184,16 +201,28 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             _selected = properties;
             configurationDetails.Visible = properties != null;
             grpSerial.Visible = properties?.PortSetup.Value is MrcSerialPortSetup;
+            grpAnalog.Visible = properties?.PortSetup.Value is MrcAnalogPortSetup;
+            grpReplica.Visible = properties?.PortSetup.Value is MrcReplicaPortSetup;
+            configurationDetails.ShowDescription = grpSerial.Visible;
             if (properties == null)
             {
                 return;
             }
 
             SuspendEvents();
+            if (cmbBaudRate.DataSource == null)
+            {
+                var baudRates = new BaudRatesRequestEventArgs();
+                BaudRatesRequest?.Invoke(this, baudRates);
+                SetDataSource(cmbBaudRate, baudRates.BaudRates);
+                SetDataSource(cmbProtocol, Enum.GetValues(typeof(MRUVOutputProtocol)).Cast<MRUVOutputProtocol>()
+                    .Where(protocol => protocol != MRUVOutputProtocol.ANALOG).ToDictionary(protocol => protocol, protocol => protocol.ToString()));
+                SetDataSource(cmbOption, Enumerable.Range(0, 10).ToDictionary(option => option, option => option.ToString()));
+                SetDataSource(cmbSource, Variables);
+            }
             configurationDetails.Interface = properties.DisplayName;
             configurationDetails.Info = properties.Info;
-            configurationDetails.Description.InitialValue = properties.Description.Value;
-            configurationDetails.CableID.InitialValue = properties.CableID.Value;
+            configurationDetails.Description.InitialValue = (properties.PortSetup.Value as IMrcPortSetup)?.Comment;
             var types = new AvailableIOTypesRequestEventArgs(properties);
             AvailableIOTypesRequest?.Invoke(this, types);
             if (types.IoTypesDictionary != null)
@@ -204,19 +233,56 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
 
             if (properties.PortSetup.Value is MrcSerialPortSetup serial)
             {
-                if (cmbBaudRate.DataSource == null)
+                var points = new MonitoringPointCollectionRequestEventArgs(properties);
+                MonitoringPointCollectionRequest?.Invoke(this, points);
+                var locations = new Dictionary<int, string> { { 0, "0" } };
+                foreach (var point in points.MonitoringPoints ?? new Dictionary<string, string>())
                 {
-                    var baudRates = new BaudRatesRequestEventArgs();
-                    BaudRatesRequest?.Invoke(this, baudRates);
-                    SetDataSource(cmbBaudRate, baudRates.BaudRates);
+                    locations[int.Parse(point.Key.Substring(2))] = $"{point.Key} {point.Value}";
                 }
+                SetDataSource(cmbLocation, locations);
                 cmbBaudRate.SelectedValue = serial.BaudRate;
                 cmbParity.SelectedValue = serial.Parity;
                 cmbDataBits.SelectedValue = serial.DataBits;
                 cmbStopBits.SelectedValue = serial.StopBits;
-                txtProtocol.Text = serial.Protocol.ToString();
+                cmbProtocol.SelectedValue = serial.Protocol;
+                txtInterval.Text = serial.Interval.ToString();
+                cmbLocation.SelectedValue = serial.MeasurementPointID ?? 0;
+                txtTalker.Text = serial.Protocol == MRUVOutputProtocol.NMEAN ? serial.Talker : serial.Token?.ToString();
+                lstVariables.Selection = CollapsableCheckList.TranslateTo(serial.Variables.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+                EnableProtocolFields(serial.Protocol);
+            }
+            else if (properties.PortSetup.Value is MrcAnalogPortSetup analog)
+            {
+                cmbOption.SelectedValue = analog.Option;
+                cmbSource.SelectedValue = analog.SourceID;
+                txtGain.Text = ENFormat.DoubleToString(analog.Gain, "0.0000");
+                txtOffset.Text = ENFormat.DoubleToString(analog.Offset, "0.0000");
+            }
+            else if (properties.PortSetup.Value is MrcReplicaPortSetup replica)
+            {
+                var serialPorts = new InterfaceCollectionRequestEventArgs(InterfaceType.Serial, properties);
+                InterfaceCollectionRequest?.Invoke(this, serialPorts);
+                SetDataSource(cmbReplicates, new[] { Off }.Concat(serialPorts.InterfaceCollection).ToDictionary(port => port, port => port == Off ? port : port + " TX"));
+                cmbReplicates.SelectedValue = replica.Type == MrcReplicaPortSetup.ReplicaType.Serial ? replica.Replicates.PortName : Off;
             }
             ResumeEvents();
+        }
+
+        private static bool TakesToken(MRUVOutputProtocol protocol)
+        {
+            return protocol == MRUVOutputProtocol.NMEAP || protocol == MRUVOutputProtocol.MRUBIN;
+        }
+
+        private void EnableProtocolFields(MRUVOutputProtocol protocol)
+        {
+            txtTalker.Enabled = lstVariables.Enabled = TakesToken(protocol) || protocol == MRUVOutputProtocol.NMEAN;
+            cmbLocation.Enabled = !TakesToken(protocol);
+        }
+
+        private void Refuse(string message)
+        {
+            communicationGrid.Message = message.Length > 0 ? $"{_selected.DisplayName}: {message}" : message;
         }
 
         private void OnInterfaceChanged()
@@ -236,31 +302,79 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             ShowInterface(communicationGrid.SelectedItem?.Tag as SharedProperties);
         }
 
-        private void OnDetailsChanged(object sender, EventArgs e)
+        private void OnItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            if (EventsSuspended || _selected == null)
+            var properties = (SharedProperties)e.Item.Tag;
+            if (EventsSuspended || e.Item.Checked == IsInUse(properties))
             {
                 return;
             }
 
-            _selected.Description.Value = configurationDetails.Description.Value;
-            _selected.CableID.Value = configurationDetails.CableID.Value;
-            OnInterfaceChanged();
+            e.Item.Selected = true;
+            ShowInterface(properties);
+            if (!e.Item.Checked)
+            {
+                (properties.IOType == InterfaceType.Serial ? cmbProtocol : properties.IOType == InterfaceType.Analog ? cmbOption : cmbReplicates).SelectedIndex = 0;
+            }
+            InterfaceEnableChanged?.Invoke(this, new InterfaceEnableChangedEventArgs(properties, e.Item.Checked));
         }
 
         private void OnSerialSettingChanged(object sender, EventArgs e)
         {
             var serial = _selected?.PortSetup.Value as MrcSerialPortSetup;
-            if (EventsSuspended || serial == null || cmbBaudRate.SelectedValue == null)
+            if (EventsSuspended || serial == null || cmbBaudRate.SelectedValue == null || cmbProtocol.SelectedValue == null)
             {
                 return;
             }
 
-            var protocol = new MrcProtocol(serial.Protocol, serial.Interval, serial.MeasurementPointID, serial.Talker, serial.Token, serial.Variables);
+            var name = (MRUVOutputProtocol)cmbProtocol.SelectedValue;
+            EnableProtocolFields(name);
+            var talker = txtTalker.Text.Trim();
+            var variables = lstVariables.SelectionHasInvalidValue ? serial.Variables : string.Join(" ", lstVariables.Selection);
+            var protocol = new MrcProtocol();
+            if (!protocol.Parse($"{name} {txtInterval.Text} {(TakesToken(name) ? null : cmbLocation.SelectedValue)} {(talker.Length > 0 ? talker : "''")} {variables}", out _, out var message))
+            {
+                Refuse(message);
+                return;
+            }
+
+            Refuse(string.Empty);
             var changed = MrcSerialPortSetup.Create(serial.Name, (EBaudRate)cmbBaudRate.SelectedValue, (EParity)cmbParity.SelectedValue,
-                (byte)cmbDataBits.SelectedValue, (byte)cmbStopBits.SelectedValue, serial.IsTerminated, serial.Extrapolate, protocol, serial.Comment);
+                (byte)cmbDataBits.SelectedValue, (byte)cmbStopBits.SelectedValue, serial.IsTerminated, serial.Extrapolate, protocol, configurationDetails.Description.Value);
             changed.SetDirection();
             _selected.PortSetup.Value = changed;
+            OnInterfaceChanged();
+        }
+
+        private void OnAnalogSettingChanged(object sender, EventArgs e)
+        {
+            var analog = _selected?.PortSetup.Value as MrcAnalogPortSetup;
+            if (EventsSuspended || analog == null || cmbOption.SelectedValue == null || cmbSource.SelectedValue == null)
+            {
+                return;
+            }
+
+            var changed = MrcAnalogPortSetup.Parse($"{analog.Channel} {cmbOption.SelectedValue} {cmbSource.SelectedValue} {txtGain.Text} {txtOffset.Text}", out var message);
+            Refuse(message);
+            if (changed != null)
+            {
+                _selected.PortSetup.Value = changed;
+                OnInterfaceChanged();
+            }
+        }
+
+        private void OnReplicaSettingChanged(object sender, EventArgs e)
+        {
+            var replica = _selected?.PortSetup.Value as MrcReplicaPortSetup;
+            if (EventsSuspended || replica == null || cmbReplicates.SelectedValue == null)
+            {
+                return;
+            }
+
+            var port = (string)cmbReplicates.SelectedValue;
+            _selected.PortSetup.Value = port == Off
+                ? MrcReplicaPortSetup.Create(replica.PortNumber, MrcReplicaPortSetup.ReplicaType.Off, null, PortDirection.Undefined)
+                : MrcReplicaPortSetup.Create(replica.PortNumber, MrcReplicaPortSetup.ReplicaType.Serial, new SerialPortKey(port), PortDirection.Output);
             OnInterfaceChanged();
         }
 
