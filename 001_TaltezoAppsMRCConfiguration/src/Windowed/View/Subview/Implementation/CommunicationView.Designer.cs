@@ -98,7 +98,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             this.grpSerial.Controls.Add(this.lblVariables);
             this.grpSerial.Controls.Add(this.lstVariables);
             this.grpSerial.FontType = StxFontTypes.Normal;
-            this.grpSerial.Location = new System.Drawing.Point(3, 389);
+            this.grpSerial.Location = new System.Drawing.Point(3, 350);
             this.grpSerial.Name = "grpSerial";
             this.grpSerial.Size = new System.Drawing.Size(600, 175);
             this.grpSerial.TabIndex = 2;
@@ -285,7 +285,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             this.grpAnalog.Controls.Add(this.lblOffset);
             this.grpAnalog.Controls.Add(this.txtOffset);
             this.grpAnalog.FontType = StxFontTypes.Normal;
-            this.grpAnalog.Location = new System.Drawing.Point(3, 389);
+            this.grpAnalog.Location = new System.Drawing.Point(3, 350);
             this.grpAnalog.Name = "grpAnalog";
             this.grpAnalog.Size = new System.Drawing.Size(600, 75);
             this.grpAnalog.TabIndex = 3;
@@ -371,7 +371,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             this.grpReplica.Controls.Add(this.lblReplicates);
             this.grpReplica.Controls.Add(this.cmbReplicates);
             this.grpReplica.FontType = StxFontTypes.Normal;
-            this.grpReplica.Location = new System.Drawing.Point(3, 389);
+            this.grpReplica.Location = new System.Drawing.Point(3, 350);
             this.grpReplica.Name = "grpReplica";
             this.grpReplica.Size = new System.Drawing.Size(600, 75);
             this.grpReplica.TabIndex = 4;
@@ -407,7 +407,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             this.Controls.Add(this.grpAnalog);
             this.Controls.Add(this.grpReplica);
             this.Name = "CommunicationView";
-            this.Size = new System.Drawing.Size(660, 570);
+            this.Size = new System.Drawing.Size(660, 530);
             this.grpSerial.ResumeLayout(false);
             this.grpSerial.PerformLayout();
             this.grpAnalog.ResumeLayout(false);
