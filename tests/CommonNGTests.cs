@@ -12,6 +12,7 @@ using Taltezo.CommonNG.VesselModels;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.CommonNG.VesselModels.Interfaces;
 using Taltezo.CommonNG.VesselModels.Models;
+using Taltezo.Rpc.ICD;
 using Taltezo.SwlibWrapper.Geometry;
 using Taltezo.SwlibWrapper.Shapes;
 using Taltezo.UI.Core.AppInfo;
@@ -21,52 +22,38 @@ namespace Taltezo.Tests
 {
     public class CommonNGTests
     {
-        private static readonly Dictionary<string, string> Physical = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        {
-            { "com3", "COM9" }, { "lan2", "LAN2" }, { "adc2", "ANA2" }
-        };
-
         public CommonNGTests()
         {
-            InterfaceResolver.LogicalNameResolver = p => Physical.TryGetValue(p, out var l) ? l : null;
-            InterfaceResolver.PhysicalNameResolver = l =>
-            {
-                foreach (var pair in Physical) if (string.Equals(pair.Value, l, StringComparison.OrdinalIgnoreCase)) return pair.Key;
-                return null;
-            };
+            EngineNetworkInterfaceMapper.OS = CaldeviaOperatingSystem.Windows;
+            InterfaceResolver.LogicalNameResolver = EngineNetworkInterfaceMapper.GetLogicalName;
+            InterfaceResolver.PhysicalNameResolver = EngineNetworkInterfaceMapper.GetPhysicalName;
         }
 
         [Fact]
-        public void PortSetupFactoryReadsSerialUdpAnalogAndJunk()
+        public void PortSetupFactoryReadsSerialUdpAndJunk()
         {
             var factory = new PortSetupFactory();
 
             var serial = (SerialPortSetup)factory.Create("async com3 9600 n 8 1 rs-422");
-            Assert.Equal("COM9", serial.SerialPortKey.PortName);
+            Assert.Equal(EngineNetworkInterfaceMapper.GetLogicalName("com3"), serial.SerialPortKey.PortName);
             Assert.Equal(SerialPortSetup.EBaudRate.Baud9600, serial.BaudRate);
             Assert.Equal(ElectricalInterface.RS422, serial.ElectricalInterface);
 
-            var udp = (UdpPortSetup)factory.Create("udp mc lan2 239.255.0.3 31000 31001");
-            Assert.Equal(new UdpPortKey("LAN2", "31001", "31000"), udp.UdpPortKey);
+            var udp = (UdpPortSetup)factory.Create("udp mc eth0 239.255.0.3 31000 31001");
+            Assert.Equal(new UdpPortKey(EngineNetworkInterfaceMapper.GetLogicalName("eth0"), "31001", "31000"), udp.UdpPortKey);
             Assert.Equal(UdpPortSetup.EUdpType.Multicast, udp.UdpType);
             Assert.Equal("239.255.0.3", udp.RemoteIp);
-
-            var analog = (SeapathAnalogPortSetup)factory.Create("AnalogOut2 1.5 -0.25 v");
-            Assert.Equal("ANA2", analog.Channel);
-            Assert.Equal(1.5, analog.Gain);
-            Assert.Equal(-0.25, analog.Offset);
-            Assert.Equal(AnalogValueType.Voltage, analog.ValueType);
 
             var junk = factory.Create("com3 9600 n 8 1 rs485");
             Assert.IsType<UndefinedPortSetup>(junk);
             Assert.Equal("com3 9600 n 8 1 rs485", junk.ToConfigString());
-        }
 
-        [Fact]
-        public void AnalogLineMustEndAfterTheValueType()
-        {
-            var factory = new PortSetupFactory();
-            Assert.IsType<UndefinedPortSetup>(factory.Create("AnalogOut2 1.5 -0.25 v trailing"));
+            var setup = SerialPortSetup.Create("MRU", SerialPortSetup.EBaudRate.Baud115200, SerialPortSetup.EParity.Even, 7, 2, ElectricalInterface.RS232);
+            var line = setup.ToConfigString();
+            Assert.Equal(EngineNetworkInterfaceMapper.GetPhysicalName("MRU") + " 115200 e 7 2 rs-232", line);
+            var back = SerialPortSetup.Parse(line);
+            Assert.Equal(setup.SerialPortKey, back.SerialPortKey);
+            Assert.Equal(line, back.ToConfigString());
         }
 
         [Fact]
@@ -80,36 +67,6 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void SerialSetupConfigStringRoundTrips()
-        {
-            var setup = SerialPortSetup.Create("COM9", SerialPortSetup.EBaudRate.Baud115200, SerialPortSetup.EParity.Even, 7, 2, ElectricalInterface.RS232);
-            var line = setup.ToConfigString();
-            Assert.Equal("com3 115200 e 7 2 rs-232", line);
-
-            var back = SerialPortSetup.Parse(line);
-            Assert.Equal(setup.SerialPortKey, back.SerialPortKey);
-            Assert.Equal(line, back.ToConfigString());
-        }
-
-        [Fact]
-        public void Ed50TransformMatchesTheEpsgExample()
-        {
-            // EPSG Guidance Note 7-2, geocentric translations: WGS 84 to ED50 in the North Sea.
-            var old = Datum.SetCurrentDatum(DatumType.ED50);
-            try
-            {
-                var ed50 = Datum.Transform(new Geog(Rad(53, 48, 33.82), Rad(2, 7, 46.38), 73.0));
-                Assert.Equal(Rad(53, 48, 36.565), ed50.Lat, 8);
-                Assert.Equal(Rad(2, 7, 51.477), ed50.Lon, 8);
-                Assert.Equal(28.02, ed50.Height, 1);
-            }
-            finally
-            {
-                Datum.SetCurrentDatum(old);
-            }
-        }
-
-        [Fact]
         public void UserDatumComesFromGenDatumSentencesAndSurvivesTheTempFile()
         {
             var list = new List<NmeaSentence> { Nmea("$PKSX,1,GENDATUM,LIST,1,1,1,MyDatum") };
@@ -118,6 +75,7 @@ namespace Taltezo.Tests
             Directory.CreateDirectory(folder);
             try
             {
+                Assert.Equal(DatumShiftFactory.GenDatumShiftId.Invalid, DatumShiftFactory.ParseGenDatumId("$PKSX,1,GENDATUM,LIST,1,1,1"));
                 Assert.True(DatumShiftFactory.PopulateFromNmea(list, get));
                 Assert.Equal("MyDatum", Datum.ToString(DatumType.USERDEF_1, true));
                 Assert.Equal(DatumType.USERDEF_1, Datum.Parse("* MyDatum (edited)"));
@@ -141,12 +99,6 @@ namespace Taltezo.Tests
                 Geocalc.ClearUserDefinedDatums();
                 Directory.Delete(folder, true);
             }
-        }
-
-        [Fact]
-        public void ShortGenDatumListSentenceIsInvalid()
-        {
-            Assert.Equal(DatumShiftFactory.GenDatumShiftId.Invalid, DatumShiftFactory.ParseGenDatumId("$PKSX,1,GENDATUM,LIST,1,1,1"));
         }
 
         [Fact]

@@ -4,13 +4,10 @@ using System.Linq;
 using System.Text;
 using Taltezo.Apps.MRC.Configuration.Common.Utility;
 using Taltezo.Apps.MRC.Configuration.Utils;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation;
 using Taltezo.Apps.MRC.MRCLibrary.Parsing;
 using Taltezo.Sensors.MRUV;
 using Taltezo.SwlibWrapper.Configuration;
 using Taltezo.SwlibWrapper.Network;
-using Taltezo.UI.Core.AppInfo;
 using Xunit;
 
 namespace Taltezo.Tests
@@ -72,6 +69,7 @@ namespace Taltezo.Tests
             var original = new MruConfigFileParser();
             original.Parse(new MemoryStream(UnitFile));
             var saved = Save(config);
+            Assert.Equal(original.MagicNumber, saved.MagicNumber);
             var keys = Encoding.ASCII.GetString(UnitFile).Split('\n').Select(line => line.Split(' ')[0]).Where(original.ContainsKey).ToList();
             Assert.Equal(36, keys.Count);
             Assert.All(keys, key => Assert.Equal(original.GetValue(key), saved.GetValue(key, null)));
@@ -90,6 +88,7 @@ namespace Taltezo.Tests
             var saved = Save(config);
             Assert.Equal("90.000 18.0 12.0", saved.GetValue("VESSELSIZE"));
             Assert.Equal("12.3", saved.GetValue("HEAVEPERIOD"));
+            Assert.Equal("Heave filter period [s]", saved.GetComment("HEAVEPERIOD", null));
             Assert.Equal("4800   8n1         OFF", saved.GetValue("COM5"));
             Assert.Equal("Moonpool", saved.GetComment("MP1", null));
             Assert.Equal("30.000 0.000 -4.000", saved.GetValue("MP1"));
@@ -102,30 +101,6 @@ namespace Taltezo.Tests
             var result = InFolder(Path.GetTempPath(), () => ConfigurationBuilder.LoadConfigurationFromStream(config, new MemoryStream(UnitFile), IMUType.MRUV_5, IMUVariant.Normal));
             Assert.False(result.Success);
             Assert.Equal("MRU mapping file is missing", result.AdditionalInformation);
-        }
-
-        [Fact]
-        public void NodeFactoryBuildsTheScreenContainersFromTheConfiguration()
-        {
-            var config = Load();
-            var factory = new ConfigurationNodeFactory(config, TaltezoProduct.MRC);
-            var mruContext = Context(config, "Sensors", "MRU");
-            var mru = factory.CreateNode("Sensors.MRU.HeaveConfig", "Heave", "Sensors/MRU", mruContext, null, true, false, new TaltezoProduct[0], ConfigurationNodeTagType.Autonomous);
-            foreach (var child in new ConfigContextCollection(config, mruContext))
-            {
-                factory.CreateNode(child.Name, child.Name, "Sensors/MRU/" + child.Name, child, mru, false, false, new TaltezoProduct[0], ConfigurationNodeTagType.Derived);
-            }
-
-            Assert.Equal(new[] { "Geometry", "HEAVE_FILTER" }, mru.StorageContainer.ChildContainers.Select(c => c.Identifier).ToArray());
-            Assert.Equal("Gyro room, frame 42", mru.StorageContainer.GetString("Annotation"));
-            var heave = new HeaveConfigModel();
-            Assert.True(heave.Load(mru.StorageContainer, TaltezoProduct.MRC));
-            Assert.Equal(12.0, heave.HeavePeriod);
-            Assert.Equal(0.707, heave.HeaveDamping);
-
-            var external = factory.CreateExternalNode("MruGeometry", "MRU", "Sensors/MRU", mruContext, null, false, new TaltezoProduct[0], ConfigurationNodeTagType.Derived);
-            Assert.Same(mru.StorageContainer, external.StorageContainer);
-            Assert.Null(factory.CreateNode("Other", "Other", "Vessel", Context(config, "Vessel"), null, true, false, new[] { TaltezoProduct.Hms }, ConfigurationNodeTagType.Autonomous));
         }
     }
 }

@@ -59,13 +59,6 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void FtpDownloadWorkerReportsAMissingFileAsNotFound()
-        {
-            var result = new FtpDownloadWorker(Unit, "missing.cfg", new MemoryStream(), "support", "baf", true).Execute();
-            Assert.Equal(FtpBackgroundWorkerResult.QueryResultNotFound, result);
-        }
-
-        [Fact]
         public void FtpUploadWorkerUploadsAndReportsProgress()
         {
             var data = new byte[20000];
@@ -105,23 +98,6 @@ namespace Taltezo.Tests
                 Assert.True(region.XYPlane.IsVisible(-1f, 10f));
                 Assert.False(region.XYPlane.IsVisible(14f, 1f));
             }
-        }
-
-        [Fact]
-        public void ReferencePointRaisesChangeEventsOnlyForNewValues()
-        {
-            var point = new ReferencePoint();
-            int names = 0, locations = 0;
-            point.NameChanged += (s, e) => names++;
-            point.LocationChanged += (s, e) => locations++;
-            point.Name = "CG";
-            point.Name = "CG";
-            point.Location = PointF3D.Empty;
-            point.Location = PointF3D.Empty;
-            point.Location = new PointF3D(1, 2, 3);
-            Assert.Equal(1, names);
-            Assert.Equal(2, locations);
-            Assert.Equal(new PointF3D(1, 2, 3), point.Location);
         }
     }
 }

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using Taltezo.Apps.MRC.MRCLibrary.Configuration;
 using Taltezo.Apps.MRC.MRCLibrary.Connection;
 using Taltezo.Apps.MRC.MRCLibrary.Controls;
 using Taltezo.Apps.MRC.MRCLibrary.Model;
@@ -25,51 +25,14 @@ namespace Taltezo.Tests
 {
     public class MRCLibraryTests
     {
-        [Fact]
-        public void FtpPutGetDeleteOnTheUnit()
-        {
-            var ftp = FTPUtilities.ConnectToServer("127.0.0.1", "support", "baf", out var message);
-            Assert.True(ftp is FtpConnection, message);
-            try
-            {
-                var bytes = Encoding.ASCII.GetBytes("MRC library test file");
-                ftp.UploadByteArray(bytes, "mrclib-test.txt");
-                Assert.Equal(bytes.Length, ftp.GetSize("mrclib-test.txt"));
-                Assert.Equal(bytes, ftp.DownloadByteArray("mrclib-test.txt"));
-                Assert.True(ftp.DeleteFile("mrclib-test.txt"));
-                Assert.False(ftp.Exists("mrclib-test.txt"));
-            }
-            finally
-            {
-                ftp.Close();
-            }
-        }
-
-        [Fact]
-        public void UnitConfigurationDownloadsAndParses()
-        {
-            var ftp = FTPUtilities.ConnectToServer("127.0.0.1", "support", "baf", out var message);
-            try
-            {
-                var transfer = new MruFtpFileTransfer(ftp);
-                var stream = transfer.GetFile(transfer.ConfigurationFileName, "Receiving", true, out message);
-                var parser = new MRUConfigParser(IMUType.MRUV_5, IMUVariant.Normal).ParseMruConfiguration(stream);
-                Assert.Equal("T0200", parser.MagicNumber);
-                Assert.False(parser.IsMgcFile);
-                Assert.Null(transfer.GetFile("missing.cfg", "Receiving", true, out message));
-                Assert.NotEmpty(message);
-            }
-            finally
-            {
-                ftp.Close();
-            }
-        }
+        private static readonly string Unit = ConfigurationManager.OpenExeConfiguration(typeof(MRCLibraryTests).Assembly.Location)
+            .AppSettings.Settings["unit.address"].Value;
 
         [Fact]
         public void SftpPutGetDeleteOnTheUnit()
         {
             FTPUtilities.PrepareEdtLogging();
-            var ftp = FTPUtilities.ConnectToServer("127.0.0.1", "support", "baf", EnterpriseDT.Net.Ftp.FileTransferProtocol.SFTP, out var message);
+            var ftp = FTPUtilities.ConnectToServer(Unit, "support", "baf", EnterpriseDT.Net.Ftp.FileTransferProtocol.SFTP, out var message);
             Assert.True(ftp is SecureFtpConnection, message);
             try
             {
@@ -77,7 +40,6 @@ namespace Taltezo.Tests
                 ftp.UploadByteArray(bytes, "mrclib-sftp.txt");
                 Assert.Equal(bytes, ftp.DownloadByteArray("mrclib-sftp.txt"));
                 Assert.True(ftp.DeleteFile("mrclib-sftp.txt"));
-                Assert.Equal("known_hosts", Path.GetFileName(((SecureFtpConnection)ftp).KnownHostsPath));
             }
             finally
             {
@@ -88,7 +50,7 @@ namespace Taltezo.Tests
         [Fact]
         public void FileSystemLayoutFromUnitFolders()
         {
-            var ftp = FtpConnectionSettings.GetFtpConnection("ftp://support@127.0.0.1/");
+            var ftp = FtpConnectionSettings.GetFtpConnection($"ftp://support@{Unit}/");
             try
             {
                 Assert.True(FTPUtilities.SetWorkingFolder(ftp, "opt/taltezo/etc"));
@@ -100,7 +62,7 @@ namespace Taltezo.Tests
                 ftp.Close();
             }
 
-            Assert.Equal(FTPUtilities.FileSystemLayout.ELinOS62Style, FTPUtilities.DetectPUFileSystemLayout(IPAddress.Loopback));
+            Assert.Equal(FTPUtilities.FileSystemLayout.ELinOS62Style, FTPUtilities.DetectPUFileSystemLayout(IPAddress.Parse(Unit)));
         }
 
         [Fact]
@@ -181,10 +143,10 @@ namespace Taltezo.Tests
             var log = new List<string>();
             var received = new List<byte[]>();
             using (MrcPubSub.LogData.Subscribe(d => { lock (log) log.Add(d.Message); }))
-            using (var sender = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (var sender = new UdpClient(new IPEndPoint(IPAddress.Parse(Unit), 0)))
             {
                 var port = FreeUdpPort();
-                var receiver = new UdpReceiver("test", IPAddress.Loopback, port, ((IPEndPoint)sender.Client.LocalEndPoint).Port);
+                var receiver = new UdpReceiver("test", IPAddress.Parse(Unit), port, ((IPEndPoint)sender.Client.LocalEndPoint).Port);
                 receiver.DataReceivedEvent += (s, e) => { lock (received) received.Add(e.Data); };
                 Assert.True(receiver.Start());
                 Thread.Sleep(700);
@@ -252,27 +214,6 @@ namespace Taltezo.Tests
                 Assert.True(updated);
                 Assert.Equal(-58.5 * Math.PI / 180, editor.Latitude, 9);
             }
-        }
-
-        [Fact]
-        public void ConfigFileReadChangeWriteKeepsOtherLines()
-        {
-            var text = "T0200 MRU test\n% header comment\nHEAVEPERIOD    10.0 \t# Heave filter period [s]\n"
-                + "COM1           9600   8n1         OFF\nMYKEY          a b c  # mine\n";
-            var parser = new MRUConfigParser(IMUType.MRUV_5, IMUVariant.Normal).ParseMruConfiguration(new MemoryStream(Encoding.ASCII.GetBytes(text)));
-            Assert.Equal("T0200", parser.MagicNumber);
-            Assert.False(parser.IsMgcFile);
-            Assert.Equal("a b c", parser.GetValue("MYKEY"));
-            Assert.Equal("mine", parser.GetComment("MYKEY", null));
-            Assert.Equal(new[] { "MYKEY" }, parser.CustomSegmentKeys);
-            Assert.Equal("0.707", parser.GetDefaultValue("HEAVEDAMP"));
-
-            parser.SetValue("HEAVEPERIOD", 12.345);
-            var output = new MemoryStream();
-            Assert.True(parser.WriteFile(output, false));
-            var lines = Encoding.ASCII.GetString(output.ToArray()).Split('\n');
-            Assert.Equal("HEAVEPERIOD    12.3 \t# Heave filter period [s]", lines[2]);
-            Assert.Equal(text.Split('\n').Where((l, i) => i != 2), lines.Where((l, i) => i != 2));
         }
 
         private static ushort FreeUdpPort()

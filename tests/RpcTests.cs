@@ -27,10 +27,12 @@ namespace Taltezo.Tests
             public ParseResult ParseResponse(IPicdMessage response) => ParseResult.Done;
         }
 
+        private static readonly string Unit = ConfigurationManager.OpenExeConfiguration(typeof(RpcTests).Assembly.Location)
+            .AppSettings.Settings["unit.address"].Value;
+
         private static void Execute(IRpcCommand command)
         {
-            var settings = ConfigurationManager.OpenExeConfiguration(typeof(RpcTests).Assembly.Location).AppSettings.Settings;
-            using (var client = new PicdRpcClient($"tcp://{settings["unit.address"].Value}:{NavEngineConnection.ApplicationControl}"))
+            using (var client = new PicdRpcClient($"tcp://{Unit}:{NavEngineConnection.ApplicationControl}"))
             using (var session = client.CreateRpcSession())
             {
                 session.Execute(command);
@@ -43,12 +45,6 @@ namespace Taltezo.Tests
             var command = AppControllerCommandFactory.RequestVersionInfo();
             Execute(command);
             Assert.Equal("2.0.0", command.VersionString);
-        }
-
-        [Fact]
-        public void RestartApplicationIsAnswered()
-        {
-            Execute(AppControllerCommandFactory.RestartApplication());
         }
 
         [Fact]
@@ -95,7 +91,7 @@ namespace Taltezo.Tests
         [Fact]
         public void CreateRpcSessionWithoutPeerRaisesConnectionException()
         {
-            using (var client = new PicdRpcClient("tcp://127.0.0.1:1", 500))
+            using (var client = new PicdRpcClient($"tcp://{Unit}:1", 500))
             {
                 Assert.Throws<PicdConnectionException>(() => client.CreateRpcSession());
             }

@@ -1,13 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Taltezo.Apps.MRC.Configuration;
 using Taltezo.Apps.MRC.Configuration.Common.Control;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation;
+using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Interface;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
-using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.View;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation;
@@ -16,47 +20,43 @@ using Taltezo.CommonNG.PortSetup;
 using Taltezo.CommonNG.Utils;
 using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Sensors.MRUV;
-using Taltezo.UI.Core.AppInfo;
+using Taltezo.UI.WinForms.Forms;
 using Xunit;
 
 namespace Taltezo.Tests
 {
-    public class ScreensTests
+    public class ScreensTests : IDisposable
     {
-        private const TaltezoProduct Product = TaltezoProduct.MRC;
+        private readonly string _previousDirectory = Environment.CurrentDirectory;
+        private WindowForm _window;
+        private MainController _main;
 
-        private static readonly Dictionary<string, IStorageContainer> NoExternals = new Dictionary<string, IStorageContainer>();
-
-        private static ConfigurationStorageContainer Node(string identifier, params string[] parameters)
+        public void Dispose()
         {
-            var node = new ConfigurationStorageContainer(identifier);
-            for (int i = 0; i < parameters.Length; i += 2)
-            {
-                node.AddParameter(new ConfigurationParameter(parameters[i], parameters[i + 1]));
-            }
-            return node;
+            _window?.Close();
+            _window?.Dispose();
+            Environment.CurrentDirectory = _previousDirectory;
         }
 
-        private static T Add<T>(IStorageContainer parent, T child) where T : IStorageContainer
+        /// <summary>
+        /// Starts the program's main window connected to the unit and shows the screen; gives its view, its controller
+        /// and the storage node that the main controller built for it.
+        /// </summary>
+        private T Open<T>(string screen, out ISubController controller, out ConfigurationNode node) where T : Control
         {
-            parent.AddChildContainer(child);
-            return child;
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(ScreensTests).Assembly.Location);
+            _window = Program.CreateMainWindow(out _main);
+            _window.Show();
+            _main.Connect(_main.DefaultAddress);
+            ((MainView)_window.MainView).SelectSubView(screen);
+            controller = _main.SubControllers[screen];
+            node = ((Dictionary<string, ConfigurationNode>)typeof(MainController).GetField("_nodes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_main))[screen];
+            return Find<Control>(_window, "subViewPanel").Controls.OfType<T>().Single();
         }
 
-        /// <summary>The vessel, MRU and sensor containers of the unit's mru.cfg, as the vessel screens take them.</summary>
-        private static Dictionary<string, IStorageContainer> VesselExternals(out IStorageContainer gnss)
+        private static Dictionary<string, IStorageContainer> Externals(ConfigurationNode node)
         {
-            var sensors = Node("Sensors");
-            var mru = Add(sensors, Node("MRU", "Annotation", "Gyro room, frame 42"));
-            Add(mru, Node("Geometry", "Location", "1.250 -0.400 2.100", "MountingAngles", "0.150 -0.300 1.200"));
-            gnss = Add(sensors, Node("GNSS", "Name", "Main antenna"));
-            Add(gnss, Node("Geometry", "Location", "-10.400 0.850 -18.200"));
-            return new Dictionary<string, IStorageContainer>
-            {
-                { "VesselGeometry", Node("Geometry", "LOA", "85.0", "Beam", "18.0", "Height", "12.0", "ShapeFormat", "Basic", "Shape", "Ship", "CG", "-2.500 0.000 -1.200") },
-                { "MruGeometry", mru },
-                { "SensorGeometry", sensors }
-            };
+            return node.Externals.ToDictionary(n => n.Identifier, n => n.StorageContainer);
         }
 
         private static T Find<T>(Control root, string name) where T : Control
@@ -81,191 +81,156 @@ namespace Taltezo.Tests
         [Fact]
         public void VesselDescriptionLoadsRejectsAnEmptyNameAndSavesTheKeys()
         {
-            var node = Node("Description", "Name", "Polar Surveyor", "Owner", "Nordic Survey AS", "Country", "Norway",
-                "MMSI", "257123450", "IMO", "9345678", "Description", "Not defined");
-            var view = new VesselDescriptionView(Product);
-            var controller = new VesselDescriptionController(view, new VesselDescriptionModel());
-
-            Assert.Same(view, controller.PrepareForView(node, NoExternals, null));
+            var view = Open<VesselDescriptionView>("Vessel.Description", out var controller, out var screen);
+            var node = screen.StorageContainer;
             Assert.Equal("Nordic Survey AS", Find<TextBox>(view, "txtOwner").Text);
-            Assert.Equal("", Find<TextBox>(view, "txtDescription").Text);
+            Assert.Equal("Hydrographic survey vessel", Find<TextBox>(view, "txtDescription").Text);
 
             Find<TextBox>(view, "txtName").Text = " ";
-            controller.PrepareForSave(node, NoExternals, SaveReason.ForApply);
+            controller.PrepareForSave(node, Externals(screen), SaveReason.ForApply);
             Assert.True(controller.CheckForErrors(out var message));
             Assert.Equal("Vessel name is invalid", message);
 
             Find<TextBox>(view, "txtName").Text = "Polar Explorer";
-            Find<TextBox>(view, "txtDescription").Text = "Cable layer";
-            Assert.True(controller.PrepareForSave(node, NoExternals, SaveReason.ForApply));
+            Find<TextBox>(view, "txtDescription").Text = "";
+            Assert.True(controller.PrepareForSave(node, Externals(screen), SaveReason.ForApply));
             Assert.False(controller.CheckForErrors(out message));
             Assert.Equal("Polar Explorer", node.GetString("Name"));
-            Assert.Equal("Cable layer", node.GetString("Description"));
+            Assert.Equal("Not defined", node.Parameters.Single(p => p.Identifier == "Description").Value);
             Assert.Equal("Norway", node.GetString("Country"));
         }
 
         [Fact]
         public void MruDescriptionEditsTheAnnotation()
         {
-            var node = Node("MRU", "Annotation", "Gyro room, frame 42");
-            var view = new MRUDescriptionView();
-            var controller = new MRUDescriptionController(view, new MRUDescriptionModel());
+            var view = Open<MRUDescriptionView>("Sensors.MRU.Description", out var controller, out var screen);
+            var node = screen.StorageContainer;
             int changes = 0;
             controller.DataChanged += (s, e) => changes++;
 
-            controller.PrepareForView(node, NoExternals, null);
             controller.ShowView();
             Assert.Equal(0, changes);
+            Assert.Equal("Gyro room, frame 42", Find<TextBox>(view, "txtAnnotation").Text);
             Find<TextBox>(view, "txtAnnotation").Text = "Engine room";
 
             Assert.Equal(1, changes);
-            Assert.True(controller.PrepareForSave(node, NoExternals, SaveReason.ForApply));
+            Assert.True(controller.PrepareForSave(node, Externals(screen), SaveReason.ForApply));
             Assert.Equal("Engine room", node.GetString("Annotation"));
         }
 
         [Fact]
         public void AlertHandlingWritesTheChangedMode()
         {
-            var node = Node("AlertHandling", "AlertMode", "1");
-            var view = new MruAlertHandlingView(Product);
-            var controller = new MruAlertHandlingController(new MruAlertHandlingModel(), view);
-
-            Assert.Same(view, controller.PrepareForView(node, NoExternals, null));
+            var view = Open<MruAlertHandlingView>("CommunicationInterface.AlertHandling", out var controller, out var screen);
+            var node = screen.StorageContainer;
             var mode = Find<NumericUpDown>(view, "alertMode");
             Assert.Equal(1, mode.Value);
             mode.Value = 3;
 
-            Assert.True(controller.PrepareForSave(node, NoExternals, SaveReason.ForApply));
+            Assert.True(controller.PrepareForSave(node, Externals(screen), SaveReason.ForApply));
             Assert.Equal("3", node.GetString("AlertMode"));
         }
 
         [Fact]
         public void GnssGeometryMovesTheAntennaWithinItsRange()
         {
-            var externals = VesselExternals(out var gnss);
-            var view = new GnssGeometryView(Product);
-            var controller = new GnssGeometryController(view, new GnssGeometryModel(Product), new VesselGeometryModel(Product));
-            using (Host(view))
-            {
-                Assert.Same(view, controller.PrepareForView(gnss.GetChildContainer("Geometry"), externals, null));
-                controller.ShowView();
-                Assert.Equal("-10.400", Find<TextBox>(view, "armX").Text);
+            var view = Open<GnssGeometryView>("Sensors.GNSS.Geometry", out var controller, out var screen);
+            var gnss = screen.StorageContainer;
+            var externals = Externals(screen);
+            Assert.Equal("-10.400", Find<TextBox>(view, "armX").Text);
 
-                var x = Find<TextBox>(view, "gnssPosX");
-                float start = float.Parse(x.Text, Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
-                x.Text = (start + 2000).ToString(Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
-                x.Text = (start + 1.5f).ToString(Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
+            var x = Find<TextBox>(view, "gnssPosX");
+            float start = float.Parse(x.Text, Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
+            x.Text = (start + 2000).ToString(Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
+            x.Text = (start + 1.5f).ToString(Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
 
-                Assert.True(controller.PrepareForSave(gnss.GetChildContainer("Geometry"), externals, SaveReason.ForApply));
-                Assert.Equal(-8.9, Read3D(gnss.GetChildContainer("Geometry"), "Location").First, 3);
-                Assert.Equal("-8.900", Find<TextBox>(view, "armX").Text);
-            }
+            Assert.True(controller.PrepareForSave(gnss, externals, SaveReason.ForApply));
+            Assert.Equal(-8.9, Read3D(gnss, "Location").First, 3);
+            Assert.Equal("-8.900", Find<TextBox>(view, "armX").Text);
         }
 
         [Fact]
         public void MonitoringPointsAreRenamedDeletedAddedAndSaved()
         {
-            var externals = VesselExternals(out _);
-            var points = Node("MonitoringPoints");
-            var bow = Add(points, Node("Mp1", "Name", "Bow thruster", "LeverArm", "30.000 0.000 -4.000"));
-            var deck = Add(points, Node("Mp2", "Name", "Helideck", "LeverArm", "-38.500 0.000 -6.500"));
-            var view = new MonitoringPointView(Product);
-            var model = new MonitoringPointModel(Product);
-            var controller = new MonitoringPointController(view, model, new VesselGeometryModel(Product));
-            using (Host(view))
-            {
-                Assert.Same(view, controller.PrepareForView(points, externals, null));
-                controller.ShowView();
-                Assert.Equal(2, model.MaxMonitoringPoints);
+            var view = Open<MonitoringPointView>("MonitoringPoints.Geometry", out var controller, out var screen);
+            var points = screen.StorageContainer;
+            var externals = Externals(screen);
+            var bow = points.GetChildContainer("Mp1");
+            var deck = points.GetChildContainer("Mp2");
+            var model = (MonitoringPointModel)((MonitoringPointController)controller).DataModel;
+            Assert.Equal(3, model.MaxMonitoringPoints);
 
-                var grid = Find<Control>(view, "monitoringPointDataGrid").Controls.OfType<DataGridView>().Single();
-                grid.CurrentCell = grid.Rows[0].Cells["mpNameColumn"];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "Bow";
-                grid.EndEdit();
+            var grid = Find<Control>(view, "monitoringPointDataGrid").Controls.OfType<DataGridView>().Single();
+            grid.CurrentCell = grid.Rows[0].Cells["mpNameColumn"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Bow";
+            grid.EndEdit();
 
-                Assert.True(model.DeleteMonitoringPoint(2));
-                Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
-                Assert.Equal("Bow", bow.GetString("Name"));
-                Assert.Equal(30.0, Read3D(bow, "LeverArm").First, 3);
-                Assert.Equal("MP", deck.GetString("Name"));
-                Assert.Equal("0", deck.GetString("Enable"));
+            Assert.True(model.DeleteMonitoringPoint(2));
+            Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
+            Assert.Equal("Bow", bow.GetString("Name"));
+            Assert.Equal(30.0, Read3D(bow, "LeverArm").First, 3);
+            Assert.Equal("MP", deck.GetString("Name"));
+            Assert.Equal("0", deck.GetString("Enable"));
 
-                Assert.True(model.AddNewMonitoringPoint(2, model.MonitoringPointById(1).Location, "Crane tip"));
-                Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
-                Assert.Equal("Crane tip", deck.GetString("Name"));
-                Assert.Equal("1", deck.GetString("Enable"));
-                Assert.Equal(30.0, Read3D(deck, "LeverArm").First, 3);
-            }
+            Assert.True(model.AddNewMonitoringPoint(2, model.MonitoringPointById(1).Location, "Stern"));
+            Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
+            Assert.Equal("Stern", deck.GetString("Name"));
+            Assert.Equal("1", deck.GetString("Enable"));
+            Assert.Equal(30.0, Read3D(deck, "LeverArm").First, 3);
         }
 
         [Fact]
         public void CommunicationListsThePortsReportsAConflictAndSavesABaudRate()
         {
-            var ports = Node("Interfaces");
-            Add(ports, Node("COM1", "PortSetup", "COM1 115200 8n1 EM3000 10 0"));
-            var com2 = Add(ports, Node("COM2", "PortSetup", "COM2 9600 8n1 NMEAN 10 0 HE 63 64 65"));
-            Add(ports, Node("COM5", "PortSetup", "COM1 19200 8n1 TSS1 10 1"));
-            Add(ports, Node("ANA1", "PortSetup", "ANA1 1 63 1.0000 0.0000"));
-            Add(ports, Node("REPLICA1", "PortSetup", "REPLICA1 COM2TX"));
-            var view = new CommunicationView(Product);
-            var controller = new MrcCommunicationController(new MrcCommunicationModel(Product), view);
-            controller.ValidNetworkInterfaceMapper = true;
-            using (Host(view))
-            {
-                Assert.Same(view, controller.PrepareForView(ports, NoExternals, null));
-                controller.ShowView();
-                var list = Find<CommunicationConfigurationGrid>(view, "communicationGrid");
-                Assert.Equal(new[] { "COM1", "COM2", "COM5", "ANA1", "REPLICA1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-                Assert.Equal(new[] { "Serial", "Serial", "Serial", "Analog", "Replica" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+            var view = Open<CommunicationView>("CommunicationInterface.InputOutput", out var controller, out var screen);
+            var ports = screen.StorageContainer;
+            var com2 = ports.GetChildContainer("COM2");
+            var list = Find<CommunicationConfigurationGrid>(view, "communicationGrid");
+            Assert.Equal(new[] { "COM1", "COM2", "COM3", "COM4", "COM5", "COM6", "ANA1", "ANA2", "REPLICA1", "REPLICA2" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "Serial", "Serial", "Serial", "Serial", "Serial", "Serial", "Analog", "Analog", "Replica", "Replica" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
-                Assert.True(controller.CheckForErrors(out var message));
-                Assert.Contains("used by", message);
+            list.Items[1].Selected = true;
+            Find<ComboBox>(view, "cmbBaudRate").SelectedValue = SerialPortSetup.EBaudRate.Baud19200;
+            Assert.True(controller.PrepareForSave(ports, Externals(screen), SaveReason.ForApply));
+            var saved = MrcSerialPortSetup.Parse(com2.GetString("PortSetup"), out var error);
+            Assert.Equal(string.Empty, error);
+            Assert.Equal(SerialPortSetup.EBaudRate.Baud19200, saved.BaudRate);
+            Assert.Equal(MRUVOutputProtocol.NMEAN, saved.Protocol);
+            Assert.Equal("HE", saved.Talker);
 
-                list.Items[1].Selected = true;
-                Find<ComboBox>(view, "cmbBaudRate").SelectedValue = SerialPortSetup.EBaudRate.Baud19200;
-                Assert.True(controller.PrepareForSave(ports, NoExternals, SaveReason.ForApply));
-                var saved = MrcSerialPortSetup.Parse(com2.GetString("PortSetup"), out var error);
-                Assert.Equal(string.Empty, error);
-                Assert.Equal(SerialPortSetup.EBaudRate.Baud19200, saved.BaudRate);
-                Assert.Equal(MRUVOutputProtocol.NMEAN, saved.Protocol);
-                Assert.Equal("HE", saved.Talker);
-            }
+            ports.GetChildContainer("COM5").SetString("PortSetup", "COM1 19200 8n1 TSS1 10 1");
+            controller.PrepareForView(ports, Externals(screen), null);
+            Assert.True(controller.CheckForErrors(out var message));
+            Assert.Contains("used by", message);
         }
 
         [Fact]
         public void AutomountWizardRunToFinishGivesTheMountingAngles()
         {
-            var externals = VesselExternals(out _);
-            var mru = externals["MruGeometry"];
-            var view = new MRUGeometryView();
-            var controller = new MRUGeometryController(view, new MRUGeometryModel(IMUType.MRUV_5, IMUVariant.Normal), new VesselGeometryModel(Product));
+            var view = Open<MRUGeometryView>("Sensors.MRU.Geometry", out var controller, out var screen);
+            var mru = screen.StorageContainer;
             var locks = new List<bool>();
             controller.RequestLock += (s, e) => locks.Add(e.LockApplication);
-            using (var form = Host(view))
-            {
-                Assert.Same(view, controller.PrepareForView(mru, externals, null));
-                controller.ShowView();
-                Find<Button>(view, "automountWizBtn").PerformClick();
-                var wizard = form.Controls.OfType<AutomountView>().Single();
+            Find<Button>(view, "automountWizBtn").PerformClick();
+            var wizard = view.Parent.Controls.OfType<AutomountView>().Single();
 
-                var rotations = Find<ListBox>(wizard, "mainRotationList");
-                rotations.SelectedIndex = rotations.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("-X towards Port, -Y towards Fwd");
-                Find<Button>(wizard, "btnNext").PerformClick();
-                Find<TextBox>(wizard, "offsetPitch").Text = "25";
-                Assert.False(Find<Button>(wizard, "btnFinish").Enabled);
-                Find<TextBox>(wizard, "offsetPitch").Text = "0";
-                Find<TextBox>(wizard, "offsetRoll").Text = "2";
-                Find<Button>(wizard, "btnFinish").PerformClick();
+            var rotations = Find<ListBox>(wizard, "mainRotationList");
+            rotations.SelectedIndex = rotations.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("-X towards Port, -Y towards Fwd");
+            Find<Button>(wizard, "btnNext").PerformClick();
+            Find<TextBox>(wizard, "offsetPitch").Text = "25";
+            Assert.False(Find<Button>(wizard, "btnFinish").Enabled);
+            Find<TextBox>(wizard, "offsetPitch").Text = "0";
+            Find<TextBox>(wizard, "offsetRoll").Text = "2";
+            Find<Button>(wizard, "btnFinish").PerformClick();
 
-                Assert.Empty(form.Controls.OfType<AutomountView>());
-                Assert.Equal(new[] { true, false }, locks);
-                Assert.True(controller.PrepareForSave(mru, externals, SaveReason.ForApply));
-                var angles = Read3D(mru.GetChildContainer("Geometry"), "MountingAngles");
-                Assert.Equal(2.0, angles.First, 3);
-                Assert.Equal(0.0, angles.Second, 3);
-                Assert.Equal(90.0, angles.Third, 3);
-            }
+            Assert.Empty(view.Parent.Controls.OfType<AutomountView>());
+            Assert.Equal(new[] { true, false }, locks);
+            Assert.True(controller.PrepareForSave(mru, Externals(screen), SaveReason.ForApply));
+            var angles = Read3D(mru.GetChildContainer("Geometry"), "MountingAngles");
+            Assert.Equal(2.0, angles.First, 3);
+            Assert.Equal(0.0, angles.Second, 3);
+            Assert.Equal(90.0, angles.Third, 3);
         }
 
         [Fact]

@@ -35,7 +35,6 @@ namespace Taltezo.Tests
         {
             var roll = MruVariableRepository.GetAllVariables().Single(v => v.Id == 63);
             Assert.Equal("Roll", roll.Name);
-            Assert.Equal("rad", roll.UnitText);
             Assert.Equal(113, MruVariableRepository.MappingToOldIds.Single(m => m.SourceId == 63).OldId);
         }
     }

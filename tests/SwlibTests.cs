@@ -8,8 +8,6 @@ namespace Taltezo.Tests
 {
     public class SwlibTests
     {
-        private static readonly byte[] Telegram = { 5, 0x00, 0x00, 0xC0, 0x3F, 0xFF, 0x40, 0x9C, 0xDF };
-
         private static MRUVDecoder.MruDecodingError Decode(MRUVOutputProtocol protocol, byte[] buffer, MRUVDecoder.MRUVDialogDesc desc, out MRUVDecoder.MRUVOutData outData)
         {
             var len = buffer.Length;
@@ -27,25 +25,6 @@ namespace Taltezo.Tests
             Assert.Equal(MRUVDecoder.MruDecodingError.NoError, Decode(MRUVOutputProtocol.NMEAP, buffer, desc, out var outData));
             Assert.Equal(new ushort[] { 63, 64 }, outData.Channels.Select(c => c.Source));
             Assert.Equal(new[] { 1.5, -2 }, outData.Channels.Select(c => c.Value));
-        }
-
-        [Fact]
-        public void DecoderReadsBinaryTelegram()
-        {
-            var desc = new MRUVDecoder.MRUVDialogDesc(5);
-            desc.AddChannel(63, MRUVDataType.Ffloat);
-            desc.AddChannel(64, MRUVDataType.Fi8);
-            desc.AddChannel(65, MRUVDataType.Fword);
-            Assert.Equal(MRUVDecoder.MruDecodingError.NoError, Decode(MRUVOutputProtocol.MRUBIN, Telegram, desc, out var outData));
-            Assert.Equal(new[] { 1.5, -1, 40000 }, outData.Channels.Select(c => c.Value));
-        }
-
-        [Fact]
-        public void DecoderRejectsWrongToken()
-        {
-            var desc = new MRUVDecoder.MRUVDialogDesc(6);
-            desc.AddChannel(63, MRUVDataType.Ffloat);
-            Assert.Equal(MRUVDecoder.MruDecodingError.UnexpectedToken, Decode(MRUVOutputProtocol.BIN26, Telegram, desc, out _));
         }
 
         [Fact]

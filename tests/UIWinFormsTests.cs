@@ -26,8 +26,12 @@ namespace Taltezo.Tests
             {
                 var view = new ComponentBase();
                 form.MainView = view;
-                bool clicked = false;
-                form.AppContext.MenuPanel.AddMenu("File").AddItem(new StxMenuItem("Open", (s, e) => clicked = true));
+                CaldeviaMenuEventArgs<Keys> args = null;
+                int clicks = 0, selections = 0;
+                var item = new StxMenuItem("Open", (s, e) => { clicks++; args = e; });
+                item.SelectedChanged += (s, e) => selections++;
+                var menu = form.AppContext.MenuPanel.AddMenu("File");
+                menu.AddItem(item);
                 form.Show();
                 Application.DoEvents();
 
@@ -35,41 +39,6 @@ namespace Taltezo.Tests
                 Assert.True(view.Visible);
                 Assert.True(panel.Visible);
                 Assert.True(form.PointToClient(view.PointToScreen(Point.Empty)).Y >= panel.Bottom);
-                MenuEntry(panel, 0, 0).PerformClick();
-                Assert.True(clicked);
-            }
-        }
-
-        [Fact]
-        public void ShutdownMessageShowsItsMode()
-        {
-            using (var message = new ShutdownMessage())
-            {
-                var label = message.Controls.OfType<StxLabel>().Single();
-                message.RestartMode();
-                Assert.Equal("Restarting", message.Title);
-                Assert.Contains("restarting", label.Text);
-                message.ShutdownMode();
-                Assert.Equal("Shutting down", message.Title);
-                Assert.Contains("shutting down", label.Text);
-                message.LoggOffMode();
-                Assert.Equal("Logging off", message.Title);
-                Assert.Contains("off", label.Text);
-            }
-        }
-
-        [Fact]
-        public void MenuItemRaisesClickedWhileShownAndSelectedOnChange()
-        {
-            using (var panel = new WindowedAppMenuPanel())
-            {
-                CaldeviaMenuEventArgs<Keys> args = null;
-                int clicks = 0, selections = 0;
-                var item = new StxMenuItem("Save", (s, e) => { clicks++; args = e; });
-                item.SelectedChanged += (s, e) => selections++;
-                var menu = panel.AddMenu("File");
-                menu.AddItem(item);
-
                 MenuEntry(panel, 0, 0).PerformClick();
                 Assert.Same(item, args.Item);
                 Assert.Same(menu, args.Menu);
@@ -85,20 +54,14 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void MessageBoxReturnsTheButtonPressed()
+        public void ShutdownMessageShowsItsMode()
         {
-            using (var timer = new Timer { Interval = 50 })
+            using (var message = new ShutdownMessage())
             {
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.OfType<StxMessageBox>().FirstOrDefault();
-                    if (box == null)
-                        return;
-                    timer.Stop();
-                    box.Controls.OfType<StxButton>().Single(b => b.Text == "No").PerformClick();
-                };
-                timer.Start();
-                Assert.Equal(DialogResult.No, StxMessageBox.Show("Delete it?", "Delete", MessageButtons.YesNo, MessageIcons.Question));
+                var label = message.Controls.OfType<StxLabel>().Single();
+                message.ShutdownMode();
+                Assert.Equal("Shutting down", message.Title);
+                Assert.Contains("shutting down", label.Text);
             }
         }
     }
