@@ -208,28 +208,20 @@ namespace Taltezo.Tests
         [Fact]
         public void CommunicationRefusesABadIntervalAndSavesASerialProtocol()
         {
-            var ports = Node("Interfaces");
-            var com3 = Add(ports, Node("COM3", "PortSetup", "COM3 9600 8n1 OFF"));
-            var view = new CommunicationView(Product);
-            var controller = new MrcCommunicationController(new MrcCommunicationModel(Product), view);
-            controller.ValidNetworkInterfaceMapper = true;
-            using (Host(view))
-            {
-                controller.PrepareForView(ports, NoExternals, null);
-                controller.ShowView();
-                var list = Find<CommunicationConfigurationGrid>(view, "communicationGrid");
-                Assert.False(list.Items[0].Checked);
-                list.Items[0].Selected = true;
-                Find<ComboBox>(view, "cmbProtocol").SelectedValue = MRUVOutputProtocol.NMEAN;
-                Find<TextBox>(view, "txtTalker").Text = "HE";
-                Find<TextBox>(view, "txtInterval").Text = "3";
-                Assert.Equal("COM3: 3 is not a valid message interval", list.Message);
+            var view = Open<CommunicationView>("CommunicationInterface.InputOutput", out var controller, out var screen);
+            var ports = screen.StorageContainer;
+            var list = Find<CommunicationConfigurationGrid>(view, "communicationGrid");
+            Assert.False(list.Items[2].Checked);
+            list.Items[2].Selected = true;
+            Find<ComboBox>(view, "cmbProtocol").SelectedValue = MRUVOutputProtocol.NMEAN;
+            Find<TextBox>(view, "txtTalker").Text = "HE";
+            Find<TextBox>(view, "txtInterval").Text = "3";
+            Assert.Equal("COM3: 3 is not a valid message interval", list.Message);
 
-                Find<TextBox>(view, "txtInterval").Text = "10";
-                Assert.True(list.Items[0].Checked);
-                Assert.True(controller.PrepareForSave(ports, NoExternals, SaveReason.ForApply));
-                Assert.Equal("COM3 9600 8n1 NMEAN 10 0 HE", string.Join(" ", com3.GetString("PortSetup").Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)));
-            }
+            Find<TextBox>(view, "txtInterval").Text = "10";
+            Assert.True(list.Items[2].Checked);
+            Assert.True(controller.PrepareForSave(ports, Externals(screen), SaveReason.ForApply));
+            Assert.Equal("COM3 9600 8n1 NMEAN 10 0 HE", string.Join(" ", ports.GetChildContainer("COM3").GetString("PortSetup").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
         }
 
         [Fact]
