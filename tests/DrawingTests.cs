@@ -14,6 +14,7 @@ namespace Taltezo.Tests
             {
                 var size = Shapes.DrawShape(SymbolShape.AtoN, g, Color.Black, Color.Red, 1, 30, 80);
                 Assert.Equal(new SizeF(30, 30), size);
+                Assert.Equal(new SizeF(30, 80), Shapes.DrawShape(SymbolShape.Rectangle, g, Color.Black, Color.Red, 1, 30, 80));
             }
         }
 

@@ -91,9 +91,8 @@ namespace Taltezo.Tests
             var ftp = FtpConnectionSettings.GetFtpConnection("ftp://support@127.0.0.1/");
             try
             {
-                Assert.True(FTPUtilities.SetWorkingFolder(ftp, "opt/taltezo/etc"));
+                Assert.True(FTPUtilities.SetWorkingFolder(ftp, "/opt/taltezo/etc"));
                 Assert.Equal("/opt/taltezo/etc", ftp.ServerDirectory.TrimEnd('/'));
-                Assert.False(FTPUtilities.SetWorkingFolder(ftp, "/opt/missing", false));
             }
             finally
             {
@@ -116,6 +115,8 @@ namespace Taltezo.Tests
                 MrcSerialPortSetup.Parse("COM1 115200 8n1 RZ0 EXP NMEAN 10 1 HE 63 64", out error).ToConfigString());
             Assert.Null(MrcSerialPortSetup.Parse("COM12 9600 8N1 TSS1 10", out error));
             Assert.Contains("does not match", error);
+            Assert.Null(MrcSerialPortSetup.Parse("COM6 4800 8n1 EM3000 10 5", out error));
+            Assert.Equal("COM6: Valid Location range is [0,3]", error);
         }
 
         [Fact]

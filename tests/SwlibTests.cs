@@ -8,7 +8,7 @@ namespace Taltezo.Tests
 {
     public class SwlibTests
     {
-        private static readonly byte[] Telegram = { 5, 0x00, 0x00, 0xC0, 0x3F, 0xFF, 0x40, 0x9C, 0xDF };
+        private static readonly byte[] Telegram = { 5, 0x00, 0x00, 0xC0, 0x3F, 0x07, 0x40, 0x9C, 0xE7 };
 
         private static MRUVDecoder.MruDecodingError Decode(MRUVOutputProtocol protocol, byte[] buffer, MRUVDecoder.MRUVDialogDesc desc, out MRUVDecoder.MRUVOutData outData)
         {
@@ -37,7 +37,9 @@ namespace Taltezo.Tests
             desc.AddChannel(64, MRUVDataType.Fi8);
             desc.AddChannel(65, MRUVDataType.Fword);
             Assert.Equal(MRUVDecoder.MruDecodingError.NoError, Decode(MRUVOutputProtocol.MRUBIN, Telegram, desc, out var outData));
-            Assert.Equal(new[] { 1.5, -1, 40000 }, outData.Channels.Select(c => c.Value));
+            Assert.Equal(new[] { 1.5, 7, 40000 }, outData.Channels.Select(c => c.Value));
+            var len = 5;
+            Assert.Equal(MRUVDecoder.MruDecodingError.MissingDataItem, MRUVDecoder.Decode(MRUVOutputProtocol.MRUBIN, Telegram, ref len, desc, ref outData));
         }
 
         [Fact]

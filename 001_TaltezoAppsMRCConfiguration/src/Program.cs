@@ -31,10 +31,8 @@ namespace Taltezo.Apps.MRC.Configuration
         public static WindowForm CreateMainWindow(out MainController controller)
         {
             EngineNetworkInterfaceMapper.OS = CaldeviaOperatingSystem.Windows;
-#pragma warning disable CS0618
             InterfaceResolver.LogicalNameResolver = EngineNetworkInterfaceMapper.GetLogicalName;
             InterfaceResolver.PhysicalNameResolver = EngineNetworkInterfaceMapper.GetPhysicalName;
-#pragma warning restore CS0618
             var window = new WindowForm(CaldeviaApplicationType.Iah, true, true) { ApplicationName = ApplicationName };
             var view = new MainView();
             window.MainView = view;

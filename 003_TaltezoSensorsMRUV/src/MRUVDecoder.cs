@@ -184,7 +184,7 @@ namespace Taltezo.Sensors.MRUV
 						case MRUVDataType.Fbyte:
 							return ByteValue;
 						case MRUVDataType.Fi8:
-							return (sbyte)_value[0];
+							return CharValue;
 						case MRUVDataType.Fi16:
 							return Int16Value;
 						case MRUVDataType.Fword:
@@ -318,14 +318,12 @@ namespace Taltezo.Sensors.MRUV
 			ref MRUVOutData outData
 		)
 		{
-			// Only len is checked for being positive; the native call is given the whole buffer
-			// length, not len.
 			if(len <= 0)
 			{
 				throw new ArgumentOutOfRangeException("len");
 			}
 			
-			var cbuffer = buffer.Length;
+			var cbuffer = len;
 			// Protocols without a native decoder, such as OFF or LISTEN, fall through and return
 			// DecodeError.
 			var errorcode = (uint)(MruDecodingError.DecodeError);

@@ -173,18 +173,17 @@ namespace Taltezo.Sensors.MRUV
 				return false;
 			}
 
-			// Location defaults to 0 when absent; a bad or out-of-range value sets a message but
-			// still returns true.
+			// Location defaults to 0 when absent; a bad or out-of-range value returns false.
 			int location = 0;
 			if (fields.Length > 2 && !int.TryParse(fields[2], out location))
 			{
 				message = "Unable to parse measurement point ID from '" + fields[2] + "'";
-				Location = null;
+				return false;
 			}
 			if(location < 0 || location > 3)
 			{
 				message = "Valid Location range is [0,3]";
-				Location = null;
+				return false;
 			}
 			Location = location;
 

@@ -269,6 +269,11 @@ namespace SolteTor.Ui.Drawing
                 new PointF(0, 0), new PointF(10, 20), new PointF(-10, 20), new PointF(0, 0)
             };
 
+        private static readonly PointF[] Rectangle =
+            {
+                new PointF(-10, 0), new PointF(10, 0), new PointF(10, 20), new PointF(-10, 20), new PointF(-10, 0)
+            };
+
         /// <summary>
         /// Draws the shape on the Graphics surface and returns its size.
         /// </summary>
@@ -409,9 +414,11 @@ namespace SolteTor.Ui.Drawing
                 case SymbolShape.CircleSymbol:
                 case SymbolShape.DiamondSymbol:
                 case SymbolShape.TriangleSymbol:
+                case SymbolShape.Rectangle:
                     var template = ts == SymbolShape.ArrowSymbol ? Arrow
                                  : ts == SymbolShape.CircleSymbol ? Circle
-                                 : ts == SymbolShape.DiamondSymbol ? Diamond : Triangle;
+                                 : ts == SymbolShape.DiamondSymbol ? Diamond
+                                 : ts == SymbolShape.TriangleSymbol ? Triangle : Rectangle;
                     bp = new PointF[template.Length];
                     template.CopyTo(bp, 0);
                     x = width/20f;

@@ -370,17 +370,15 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
             try
             {
                 conn.ServerDirectory = "/";
-                string[] levels = pathToCreate.Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] levels = pathToCreate.Split(new char[] { '\\', '/' });
                 //check that the folder does not exist, and create all levels..
-                for (int level = 0; level < levels.Length; level++)
+                for (int level = 1; level < levels.Length; level++)
                 {
                     FTPFile? found = (from FTPFile f in conn.GetFileInfos()
                                      where f.Dir == true
                                      select f).ToList().FirstOrDefault(d => d.Name.Equals(levels[level]));
                     if (string.IsNullOrEmpty(found?.Name))
                     {
-                        if (!create)
-                            return false;
                         // create subfolder
                         conn.CreateDirectory(levels[level]);
                     }

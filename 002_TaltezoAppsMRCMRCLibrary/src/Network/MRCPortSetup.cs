@@ -120,6 +120,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
 
                 // Protocol-specific checks run first. Base validation is reached only when they
                 // pass, so Message reports the first problem found.
+                // Assumed mapping: Synchro, NMEA0183andSCAM and NMEA0183andSCAMandSAE are not in MRUVOutputProtocol.
                 switch (Protocol)
                 {
                     case MRUVOutputProtocol.MRUBIN:

@@ -29,6 +29,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
       var fix_quality = string.Empty;
       var variables = string.Empty;
 
+      // Assumed mapping: UVX, PPP, NMEA, UVPC and UVPC_RTK are not in MRUVOutputProtocol.
       switch(p.Protocol)
       {
         // OFF and LISTEN never carry more than the protocol name.

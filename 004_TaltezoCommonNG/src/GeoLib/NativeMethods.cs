@@ -1,3 +1,4 @@
+// Stand-in for the native geodesy library.
 using System.Collections.Generic;
 
 namespace Taltezo.CommonNG.GeoLib

@@ -30,7 +30,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.MonitoringPoint
             get { return MonitoringPointType.MonitoringPoint; }
         }
 
-        public SizeF3D Size
+        public override SizeF3D Size
         {
             get
             {

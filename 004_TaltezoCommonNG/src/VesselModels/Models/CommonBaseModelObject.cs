@@ -21,11 +21,11 @@ namespace Taltezo.CommonNG.VesselModels.Models
 
         public string ContextName { get; private set; }
 
-        public PointF3D Location { get; set; }
+        public virtual PointF3D Location { get; set; }
 
         protected SizeF3D _size;
 
-        public SizeF3D Size
+        public virtual SizeF3D Size
         {
             get { return _size; }
             set { _size = value; }

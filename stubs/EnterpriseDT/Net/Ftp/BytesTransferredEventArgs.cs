@@ -5,13 +5,10 @@ namespace EnterpriseDT.Net.Ftp
 {
     public class BytesTransferredEventArgs : EventArgs
     {
-        public BytesTransferredEventArgs(string remoteFile, long byteCount)
+        public BytesTransferredEventArgs(long byteCount)
         {
-            RemoteFile = remoteFile;
             ByteCount = byteCount;
         }
-
-        public string RemoteFile { get; }
 
         public long ByteCount { get; }
     }

@@ -216,7 +216,7 @@ namespace EnterpriseDT.Net.Ftp
         {
             if (_ftp == null) throw new FTPException("SITE commands are not available over " + Protocol, 502);
             var reply = Run(() => _ftp.Execute(string.Join(" ", new[] { "SITE", command }.Concat(arguments))));
-            return new FTPReply(reply.Code, reply.Message);
+            return new FTPReply(reply.Code);
         }
 
         public IAsyncResult BeginDownloadStream(Stream destStream, string remoteFile, AsyncCallback callback, object state)
@@ -303,11 +303,11 @@ namespace EnterpriseDT.Net.Ftp
         {
             if (_ftp == null)
             {
-                Sftp.DownloadFile(fileName, stream, n => Notify(fileName, (long)n, false));
+                Sftp.DownloadFile(fileName, stream, n => Notify((long)n, false));
                 return;
             }
             SetDataType();
-            if (!_ftp.DownloadStream(stream, fileName, 0, p => Notify(fileName, p.TransferredBytes, false)))
+            if (!_ftp.DownloadStream(stream, fileName, 0, p => Notify(p.TransferredBytes, false)))
                 throw new FTPException("Download of " + fileName + " failed", 550);
         }
 
@@ -317,7 +317,7 @@ namespace EnterpriseDT.Net.Ftp
             {
                 if (!append)
                 {
-                    Sftp.UploadFile(stream, fileName, true, n => Notify(fileName, (long)n, false));
+                    Sftp.UploadFile(stream, fileName, true, n => Notify((long)n, false));
                     return;
                 }
                 using (var remote = Sftp.Open(fileName, FileMode.Append, FileAccess.Write))
@@ -326,7 +326,7 @@ namespace EnterpriseDT.Net.Ftp
             }
             SetDataType();
             var status = _ftp.UploadStream(stream, fileName, append ? FtpRemoteExists.AddToEnd : FtpRemoteExists.Overwrite, false,
-                p => Notify(fileName, p.TransferredBytes, false));
+                p => Notify(p.TransferredBytes, false));
             if (status == FtpStatus.Failed)
                 throw new FTPException("Upload of " + fileName + " failed", 550);
         }
@@ -338,7 +338,7 @@ namespace EnterpriseDT.Net.Ftp
             try
             {
                 Run(() => { transfer(); return true; });
-                if (stream.CanSeek) Notify(fileName, stream.Position - start, true);
+                if (stream.CanSeek) Notify(stream.Position - start, true);
             }
             finally
             {
@@ -346,12 +346,12 @@ namespace EnterpriseDT.Net.Ftp
             }
         }
 
-        private void Notify(string fileName, long byteCount, bool last)
+        private void Notify(long byteCount, bool last)
         {
             if (byteCount <= 0 || byteCount == _lastNotified) return;
             if (!last && byteCount - _lastNotified < TransferNotifyInterval) return;
             _lastNotified = byteCount;
-            BytesTransferred?.Invoke(this, new BytesTransferredEventArgs(fileName, byteCount));
+            BytesTransferred?.Invoke(this, new BytesTransferredEventArgs(byteCount));
         }
 
         private static T Run<T>(Func<T> action)

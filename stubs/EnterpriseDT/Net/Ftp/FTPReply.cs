@@ -3,14 +3,11 @@ namespace EnterpriseDT.Net.Ftp
 {
     public class FTPReply
     {
-        public FTPReply(string replyCode, string replyText)
+        public FTPReply(string replyCode)
         {
             ReplyCode = replyCode;
-            ReplyText = replyText;
         }
 
         public string ReplyCode { get; }
-
-        public string ReplyText { get; }
     }
 }

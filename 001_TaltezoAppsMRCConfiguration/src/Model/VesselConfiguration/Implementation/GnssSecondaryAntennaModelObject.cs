@@ -32,7 +32,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
         }
 
         /// <summary>Defines the center point of an object.</summary>
-        public PointF3D Location
+        public override PointF3D Location
         {
             get { return CalculateLocation(); }
             set {/**NOP*/ }
