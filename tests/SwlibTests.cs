@@ -25,6 +25,8 @@ namespace Taltezo.Tests
             Assert.Equal(MRUVDecoder.MruDecodingError.NoError, Decode(MRUVOutputProtocol.NMEAP, buffer, desc, out var outData));
             Assert.Equal(new ushort[] { 63, 64 }, outData.Channels.Select(c => c.Source));
             Assert.Equal(new[] { 1.5, -2 }, outData.Channels.Select(c => c.Value));
+            var len = 12;
+            Assert.Equal(MRUVDecoder.MruDecodingError.MissingDataItem, MRUVDecoder.Decode(MRUVOutputProtocol.NMEAP, buffer, ref len, desc, ref outData));
         }
 
         [Fact]
