@@ -200,6 +200,29 @@ namespace Taltezo.Tests
         }
 
         [Fact]
+        public void MonitoringPointPositionTypedInTheGridIsSaved()
+        {
+            var externals = VesselExternals(out _);
+            var points = Node("MonitoringPoints");
+            var deck = Add(points, Node("Mp1", "Name", "Helideck", "LeverArm", "-38.500 0.000 -6.500"));
+            var view = new MonitoringPointView(Product);
+            var controller = new MonitoringPointController(view, new MonitoringPointModel(Product), new VesselGeometryModel(Product));
+            using (Host(view))
+            {
+                Assert.Same(view, controller.PrepareForView(points, externals, null));
+                controller.ShowView();
+                var grid = Find<Control>(view, "monitoringPointDataGrid").Controls.OfType<DataGridView>().Single();
+                grid.CurrentCell = grid.Rows[0].Cells["mpPositionXColumn"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = ((float)grid.CurrentCell.Value + 2).ToString(Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
+                Assert.True(grid.EndEdit());
+
+                Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
+                Assert.Equal(-36.5, Read3D(deck, "LeverArm").First, 3);
+            }
+        }
+
+        [Fact]
         public void CommunicationListsThePortsReportsAConflictAndSavesABaudRate()
         {
             var ports = Node("Interfaces");

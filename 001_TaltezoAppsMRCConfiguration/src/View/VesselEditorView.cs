@@ -689,7 +689,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
             item.Update(equipment.ViewObject.Location, equipment.ViewObject.Size, equipment.Direction, equipment.Name);
 
             item.UpdateCache();
-            this.Refresh();
+            this.UpdateCache();
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace Taltezo.UI.WinForms.Controls
             }
             float value;
             IFormatProvider provider = DefaultCellStyle.FormatProvider ?? CultureInfo.CurrentCulture;
-            if (float.TryParse(e.FormattedValue as string, NumberStyles.Float, provider, out value) && (value < Minimum || value > Maximum))
+            if (float.TryParse(Convert.ToString(e.FormattedValue, provider), NumberStyles.Float, provider, out value) && (value < Minimum || value > Maximum))
             {
                 _grid.Rows[e.RowIndex].ErrorText = string.Format(CultureInfo.InvariantCulture, "{0} must lie between {1} and {2}", HeaderText, Minimum, Maximum);
                 e.Cancel = true;

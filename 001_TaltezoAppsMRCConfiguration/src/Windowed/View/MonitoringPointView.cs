@@ -613,7 +613,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View
                 // Parse with the same culture the position columns format with, so the decimal
                 // separator accepted here matches the one displayed, whatever the user's locale. A
                 // failed parse sets Cancel, which keeps the user in the cell.
-                e.Cancel = !float.TryParse(e.FormattedValue as string, NumberStyles.Float, ENFormat.FrameworkCulture,
+                e.Cancel = !float.TryParse(Convert.ToString(e.FormattedValue, ENFormat.FrameworkCulture), NumberStyles.Float, ENFormat.FrameworkCulture,
                                            out p);
                 return;
             }
