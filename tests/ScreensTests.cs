@@ -19,6 +19,7 @@ using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.CommonNG.PortSetup;
 using Taltezo.CommonNG.Utils;
 using Taltezo.CommonNG.VesselModels.Models;
+using Taltezo.Infrastructure.i18n;
 using Taltezo.Sensors.MRUV;
 using Taltezo.UI.WinForms.Forms;
 using Xunit;
@@ -165,11 +166,15 @@ namespace Taltezo.Tests
             grid.BeginEdit(true);
             grid.EditingControl.Text = "Bow";
             grid.EndEdit();
+            grid.CurrentCell = grid.Rows[0].Cells["mpPositionXColumn"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = ((float)grid.CurrentCell.Value + 2).ToString(ENFormat.FrameworkCulture);
+            Assert.True(grid.EndEdit());
 
             Assert.True(model.DeleteMonitoringPoint(2));
             Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
             Assert.Equal("Bow", bow.GetString("Name"));
-            Assert.Equal(30.0, Read3D(bow, "LeverArm").First, 3);
+            Assert.Equal(32.0, Read3D(bow, "LeverArm").First, 3);
             Assert.Equal("MP", deck.GetString("Name"));
             Assert.Equal("0", deck.GetString("Enable"));
 
@@ -177,30 +182,7 @@ namespace Taltezo.Tests
             Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
             Assert.Equal("Stern", deck.GetString("Name"));
             Assert.Equal("1", deck.GetString("Enable"));
-            Assert.Equal(30.0, Read3D(deck, "LeverArm").First, 3);
-        }
-
-        [Fact]
-        public void MonitoringPointPositionTypedInTheGridIsSaved()
-        {
-            var externals = VesselExternals(out _);
-            var points = Node("MonitoringPoints");
-            var deck = Add(points, Node("Mp1", "Name", "Helideck", "LeverArm", "-38.500 0.000 -6.500"));
-            var view = new MonitoringPointView(Product);
-            var controller = new MonitoringPointController(view, new MonitoringPointModel(Product), new VesselGeometryModel(Product));
-            using (Host(view))
-            {
-                Assert.Same(view, controller.PrepareForView(points, externals, null));
-                controller.ShowView();
-                var grid = Find<Control>(view, "monitoringPointDataGrid").Controls.OfType<DataGridView>().Single();
-                grid.CurrentCell = grid.Rows[0].Cells["mpPositionXColumn"];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = ((float)grid.CurrentCell.Value + 2).ToString(Taltezo.Infrastructure.i18n.ENFormat.FrameworkCulture);
-                Assert.True(grid.EndEdit());
-
-                Assert.True(controller.PrepareForSave(points, externals, SaveReason.ForApply));
-                Assert.Equal(-36.5, Read3D(deck, "LeverArm").First, 3);
-            }
+            Assert.Equal(32.0, Read3D(deck, "LeverArm").First, 3);
         }
 
         [Fact]
