@@ -8,9 +8,11 @@ using System.Text;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
+using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation;
 using Taltezo.Apps.MRC.MRCLibrary.Connection;
 using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.Apps.MRC.MRCLibrary.Parsing;
+using Taltezo.UI.WinForms.Controls.MenuPanel;
 using Taltezo.UI.WinForms.Forms;
 using Xunit;
 
@@ -101,6 +103,28 @@ namespace Taltezo.Tests
             }
         }
 
+        private byte[] UnitBytes(string name)
+        {
+            string message;
+            var ftp = FTPUtilities.ConnectToServer(_controller.DefaultAddress.ToString(), "support", "baf", out message);
+            var stream = (MemoryStream)new MruFtpFileTransfer(ftp).GetFile(name, "Receiving", true, out message);
+            ftp.Close();
+            return stream.ToArray();
+        }
+
+        private void PutUnitFile(string name, byte[] bytes)
+        {
+            string message;
+            var ftp = FTPUtilities.ConnectToServer(_controller.DefaultAddress.ToString(), "support", "baf", out message);
+            new MruFtpFileTransfer(ftp).PutFile(name, new MemoryStream(bytes), "Sending", true, out message);
+            ftp.Close();
+        }
+
+        private void ShowScreen(string name)
+        {
+            ((ListBox)Find("screenList")).SelectedItem = name;
+        }
+
         [Fact]
         public void ConnectShowsTheNineScreensWithTheUnitsValues()
         {
@@ -164,6 +188,94 @@ namespace Taltezo.Tests
             Assert.StartsWith("Could not connect to 127.0.0.2", status.Text);
             Assert.Equal(Color.Red, status.ForeColor);
             Assert.Empty(_controller.SubControllers);
+        }
+
+        [Fact]
+        public void EachScreenShowsOnlyItsOwnView()
+        {
+            ConnectToTheUnit();
+            ShowScreen("Alert handling");
+
+            var shown = Find("subViewPanel").Controls.Cast<Control>().Where(c => c.Visible);
+            Assert.IsType<MruAlertHandlingView>(Assert.Single(shown));
+        }
+
+        [Fact]
+        public void TheMountingWizardShowsInFrontAndApplySendsItsAngles()
+        {
+            ConnectToTheUnit();
+            var original = UnitBytes("mru.cfg");
+            try
+            {
+                ShowScreen("MRU geometry");
+                ((Button)Find("automountWizBtn")).PerformClick();
+                Assert.Equal(0, Find("subViewPanel").Controls.GetChildIndex(Find("AutomountView")));
+
+                ((ListBox)Find("mainRotationList")).SelectedIndex = 1;
+                ((Button)Find("btnNext")).PerformClick();
+                ((Button)Find("btnFinish")).PerformClick();
+                Answer(DialogResult.OK, dialog => { });
+                var strip = _window.Controls.OfType<WindowedAppMenuPanel>().Single().Controls.OfType<MenuStrip>().Single();
+                ((ToolStripMenuItem)strip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Apply").PerformClick();
+
+                byte[] uploaded;
+                Assert.Equal("90 0 0", UnitFile(out uploaded).GetValue("MRUANGLES"));
+            }
+            finally
+            {
+                PutUnitFile("mru.cfg", original);
+            }
+        }
+
+        [Fact]
+        public void ApplyWithAnEmptyVesselNameReportsItAndSendsNothing()
+        {
+            ConnectToTheUnit();
+            Find("txtName").Text = "";
+
+            Answer(DialogResult.Cancel, dialog => { });
+            _controller.Apply();
+
+            Assert.Equal("Vessel name is invalid", Find("lblStatus").Text);
+        }
+
+        [Fact]
+        public void ApplySendsTheChosenVesselDrawingAndRevertDropsIt()
+        {
+            ConnectToTheUnit();
+            var original = UnitBytes("mru.cfg");
+            var originalDrawing = UnitBytes("vessel.svm");
+            var drawing = Path.Combine(Path.GetTempPath(), "box.svm");
+            File.WriteAllText(drawing, "SIZE 40.0 12.0 6.0\nTOP\n0.0 0.0\n40.0 0.0\n40.0 12.0\n0.0 12.0\nSIDE\n0.0 0.0\n40.0 0.0\n40.0 6.0\n0.0 6.0\n");
+            Action browse = () =>
+            {
+                ShowScreen("Vessel geometry");
+                Answer(DialogResult.OK, dialog =>
+                {
+                    dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = drawing;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                });
+                ((Button)Find("btnImageBrowse")).PerformClick();
+                Assert.Equal("40.000", Find("_vesselLength").Text);
+            };
+            try
+            {
+                browse();
+                Answer(DialogResult.Yes, dialog => { });
+                _controller.Revert();
+                Assert.Equal("85.000", Find("_vesselLength").Text);
+
+                browse();
+                Answer(DialogResult.OK, dialog => { });
+                _controller.Apply();
+                Assert.Equal(File.ReadAllBytes(drawing), UnitBytes("vessel.svm"));
+            }
+            finally
+            {
+                PutUnitFile("mru.cfg", original);
+                PutUnitFile("vessel.svm", originalDrawing);
+                File.Delete(drawing);
+            }
         }
     }
 }

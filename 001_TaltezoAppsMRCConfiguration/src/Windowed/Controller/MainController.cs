@@ -49,6 +49,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         private const string User = "support";
         private const string Password = "baf";
         private const string BackupFolder = "Backup";
+        private const string VesselFile = "vessel.svm";
 
         /// <summary>
         /// Screen identifier, then its name in the list, the configuration context it edits and the
@@ -92,6 +93,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         private ISubController _activeController;
         private string _loadError;
         private bool _changed;
+        private bool _vesselWritten;
 
         public MainController(MainView view, WindowForm window)
         {
@@ -138,7 +140,6 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             _connection = connection;
             _fileTransfer = new MruFtpFileTransfer(connection);
             _address = address;
-            _vesselSource = null;
             Load();
         }
 
@@ -170,6 +171,13 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
                 return;
             }
 
+            string error;
+            if (_vesselWritten && !SendVesselDrawing(out error))
+            {
+                _view.ErrorStatusBarMessage = error;
+                return;
+            }
+
             Directory.CreateDirectory(BackupFolder);
             var backupFile = Path.Combine(BackupFolder, "mru_" + DateTime.Now.ToString("yyyyMMdd_HHmmss", ENFormat.FrameworkCulture) + ".cfg");
             using (var stream = File.Create(backupFile))
@@ -177,6 +185,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 
             Log.Info("Applied " + _changes.Count + " changes to " + _address + ", backup " + backupFile + ", comment: " + comment);
             _changed = false;
+            _vesselWritten = false;
             EnableCommands(true, false);
             _view.ConfigurationTime = DateTime.Now;
             _view.StatusBarMessage = "Configuration sent to the Sensor Unit and saved to " + backupFile;
@@ -194,6 +203,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         {
             _activeController?.HideView();
             _activeController = null;
+            _vesselSource = null;
+            _vesselWritten = false;
             ShutDownScreens();
             using (var dialog = new InitialLoadDialog { LoadModelDelegate = LoadModel, LoadViewDelegate = LoadViews })
             {
@@ -309,11 +320,17 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         }
 
         /// <summary>
-        /// Checks every screen and writes its values into the storage tree, then lists where the
+        /// Has every screen write its values into the storage tree and checks them, then lists where the
         /// tree differs from the configuration; false when a screen reports an error.
         /// </summary>
         private bool PrepareChanges(SaveReason reason)
         {
+            foreach (var pair in _controllers)
+            {
+                var node = _nodes[pair.Key];
+                pair.Value.PrepareForSave(node.StorageContainer, node.Externals.ToDictionary(n => n.Identifier, n => n.StorageContainer), reason);
+            }
+
             foreach (var controller in _controllers.Values)
             {
                 string message;
@@ -322,12 +339,6 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
                     _view.ErrorStatusBarMessage = message;
                     return false;
                 }
-            }
-
-            foreach (var pair in _controllers)
-            {
-                var node = _nodes[pair.Key];
-                pair.Value.PrepareForSave(node.StorageContainer, node.Externals.ToDictionary(n => n.Identifier, n => n.StorageContainer), reason);
             }
 
             _changes = new List<StorageChangeDescriptor>();
@@ -404,13 +415,19 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         {
             switch (e.Id)
             {
-                case "vessel.svm":
+                case VesselFile:
                     if (e.AccessMode == PrismObjectEventArgs.Access.Read && _vesselSource != null)
                         e.Data = _vesselSource;
                     else if (e.AccessMode == PrismObjectEventArgs.Access.Write)
+                    {
                         _vesselSource = e.Data as IExternalSource;
+                        _vesselWritten |= e.Updated;
+                    }
                     else if (e.AccessMode == PrismObjectEventArgs.Access.Delete)
+                    {
                         _vesselSource = null;
+                        _vesselWritten = true;
+                    }
                     break;
                 case "IPConnection":
                     e.Data = _address + ":" + FtpPort;
@@ -422,6 +439,19 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
                     e.Data = Password;
                     break;
             }
+        }
+
+        /// <summary>
+        /// Sends the vessel drawing the screens wrote to the unit, or removes the unit's drawing
+        /// when they deleted it.
+        /// </summary>
+        private bool SendVesselDrawing(out string error)
+        {
+            if (_vesselSource != null)
+                return _fileTransfer.PutFile(VesselFile, _vesselSource.Stream, "Sending the vessel illustration", true, out error);
+
+            _fileTransfer.DeleteFile(VesselFile, "Removing the vessel illustration", true, out error);
+            return true;
         }
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)

@@ -157,6 +157,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View
         public void AddSubView(string identifier, string displayName, Control view)
         {
             view.Dock = DockStyle.Fill;
+            view.Visible = false;
             subViewPanel.Controls.Add(view);
             _identifiers.Add(identifier);
             screenList.Items.Add(displayName);

@@ -444,6 +444,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
 
             configurationModelObject.MountingAngle = new EulerAngles(result.Roll, result.Pitch, result.Yaw);
             RepopulateView();
+            OnConfigurationModified(EventArgs.Empty);
 
             var requestEventArgument = new RequestLockEventArgs(false);
             OnRequestLock(requestEventArgument);

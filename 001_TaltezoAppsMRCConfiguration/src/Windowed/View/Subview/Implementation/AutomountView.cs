@@ -123,6 +123,12 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation
             set { SetMountingAngles(new EulerAngles(_mountingAngles.Roll, _mountingAngles.Pitch, value)); }
         }
 
+        public new void Show()
+        {
+            base.Show();
+            BringToFront();
+        }
+
         public void ShowMisalignHelp(Control container)
         {
             var help = new MisalignmentHelp(Product) { Dock = DockStyle.Fill };
