@@ -1,15 +1,7 @@
-using System;
-
 namespace Taltezo.Infrastructure.Geometry
 {
     public interface IReferencePoint
     {
-        event EventHandler NameChanged;
-
-        event EventHandler LocationChanged;
-
-        event EventHandler OrientationChanged;
-
         string Name { get; set; }
 
         PointF3D Location { get; set; }

@@ -2,8 +2,5 @@ namespace Taltezo.CommonNG.VesselModels.Interfaces
 {
     public interface IVesselShape
     {
-        ITargetId TargetId { get; }
-
-        ushort CheckSum { get; }
     }
 }

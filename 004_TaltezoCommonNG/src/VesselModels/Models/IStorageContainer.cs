@@ -20,21 +20,15 @@ namespace Taltezo.CommonNG.VesselModels.Models
 
         bool MarkedForDeletion { get; set; }
 
-        bool AddParameter(IStorageParameter parameter);
-
         string GetString(string identifier);
 
         string GetString(string identifier, string defaultValue, out bool bResult);
 
         bool SetString(string identifier, string value);
 
-        double GetDouble(string identifier);
-
         double GetDouble(string identifier, double defaultValue, out bool bResult);
 
         bool SetDouble(string identifier, double value, string format = "0.000");
-
-        float GetFloat(string identifier);
 
         float GetFloat(string identifier, float defaultValue, out bool bResult);
 
@@ -46,12 +40,6 @@ namespace Taltezo.CommonNG.VesselModels.Models
 
         bool SetInteger(string identifier, int value);
 
-        bool GetBoolean(string identifier);
-
-        bool GetBoolean(string identifier, bool defaultValue, out bool bResult);
-
-        bool SetBoolean(string identifier, bool value);
-
         IStorageParameter GetParameter(string identifier);
 
         IStorageContainer FindDescendant(string identifier);
@@ -61,10 +49,6 @@ namespace Taltezo.CommonNG.VesselModels.Models
         IStorageContainer GetChildContainer(string identifier);
 
         IStorageContainer GetChildContainer(string identifier, bool create);
-
-        bool DeleteChildContainer(string identifier);
-
-        bool DeleteChildContainer(IStorageContainer subContainer);
 
         bool ContainsParameter(string identifier);
     }

@@ -10,10 +10,6 @@ namespace Taltezo.CommonNG.VesselModels.Models
 
         object Value { get; set; }
 
-        string Description { get; }
-
         IStorageParameterValidator Validator { get; }
-
-        StorageChange Change { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using SolteTor.Ui.Drawing;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.Vessel;
 
@@ -6,8 +5,6 @@ namespace Taltezo.CommonNG.VesselModels.Models
 {
     public interface IVesselModelObject
     {
-        PointF3D CG { get; set; }
-
         float LOA { get; set; }
 
         float Beam { get; set; }
@@ -16,15 +13,11 @@ namespace Taltezo.CommonNG.VesselModels.Models
 
         float Draught { get; set; }
 
-        float ProximityLimit { get; set; }
-
         PointF3D SurveyOrigin { get; set; }
 
         ushort VesselModelChecksum { get; set; }
 
         IVesselShapeSpecification VesselSpecification { get; set; }
-
-        string Data { get; }
 
         bool IsVesselShapeLocatedRemote { get; }
 
@@ -39,12 +32,6 @@ namespace Taltezo.CommonNG.VesselModels.Models
         bool Load(IStorageContainer container, bool loadRemote);
 
         bool Save(IStorageContainer container, bool storeRemote);
-
-        bool LoadCG(IStorageContainer storageContainer, IReferencePointTranslator translator);
-
-        bool SaveCG(IStorageContainer storageContainer, IReferencePointTranslator translator);
-
-        bool LoadSpecification(SymbolShape shapeType, string shapeFormat, bool shapeRemote);
 
         bool LoadFromExternalSource(IExternalSource externalSource);
 

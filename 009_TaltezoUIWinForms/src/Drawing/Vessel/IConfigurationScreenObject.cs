@@ -17,8 +17,6 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
 
         PointF3D Location { get; }
 
-        SizeF3D Size { get; }
-
         float Direction { get; }
 
         bool Selected { get; set; }
@@ -31,17 +29,11 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
 
         Region3D Bounds { get; }
 
-        Region3D ToolBarBounds { get; }
-
         ConfigurationDelegates.PixelConversion ConvertMetersToPixels { get; set; }
 
         ConfigurationDelegates.PixelConversion ConvertPixelsToMeters { get; set; }
 
         bool DesignMode { get; set; }
-
-        bool ShowToolBar { get; set; }
-
-        bool UseCache { get; set; }
 
         void UpdateCache();
 

@@ -29,8 +29,6 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
 
         bool CanRotate { get; }
 
-        bool CanRename { get; }
-
         bool CanDelete { get; }
 
         string ContextName { get; set; }
