@@ -13,7 +13,6 @@ namespace Taltezo.Infrastructure.Vessel
 
         public FTPSource(string host, string user, string password, string folder, bool binary, bool passivMode)
         {
-            Binary = binary;
             var filePath = string.IsNullOrEmpty(folder) ? "vessel.svm" : folder.TrimEnd('/') + "/vessel.svm";
             var stream = new MemoryStream();
             FtpBackgroundWorkerResult result;
@@ -42,22 +41,6 @@ namespace Taltezo.Infrastructure.Vessel
         public Stream Stream
         {
             get { return new MemoryStream(_byteBuffer); }
-        }
-
-        public bool Binary { get; }
-
-        public bool Serialize(Stream stream)
-        {
-            if (stream == null || !stream.CanWrite) return false;
-            try
-            {
-                stream.Write(_byteBuffer, 0, _byteBuffer.Length);
-                return true;
-            }
-            catch (IOException)
-            {
-                return false;
-            }
         }
     }
 }

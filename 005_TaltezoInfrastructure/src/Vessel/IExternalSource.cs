@@ -5,9 +5,5 @@ namespace Taltezo.Infrastructure.Vessel
     public interface IExternalSource
     {
         Stream Stream { get; }
-
-        bool Binary { get; }
-
-        bool Serialize(Stream stream);
     }
 }

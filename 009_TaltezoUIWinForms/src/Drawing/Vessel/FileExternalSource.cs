@@ -10,7 +10,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
     {
         private readonly byte[] _content;
 
-        public FileExternalSource(string filePath, bool binary)
+        public FileExternalSource(string filePath)
         {
             try
             {
@@ -20,21 +20,8 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
             {
                 throw new VesselSpecificationException("Cannot read the vessel drawing " + filePath + ": " + ex.Message, ex);
             }
-            Binary = binary;
         }
 
         public Stream Stream => new MemoryStream(_content, false);
-
-        public bool Binary { get; }
-
-        public bool Serialize(Stream stream)
-        {
-            if (stream == null || !stream.CanWrite)
-            {
-                return false;
-            }
-            stream.Write(_content, 0, _content.Length);
-            return true;
-        }
     }
 }

@@ -18,7 +18,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
         }
 
         public TextBasedVesselShapeSpecification(SymbolShape shape, string filePath)
-            : this(shape, new FileExternalSource(filePath, false))
+            : this(shape, new FileExternalSource(filePath))
         {
         }
 
