@@ -1,4 +1,3 @@
-using System;
 using Taltezo.Infrastructure.Calculations;
 using Taltezo.Infrastructure.i18n;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using Taltezo.CommonNG.VesselModels.Models;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.Vessel;
 

@@ -1,8 +1,6 @@
-using System;
 using System.Text.RegularExpressions;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.CommonNG.VesselModels.Models;
-using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.i18n;
 
 namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementation

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.View.Equipment;
 using Taltezo.Apps.MRC.Configuration.View.EventArgument;
-using Taltezo.Apps.MRC.Configuration.View.Screen;
 using Taltezo.CommonNG.VesselModels.Enums;
 using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.i18n;
