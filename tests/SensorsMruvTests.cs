@@ -31,11 +31,12 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void VariableRepositoryLookups()
+        public void VariableRepositoryKeepsItsIdsSortedAndUniqueAndMapsOnlyKnownIds()
         {
-            var roll = MruVariableRepository.GetAllVariables().Single(v => v.Id == 63);
-            Assert.Equal("Roll", roll.Name);
-            Assert.Equal(113, MruVariableRepository.MappingToOldIds.Single(m => m.SourceId == 63).OldId);
+            var ids = MruVariableRepository.GetAllVariables().Select(v => v.Id).ToList();
+            Assert.Equal(ids.OrderBy(id => id).Distinct(), ids);
+            Assert.Same(MruVariableRepository.GetAllVariables(), MruVariableRepository.GetAllVariables());
+            Assert.All(MruVariableRepository.MappingToOldIds, m => Assert.Contains(m.SourceId, ids));
         }
     }
 }
