@@ -6,7 +6,8 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
 {
     /// <summary>
     /// Draws the symbol shape from above with the stern at the left (vessel X grows forward), and
-    /// from the side as a hull with a raked bow. A shape without an outline is drawn as a box.
+    /// from the side as a hull with a raked bow. A shape without an outline is drawn as a box, and so
+    /// is a rectangle from the side.
     /// </summary>
     public class BasicVesselShapeImplementation : VesselShapeImplementation
     {
@@ -39,7 +40,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
         {
             RectangleF bounds = VesselScreenBounds.XZPlane;
             var size = SizeF.Empty;
-            if (Shapes.GetShape(Specification.VesselShape, 1, 1, ref size).Length == 0)
+            if (Specification.VesselShape == SymbolShape.Rectangle || Shapes.GetShape(Specification.VesselShape, 1, 1, ref size).Length == 0)
             {
                 DrawOutline(g, Corners(bounds));
                 return;
