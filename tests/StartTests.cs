@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration;
@@ -265,6 +266,11 @@ namespace Taltezo.Tests
             Action browse = () =>
             {
                 ShowScreen("Vessel geometry");
+                var view = Find("btnImageBrowse").Parent;
+                while (!(view is VesselGeometryView))
+                    view = view.Parent;
+                // Mono's dialog opens in its last folder, else the desktop, which may not exist here.
+                ((OpenFileDialog)typeof(VesselGeometryView).GetField("openImageDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).InitialDirectory = Path.GetTempPath();
                 Answer(DialogResult.OK, dialog =>
                 {
                     dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = drawing;
