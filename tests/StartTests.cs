@@ -161,10 +161,7 @@ namespace Taltezo.Tests
             }
             finally
             {
-                string message;
-                var ftp = FTPUtilities.ConnectToServer(_controller.DefaultAddress.ToString(), "support", "baf", out message);
-                new MruFtpFileTransfer(ftp).PutFile("mru.cfg", new MemoryStream(original), "Sending", true, out message);
-                ftp.Close();
+                PutUnitFile("mru.cfg", original);
             }
         }
 
