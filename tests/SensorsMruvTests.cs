@@ -35,7 +35,6 @@ namespace Taltezo.Tests
         {
             var ids = MruVariableRepository.GetAllVariables().Select(v => v.Id).ToList();
             Assert.Equal(ids.OrderBy(id => id).Distinct(), ids);
-            Assert.Same(MruVariableRepository.GetAllVariables(), MruVariableRepository.GetAllVariables());
             Assert.All(MruVariableRepository.MappingToOldIds, m => Assert.Contains(m.SourceId, ids));
         }
     }

@@ -16,7 +16,7 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void DecoderReadsNmeapSentence()
+        public void DecoderReadsNmeapSentenceAndBinaryTelegram()
         {
             var desc = new MRUVDecoder.MRUVDialogDesc("PSXN") { Token = 23 };
             desc.AddChannel(63, MRUVDataType.Ffloat);
@@ -27,6 +27,11 @@ namespace Taltezo.Tests
             Assert.Equal(new[] { 1.5, -2 }, outData.Channels.Select(c => c.Value));
             var len = 12;
             Assert.Equal(MRUVDecoder.MruDecodingError.MissingDataItem, MRUVDecoder.Decode(MRUVOutputProtocol.NMEAP, buffer, ref len, desc, ref outData));
+            desc = new MRUVDecoder.MRUVDialogDesc(5);
+            desc.AddChannel(65, MRUVDataType.Fi8);
+            desc.AddChannel(66, MRUVDataType.Fi16);
+            Assert.Equal(MRUVDecoder.MruDecodingError.NoError, Decode(MRUVOutputProtocol.MRUBIN, new byte[] { 5, 0xFF, 2, 1, 7 }, desc, out outData));
+            Assert.Equal(new[] { -1.0, 258 }, outData.Channels.Select(c => c.Value));
         }
 
         [Fact]

@@ -184,7 +184,7 @@ namespace Taltezo.Sensors.MRUV
 						case MRUVDataType.Fbyte:
 							return ByteValue;
 						case MRUVDataType.Fi8:
-							return CharValue;
+							return (sbyte)_value[0];
 						case MRUVDataType.Fi16:
 							return Int16Value;
 						case MRUVDataType.Fword:

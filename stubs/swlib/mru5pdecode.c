@@ -6,7 +6,6 @@
  * channel, hh the XOR of the characters between '$' and '*'.
  * Binary (the others): the token byte, each channel in its MRUVDataType (little-endian), then one byte
  * holding the sum of all bytes before it.
- * Fi8 is left as MRUVDecoder reads it: a two-byte char.
  */
 #include <stdint.h>
 #include <stdlib.h>
