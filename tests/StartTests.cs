@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
+using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation;
 using Taltezo.Apps.MRC.MRCLibrary.Connection;
 using Taltezo.Apps.MRC.MRCLibrary.Network;
@@ -233,6 +234,27 @@ namespace Taltezo.Tests
 
                 byte[] uploaded;
                 Assert.Equal("90 0 0", UnitFile(out uploaded).GetValue("MRUANGLES"));
+            }
+            finally
+            {
+                PutUnitFile("mru.cfg", original);
+            }
+        }
+
+        [Fact]
+        public void ADeletedMonitoringPointIsGoneAfterApplyAndConnect()
+        {
+            ConnectToTheUnit();
+            var original = UnitBytes("mru.cfg");
+            try
+            {
+                Assert.True(((MonitoringPointController)_controller.SubControllers["MonitoringPoints.Geometry"]).DataModel.DeleteMonitoringPoint(3));
+                Answer(DialogResult.OK, dialog => { });
+                _controller.Apply();
+                ConnectToTheUnit();
+
+                Assert.Null(((MonitoringPointController)_controller.SubControllers["MonitoringPoints.Geometry"]).DataModel.MonitoringPointById(3));
+                Assert.DoesNotContain(((VesselGeometryController)_controller.SubControllers["Vessel.Geometry"]).DataModel.MonitoringPointList, p => p.Id == 3);
             }
             finally
             {

@@ -237,6 +237,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             _nodes.Clear();
             _topNodes.Clear();
             BuildStorageTree(factory, _config.RootContext, null, null);
+            foreach (var point in _topNodes.Single(n => n.StorageContainer.Identifier == "MonitoringPoints").StorageContainer.ChildContainers)
+                point.MarkedForDeletion = point.GetInteger("Enable", 1, out _) == 0;
 
             var vesselGeometryModel = new VesselGeometryModel(Product);
             var controllers = new ISubController[]

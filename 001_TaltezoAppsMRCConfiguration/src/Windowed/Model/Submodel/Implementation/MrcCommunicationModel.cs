@@ -38,7 +38,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
                 return;
             }
 
-            foreach (var mp in monitoringPoints.ChildContainers)
+            foreach (var mp in monitoringPoints.ChildContainers.Where(c => !c.MarkedForDeletion))
             {
                 MonitoringPointCollection[mp.Identifier] = mp.GetString("Name");
             }
