@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Taltezo.Apps.MRC.Configuration.Common.Utility;
 using Taltezo.Apps.MRC.Configuration.Utils;
+using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.Apps.MRC.MRCLibrary.Parsing;
 using Taltezo.Sensors.MRUV;
 using Taltezo.SwlibWrapper.Configuration;
@@ -33,10 +34,10 @@ namespace Taltezo.Tests
             }
         }
 
-        private static Config Load()
+        private static Config Load(byte[] file = null)
         {
             var config = new Config(Config.ConfigMode.MotionReferenceConfig, new Picd(), 1000, 5000);
-            var result = InFolder(OutputFolder, () => ConfigurationBuilder.LoadConfigurationFromStream(config, new MemoryStream(UnitFile), IMUType.MRUV_5, IMUVariant.Normal));
+            var result = InFolder(OutputFolder, () => ConfigurationBuilder.LoadConfigurationFromStream(config, new MemoryStream(file ?? UnitFile), IMUType.MRUV_5, IMUVariant.Normal));
             Assert.True(result.Success, result.AdditionalInformation);
             return config;
         }
@@ -92,6 +93,15 @@ namespace Taltezo.Tests
             Assert.Equal("4800   8n1         OFF", saved.GetValue("COM5"));
             Assert.Equal("Moonpool", saved.GetComment("MP1", null));
             Assert.Equal("30.000 0.000 -4.000", saved.GetValue("MP1"));
+        }
+
+        [Fact]
+        public void ASerialPortLineGivesItsCommentToThePortSetup()
+        {
+            var file = Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(UnitFile).Replace("COM3           9600   8n1         OFF", "COM3 9600 8n1 NMEAN 10 0 HE \t# to sounder"));
+            var config = Load(file);
+            var port = MrcSerialPortSetup.Parse(config.GetParamByName("PortSetup", Context(config, "Communication", "Interfaces", "COM3")).Value, out _);
+            Assert.Equal("to sounder", port.Comment);
         }
 
         [Fact]

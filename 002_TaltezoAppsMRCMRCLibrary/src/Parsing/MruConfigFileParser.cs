@@ -10,11 +10,12 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Parsing
 {
     /// <summary>
     /// The unit's mru.cfg: a magic number line ("T0200 MRU ..."), comment lines starting with '%' or '#',
-    /// and "KEY value # comment" lines. Lines that are not changed are written back as read.
+    /// and "KEY value # comment" lines; a serial port line keeps its "# comment" in the value, which its port setup
+    /// parses. Lines that are not changed are written back as read.
     /// </summary>
     public class MruConfigFileParser
     {
-        private const string LinePattern = @"^(?<key>[^\s#%]+)(?:\s+(?<value>[^#]*?))?\s*(?:#\s?(?<comment>.*?))?\s*$";
+        private const string LinePattern = @"^(?:(?<key>COM\d)\s+(?<value>.*?)|(?<key>[^\s#%]+)(?:\s+(?<value>[^#]*?))?\s*(?:#\s?(?<comment>.*?))?)\s*$";
 
         private readonly List<ConfigLine> _lines = new List<ConfigLine>();
 
