@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -8,6 +9,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration;
+using Taltezo.Apps.MRC.Configuration.View;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.View.Subview.Implementation;
@@ -15,6 +17,7 @@ using Taltezo.Apps.MRC.MRCLibrary.Connection;
 using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.Apps.MRC.MRCLibrary.Parsing;
 using Taltezo.UI.WinForms.Controls.MenuPanel;
+using Taltezo.UI.WinForms.Drawing.Vessel;
 using Taltezo.UI.WinForms.Forms;
 using Xunit;
 
@@ -316,6 +319,19 @@ namespace Taltezo.Tests
                 PutUnitFile("vessel.svm", originalDrawing);
                 File.Delete(drawing);
             }
+        }
+
+        [Fact]
+        public void ConnectDrawsTheUnitsVesselDrawingWithItsWholeSideOutline()
+        {
+            ConnectToTheUnit();
+            ShowScreen("Vessel geometry");
+            var view = Find("subViewPanel").Controls.OfType<VesselGeometryView>().Single();
+            var shape = ((VesselEditorView)view.Controls.Find("vesselShapeView", true).Single()).VesselShape;
+            var side = (List<PointF>)typeof(TextBasedVesselShapeImplementation).GetField("_side", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shape);
+
+            var file = Encoding.ASCII.GetString(UnitBytes("vessel.svm")).Split('\n').SkipWhile(l => l != "SIDE").Skip(1).Where(l => l.Length > 0);
+            Assert.Equal(file.Select(l => l.Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray()).Select(p => new PointF(p[0], p[1])), side);
         }
     }
 }

@@ -139,7 +139,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
                 }
 
                 // invalidate the view
-                Refresh();
+                UpdateCache();
             }
         }
 

@@ -307,7 +307,9 @@ namespace EnterpriseDT.Net.Ftp
                 return;
             }
             SetDataType();
-            if (!_ftp.DownloadStream(stream, fileName, 0, p => Notify(p.TransferredBytes, false)))
+            // Given a progress callback, FluentFTP reads an ASCII download only up to the binary SIZE, cutting off what CR LF line ends add.
+            Action<FtpProgress> progress = p => Notify(p.TransferredBytes, false);
+            if (!_ftp.DownloadStream(stream, fileName, 0, TransferType == FTPTransferType.ASCII ? null : progress))
                 throw new FTPException("Download of " + fileName + " failed", 550);
         }
 
