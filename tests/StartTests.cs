@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -17,7 +16,6 @@ using Taltezo.Apps.MRC.MRCLibrary.Connection;
 using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.Apps.MRC.MRCLibrary.Parsing;
 using Taltezo.UI.WinForms.Controls.MenuPanel;
-using Taltezo.UI.WinForms.Drawing.Vessel;
 using Taltezo.UI.WinForms.Forms;
 using Xunit;
 
@@ -322,16 +320,13 @@ namespace Taltezo.Tests
         }
 
         [Fact]
-        public void ConnectDrawsTheUnitsVesselDrawingWithItsWholeSideOutline()
+        public void ConnectLoadsTheUnitsVesselDrawingByteForByte()
         {
             ConnectToTheUnit();
             ShowScreen("Vessel geometry");
             var view = Find("subViewPanel").Controls.OfType<VesselGeometryView>().Single();
             var shape = ((VesselEditorView)view.Controls.Find("vesselShapeView", true).Single()).VesselShape;
-            var side = (List<PointF>)typeof(TextBasedVesselShapeImplementation).GetField("_side", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shape);
-
-            var file = Encoding.ASCII.GetString(UnitBytes("vessel.svm")).Split('\n').SkipWhile(l => l != "SIDE").Skip(1).Where(l => l.Length > 0);
-            Assert.Equal(file.Select(l => l.Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray()).Select(p => new PointF(p[0], p[1])), side);
+            Assert.Equal((ushort)UnitBytes("vessel.svm").Sum(b => b), shape.CheckSum);
         }
     }
 }

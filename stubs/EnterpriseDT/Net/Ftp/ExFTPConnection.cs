@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Security;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading.Tasks;
 using EnterpriseDT.Net.Ftp.Ssh;
 using FluentFTP;
@@ -307,10 +308,17 @@ namespace EnterpriseDT.Net.Ftp
                 return;
             }
             SetDataType();
-            // Given a progress callback, FluentFTP reads an ASCII download only up to the binary SIZE, cutting off what CR LF line ends add.
-            Action<FtpProgress> progress = p => Notify(p.TransferredBytes, false);
-            if (!_ftp.DownloadStream(stream, fileName, 0, TransferType == FTPTransferType.ASCII ? null : progress))
+            // An ASCII download comes with CR LF line ends: it is read whole (a progress callback makes FluentFTP stop at the
+            // binary SIZE) and handed on with this machine's line ends.
+            var ascii = TransferType == FTPTransferType.ASCII ? new MemoryStream() : null;
+            if (!_ftp.DownloadStream(ascii ?? stream, fileName, 0, ascii == null ? p => Notify(p.TransferredBytes, false) : (Action<FtpProgress>)null))
                 throw new FTPException("Download of " + fileName + " failed", 550);
+            if (ascii != null)
+            {
+                var latin1 = Encoding.GetEncoding(28591);
+                var bytes = latin1.GetBytes(latin1.GetString(ascii.ToArray()).Replace("\r\n", Environment.NewLine));
+                stream.Write(bytes, 0, bytes.Length);
+            }
         }
 
         private void UploadStreamCore(Stream stream, string fileName, bool append)
