@@ -305,6 +305,7 @@ namespace Taltezo.Apps.MRC.Configuration.Common.Control
 
             if (disposing)
             {
+                StxColours.SystemColoursChanged -= OnSystemColoursChanged;
                 foreach (Brush brush in _brushCache.Values)
                 {
                     brush.Dispose();
