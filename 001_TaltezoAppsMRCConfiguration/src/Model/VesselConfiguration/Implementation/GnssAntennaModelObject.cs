@@ -43,9 +43,9 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
             }
             set
             {
-                // Setting true while already true empties the secondary antennas. All other
+                // Turning support off empties the secondary antennas. All other
                 // transitions keep them.
-                if (value && _supportsSecondary)
+                if (!value && _supportsSecondary)
                 {
                     _secondaryAntennas.Clear();
                 }
