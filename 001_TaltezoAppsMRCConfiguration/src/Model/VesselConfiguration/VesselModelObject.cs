@@ -113,8 +113,8 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
         public bool ValidateLoa(float newLoa, out string errorMessage)
         {
             bool validationResult;
-            // Validate returns true only when a stored validator accepts the value. Any other
-            // outcome, or having no validator, falls through to the fixed range check below. Load
+            // Validate returns true whenever a stored validator has judged the value. Having no
+            // validator falls through to the fixed range check below. Load
             // must have run first, because a key missing from _validators throws.
             if (Validate(newLoa, "LOA", out validationResult, out errorMessage))
             {
@@ -435,8 +435,8 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
             validationResult = false;
             errorMessage = string.Empty;
 
-            // Throws KeyNotFoundException when Load has not registered this key. Returns true only
-            // for ValidationResult.OK.
+            // Throws KeyNotFoundException when Load has not registered this key. Returns true
+            // whenever a stored validator exists; validationResult carries its verdict.
             IStorageParameterValidator validationObj = _validators[key];
             if (validationObj == null)
             {
@@ -464,7 +464,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
                     break;
             }
 
-            return validationResult;
+            return true;
         }
     }
 }
