@@ -729,7 +729,7 @@ namespace Taltezo.Apps.MRC.Configuration.Utils
                 _keysToRemove.Add(key);
             }
 
-            if (includeKeyInValue)
+            if (includeKeyInValue && !paramValue.Equals("NaN") && paramValue.Length > key.Length)
             {
                 // Removes the "key " prefix added on load. For example, "Gain 5" with key "Gain"
                 // becomes "5".
