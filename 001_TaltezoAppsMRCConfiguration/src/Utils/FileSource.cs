@@ -52,8 +52,9 @@ namespace Taltezo.Apps.MRC.Configuration.Utils
 
             this.Binary = binary;
 
-            // Read failures after the existence check are only traced, not thrown. The object can
-            // then exist with a null buffer, and Serialize returns false for it.
+            // I/O failures after the existence check are traced and rethrown. Other read failures
+            // are only traced; the object can then exist with a null buffer, and Serialize returns
+            // false for it.
             try
             {
                 using (FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
@@ -67,6 +68,7 @@ namespace Taltezo.Apps.MRC.Configuration.Utils
             catch (IOException ioe)
             {
                 Trace.WriteLine("I/O exception caught in FileSource constructor: " + ioe.Message);
+                throw;
             }
             catch (Exception ex)
             {

@@ -367,7 +367,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                         eio.AccessMode = PrismObjectEventArgs.Access.Write;
                         PrismObjectRequestEvent(this, eio);
                         ret = true;
-                    } catch (FileNotFoundException) {
+                    } catch (IOException) {
                         errorMessage = "Unable to load vessel illustration from disk:" + Environment.NewLine + "'" + ill + "' " + Environment.NewLine + "Using default illustration.";
                     }
                 }
