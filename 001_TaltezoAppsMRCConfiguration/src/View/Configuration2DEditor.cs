@@ -210,7 +210,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
         [Browsable(false)]
         private bool ContainsCursor
         {
-            get { return RectangleToScreen(Bounds).Contains(Cursor.Position); }
+            get { return RectangleToScreen(ClientRectangle).Contains(Cursor.Position); }
         }
 
         #endregion
@@ -524,7 +524,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
                 }
             }
 
-            if (UseCache)
+            if (UseCache && ClientSize.Width > 0 && ClientSize.Height > 0)
             {
                 _bitmapCache?.Dispose();
                 // Bitmap requires a width and height above zero. The previous bitmap is disposed
