@@ -205,7 +205,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
             // The delta is in pixels, so it is added to the pixel location and the sum is
             // converted back to meters.
             PointF3D loc = Location + delta;
-            Location = ConvertPixelsToMeters(loc, SizeF3D.Default).Location;
+            Location = ConvertPixelsToMetersForwarder(loc, SizeF3D.Default).Location;
         }
 
         public void PerformSizing(PointF3D delta) { }
