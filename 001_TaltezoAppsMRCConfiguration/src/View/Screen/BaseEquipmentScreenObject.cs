@@ -578,7 +578,8 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
 
         /// <summary>
         /// Updates the bitmap cache.
-        /// Both bitmaps are square, sized by the longest of the equipment's length and width.
+        /// Both bitmaps are square. The top one is sized by the longest of the equipment's length and width,
+        /// and the side one is also large enough for the equipment's height.
         /// </summary>
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1305:FieldNamesMustNotUseHungarianNotation", Justification = "Reviewed. Suppression is OK here.")]
         private void UpdateBitmapCache(SizeF3D size)
@@ -588,7 +589,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
             _sideBitmap?.Dispose();
 
             var topSize = BitmapSize(size, DesignMode);
-            var sideSize = topSize;
+            var sideSize = Math.Max(topSize, BitmapSize(new SizeF3D(size.Length, size.Height, size.Width), DesignMode));
             if (topSize <= 0 || sideSize <= 0)
                 return;
 
@@ -765,12 +766,12 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
             if (_topBitmap != null && _sideBitmap != null)
             {
                 //Check longest plane
-                if (size.Length > _topBitmap.Width && size.Width > _topBitmap.Height)
+                if (size.Length > _topBitmap.Width || size.Width > _topBitmap.Height)
                 {
                     return false;
                 }
                 //Check longest plane
-                if (size.Length > _sideBitmap.Width && size.Height > _sideBitmap.Height)
+                if (size.Length > _sideBitmap.Width || size.Height > _sideBitmap.Height)
                 {
                     return false;
                 }
