@@ -261,8 +261,18 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
                 // Translate, transform and translate back, so scaling and mirroring act about the
                 // location in the X-Z plane. This matches the side drawing.
                 resizeMatrix.Translate(location.X, location.Z);
-                resizeMatrix.Scale(rotation.RotationScaleFactor, 1);
-                if (rotation.PerformMirroring)
+                if (rotation.ParalellView)
+                {
+                    // Edge-on, the side view draws a trapezoid Size.Width wide, centred on the
+                    // location.
+                    resizeMatrix.Translate(-size.Width / 2, 0);
+                    resizeMatrix.Scale(size.Width / size.Length, 1);
+                }
+                else
+                {
+                    resizeMatrix.Scale(rotation.RotationScaleFactor, 1);
+                }
+                if (rotation.PerformMirroring && !rotation.ParalellView)
                 {
                     resizeMatrix.Multiply(mirrowing);
                 }
