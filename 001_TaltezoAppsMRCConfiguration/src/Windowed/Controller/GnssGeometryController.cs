@@ -199,7 +199,10 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 				if(float.IsNaN(gnssSensor.HeadingOffset))
 				{
 					errorMessage = "Heading offset is invalid";
-					validOffsets.Location = PointToUserReferencePointSystem(modelSensor.Location);
+					if(modelSensor != null)
+					{
+						validOffsets.Location = PointToUserReferencePointSystem(modelSensor.Location);
+					}
 					return false;
 				}
 				// Heading offset is in radians. Both bounds are exclusive, so exactly ±2π (±360
@@ -207,12 +210,18 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 				if(gnssSensor.HeadingOffset <= -2f * (float)Math.PI || gnssSensor.HeadingOffset >= 2f * (float)Math.PI)
 				{
 					errorMessage = "Heading offset should be within the range <-360, 360> degrees";
-					validOffsets.Location = PointToUserReferencePointSystem(modelSensor.Location);
+					if(modelSensor != null)
+					{
+						validOffsets.Location = PointToUserReferencePointSystem(modelSensor.Location);
+					}
 					return false;
 				}
 				if(!ValidateGnssSensorOffsets(gnssSensor.BaselineLength, gnssSensor.HeadingOffset, gnssSensor.HeightDifference, out errorMessage))
 				{
-					validOffsets.Location = PointToUserReferencePointSystem(modelSensor.Location);
+					if(modelSensor != null)
+					{
+						validOffsets.Location = PointToUserReferencePointSystem(modelSensor.Location);
+					}
 					return false;
 				}
 			}
@@ -341,7 +350,11 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 				return null;
 			}
 
-			DataModel.LoadMru(externals[MruGeometryKey], null);
+			if(!DataModel.LoadMru(externals[MruGeometryKey], null))
+			{
+				ErrorStatusMessage = "GNSS geometry: Failed to load IMU geometry";
+				return null;
+			}
 
 			// The translator is built from the MRU location, so the MRU must be loaded before the
 			// CG, GNSS, sensors and monitoring points that are read through it.
