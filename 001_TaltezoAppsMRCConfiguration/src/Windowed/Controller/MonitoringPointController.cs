@@ -69,7 +69,10 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
       // The MRU must be loaded before the translator is built from its location, and CG, sensors,
       // points and equipment are all converted with that translator.
       DataModel.LoadVesselGeometry(vesselContainer, RemoteUnit);
-      DataModel.LoadMru(mruContainer, null);
+      if (!DataModel.LoadMru(mruContainer, null)) {
+        ErrorStatusMessage = "MP geometry: Failed to load IMU geometry";
+        return null;
+      }
       MRUTranslator = new ReferencePointTranslator(DataModel.MRUModel.Location);
       DataModel.LoadCG(vesselContainer, MRUTranslator);
       var sensorsLoaded = DataModel.LoadSensors(sensorContainer, string.Empty, MRUTranslator);
@@ -265,7 +268,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
       if (item == null) { return; }
 
       if (DataModel.UpdateMonitoringPoint(e.Item.Id, position, e.Item.Name)) {
-        View.UpdateMonitoringPoint(e.Item.Id, e.Item.Name, position, e.Item.Size);
+        View.UpdateMonitoringPoint(e.Item.Id, e.Item.Name, e.Item.Location, e.Item.Size);
       }
       OnConfigurationModified(EventArgs.Empty);
     }
@@ -278,6 +281,9 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller {
       layer.Visible = true;
 
       foreach (var monitoringPointObject in DataModel.MonitoringPointList) {
+        // Skip deleted MP's
+        if (monitoringPointObject is DeletedMonitoringPointModelObject) { continue; }
+
         var pos = PointToUserReferencePointSystem(monitoringPointObject.Location);
 
         IMonitoringPointViewObject monitoringPoint = MonitoringPointViewObjectFactory.Instance.CreateMonitoringPoint(MonitoringPointType.MonitoringPoint, monitoringPointObject.Id, monitoringPointObject.Name, pos, monitoringPointObject.Size);
