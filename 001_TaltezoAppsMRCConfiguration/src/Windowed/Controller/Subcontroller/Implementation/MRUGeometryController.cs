@@ -413,16 +413,16 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
             // against.
             FindOrientation(newMounting, out basisMounting);
 
-            if ((candidate == MruGeometryPropertyType.AngleRoll) && (Math.Abs(newMounting.Roll - basisMounting.Roll) > offset))
+            if ((candidate == MruGeometryPropertyType.AngleRoll) && (Math.Abs(Math.IEEERemainder(newMounting.Roll - basisMounting.Roll, 2 * Math.PI)) > offset))
             {
                 errorMessage = "Angle shouldn't exceed +-20 degrees compared to base mounting";
-                return MruGeometryValidationType.Ok;
+                return MruGeometryValidationType.Warning;
             }
 
-            if ((candidate == MruGeometryPropertyType.AngleYaw) && (Math.Abs(newMounting.Yaw - basisMounting.Yaw) > offset))
+            if ((candidate == MruGeometryPropertyType.AngleYaw) && (Math.Abs(Math.IEEERemainder(newMounting.Yaw - basisMounting.Yaw, 2 * Math.PI)) > offset))
             {
                 errorMessage = "Angle shouldn't exceed +-20 degrees compared to base mounting";
-                return MruGeometryValidationType.Ok;
+                return MruGeometryValidationType.Warning;
             }
             return MruGeometryValidationType.Ok;
         }
