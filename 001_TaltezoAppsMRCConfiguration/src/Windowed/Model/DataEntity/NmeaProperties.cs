@@ -233,7 +233,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
             // check therefore sees the value from the previous save.
             if (gps != null)
             {
-                gpsEnabled = Convert.ToBoolean(int.Parse((string)gps.Value));
+                gpsEnabled = Convert.ToBoolean(int.Parse(gps.Value.ToString()));
             }
 
             //Check and write new Pressure prio to config unless there are problems.

@@ -239,7 +239,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
             // error message is returned.
             foreach (IStorageParameter p in container.Parameters)
             {
-                if (string.IsNullOrEmpty((string)p.Value))
+                if (string.IsNullOrEmpty(p.Value?.ToString()))
                 {
                     if (!AcceptEmpty(p))
                     {
