@@ -204,10 +204,13 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Common
             }
 
             //the description field is multi line text box, but should remain single line
-            this.txtDescription.Text = this.txtDescription.Text.Replace(Environment.NewLine, "");
-            // Assigning Text puts the caret at the start. Moving it to the end lets typing carry
-            // on after a line break is removed.
-            this.txtDescription.SelectionStart = this.txtDescription.Text.Length;
+            if (this.txtDescription.Text.Contains(Environment.NewLine))
+            {
+                this.txtDescription.Text = this.txtDescription.Text.Replace(Environment.NewLine, "");
+                // Assigning Text puts the caret at the start. Moving it to the end lets typing carry
+                // on after a line break is removed.
+                this.txtDescription.SelectionStart = this.txtDescription.Text.Length;
+            }
 
             // The stored description never contains a line break.
             this._description.Value = this.txtDescription.Text;
