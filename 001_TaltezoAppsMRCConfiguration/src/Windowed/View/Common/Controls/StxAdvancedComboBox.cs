@@ -261,7 +261,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls {
                 _advancedToolTip.SetToolTip(label, 3000, 1000);
                 _advancedToolTip.UpdateScale();
             } else {
-                _advancedToolTip.Parent.Controls.Remove(_advancedToolTip);
+                _advancedToolTip.Parent?.Controls.Remove(_advancedToolTip);
             }
         }
     }
