@@ -91,9 +91,12 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Model
                     ENFormat.StringToDouble(latString),
                     ENFormat.StringToDouble(lonString),
                     ENFormat.StringToDouble(depthString));
-                // int.Parse throws on a malformed counter, unlike the TryParse used for the status
-                // fields, so a bad counter aborts the whole update.
-                GGAFixCounter = int.Parse(fixCounter);
+                // A malformed counter keeps its previous value, like the TryParse used for the status
+                // fields, so the rest of the update still runs.
+                if (int.TryParse(fixCounter, out var fixCount))
+                {
+                    GGAFixCounter = fixCount;
+                }
                 mruExternalsUpdated = true;
             }
 
@@ -189,8 +192,10 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Model
                 PPSStatus = ppsStatus;
 
                 SyncSource = PPSSyncSource.Unknown;
-                // Bit 0 gates all the other PPS flags; when it is clear, PPSSync and PPSEdge keep
-                // whatever values an earlier update left, and only SyncSource is reset.
+                PPSSync = 0;
+                PPSEdge = false;
+                // Bit 0 gates all the other PPS flags; when it is clear, PPSSync, PPSEdge and
+                // SyncSource stay at their reset values.
                 if ((PPSStatus & 1u) != 0u)
                 {
                     PPSSync = 1;
