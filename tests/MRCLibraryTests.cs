@@ -75,7 +75,8 @@ namespace Taltezo.Tests
             Assert.Equal(port, MrcSerialPortSetup.Parse(port.ToConfigString(), out error));
             Assert.Equal("COM1         115200   8n1 RZ0 EXP NMEAN           10 1  HE  63 64",
                 MrcSerialPortSetup.Parse("COM1 115200 8n1 RZ0 EXP NMEAN 10 1 HE 63 64", out error).ToConfigString());
-            Assert.Null(MrcSerialPortSetup.Parse("COM12 9600 8N1 TSS1 10", out error));
+            Assert.Equal(12, MrcSerialPortSetup.Parse("COM12 9600 8N1 TSS1 10", out error).PortNumber);
+            Assert.Null(MrcSerialPortSetup.Parse("COM1 9600 8N TSS1 10", out error));
             Assert.Contains("does not match", error);
             Assert.Null(MrcSerialPortSetup.Parse("COM6 4800 8n1 EM3000 10 5", out error));
             Assert.Equal("COM6: Valid Location range is [0,3]", error);

@@ -53,6 +53,10 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
             Variables = from.Variables;
             IsTerminated = from.IsTerminated;
             Extrapolate = from.Extrapolate;
+            Talker = from.Talker;
+            MeasurementPointID = from.MeasurementPointID;
+            Comment = from.Comment;
+            Direction = from.Direction;
         }
         #endregion
 
@@ -157,7 +161,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
             if (MRCSerialRegex == null)
             {
                 // Note! Expect result from ToConfigString to match this RegEx
-                MRCSerialRegex = new Regex(@"^(?<PortName>COM\d{1})\s+(?<BaudRate>\d{2,})\s+(?<DataBits>[5-8]{1})(?<Parity>[EONeon]{1})(?<StopBits>[12]{1})(?:\s+(?<Terminated>RZ0))?(?:\s+(?<Extrapolate>EXP))?\s*?(?<Protocol>(.*))\s*$");
+                MRCSerialRegex = new Regex(@"^(?<PortName>COM\d+)\s+(?<BaudRate>\d{2,})\s+(?<DataBits>[5-8]{1})(?<Parity>[EONeon]{1})(?<StopBits>[12]{1})(?:\s+(?<Terminated>RZ0))?(?:\s+(?<Extrapolate>EXP))?\s*?(?<Protocol>(.*))\s*$");
             }
 
             var matches = MRCSerialRegex.Matches(candidate.Trim());

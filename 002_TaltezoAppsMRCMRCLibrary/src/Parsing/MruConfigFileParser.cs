@@ -15,7 +15,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Parsing
     /// </summary>
     public class MruConfigFileParser
     {
-        private const string LinePattern = @"^(?:(?<key>COM\d)\s+(?<value>.*?)|(?<key>[^\s#%]+)(?:\s+(?<value>[^#]*?))?\s*(?:#\s?(?<comment>.*?))?)\s*$";
+        private const string LinePattern = @"^(?:(?<key>COM\d+)\s+(?<value>.*?)|(?<key>[^\s#%]+)(?:\s+(?<value>[^#]*?))?\s*(?:#\s?(?<comment>.*?))?)\s*$";
 
         private readonly List<ConfigLine> _lines = new List<ConfigLine>();
 
