@@ -254,15 +254,15 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
         return false;
       }
 
-      // Non-serial replicas of the same type compare equal regardless of their port.
+      // Non-serial replicas of the same type compare equal when they share a port.
       if (Type != ReplicaType.Serial)
       {
-        return true;
+        return PortNumber == setup.PortNumber;
       }
 
-      // Keys are compared by reference, not by value, so separately parsed ports with the same
-      // text differ.
-      return ReferenceEquals(PortKey, setup.PortKey) && ReferenceEquals(Replicates, setup.Replicates) && Direction == setup.Direction;
+      // Keys are compared by value, so separately parsed ports with the same
+      // text are equal.
+      return PortNumber == setup.PortNumber && Equals(Replicates, setup.Replicates) && Direction == setup.Direction;
     }
 
     public override bool Equals(object obj)
