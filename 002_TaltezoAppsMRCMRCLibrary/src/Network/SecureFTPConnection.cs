@@ -53,9 +53,10 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
       KnownHostsPath = Path.Combine(commonDataPath, "Taltezo", "known_hosts");
 
       // An empty file is created so the path exists before the first connect. The Taltezo folder
-      // must already exist, or File.Create throws.
+      // is created first if it does not exist yet.
       if (!File.Exists(KnownHostsPath))
       {
+        Directory.CreateDirectory(Path.GetDirectoryName(KnownHostsPath));
         File.Create(KnownHostsPath).Dispose();
       }
     }
