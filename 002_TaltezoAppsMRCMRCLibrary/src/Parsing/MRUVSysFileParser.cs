@@ -119,7 +119,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Parsing
                     if (val.Length == 0)
                         message += string.Format("Line {0}: {1} does not have a value", linecount, setting.Key);
                     else
-                        _statusElements.Add(setting.Key, val.Trim());
+                        _statusElements[setting.Key] = val.Trim();
                     continue;
                 }
 
