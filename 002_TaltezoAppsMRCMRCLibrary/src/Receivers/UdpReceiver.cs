@@ -119,6 +119,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 return;
             }
 
+            bool rearmed = false;
             try
             {
                 // EndReceive fills this in with the sender's address.
@@ -129,6 +130,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 if (!state.Closed)
                 {
                     state.Client.BeginReceive(OnUdpData, state);
+                    rearmed = true;
                 }
 
                 int bytes = buffer.Length;
@@ -148,7 +150,17 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
             catch (Exception e)
             {
                 Console.WriteLine(e);
-                throw;
+                if (!rearmed && !state.Closed)
+                {
+                    try
+                    {
+                        state.Client.BeginReceive(OnUdpData, state);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex);
+                    }
+                }
             }
         }
 
