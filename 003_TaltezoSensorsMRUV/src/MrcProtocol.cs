@@ -83,7 +83,7 @@ namespace Taltezo.Sensors.MRUV
 			}
 
 			// Empty messages are silence
-			if(string.IsNullOrEmpty(candidate) || candidate.Trim().Equals("SILENT"))
+			if(string.IsNullOrWhiteSpace(candidate) || candidate.Trim().Equals("SILENT"))
 			{
 				return true;
 			}
