@@ -795,17 +795,17 @@ namespace Taltezo.Sensors.MRUV
                     new MruMapping {SourceId = 369,OldId=319 },
                     new MruMapping {SourceId = 370,OldId=320 },
 
-                    new MruMapping {SourceId = 371,OldId=333 },
-                    new MruMapping {SourceId = 372,OldId=334 },
-                    new MruMapping {SourceId = 373,OldId=335 },
+                    new MruMapping {SourceId = 371,OldId=315 },
+                    new MruMapping {SourceId = 372,OldId=316 },
+                    new MruMapping {SourceId = 373,OldId=317 },
 
                     new MruMapping {SourceId = 374,OldId=324 },
                     new MruMapping {SourceId = 375,OldId=325 },
                     new MruMapping {SourceId = 376,OldId=326 },
 
-                    new MruMapping {SourceId = 377,OldId=327 },
-                    new MruMapping {SourceId = 378,OldId=328 },
-                    new MruMapping {SourceId = 379,OldId=329 },
+                    new MruMapping {SourceId = 377,OldId=333 },
+                    new MruMapping {SourceId = 378,OldId=334 },
+                    new MruMapping {SourceId = 379,OldId=335 },
 
                     new MruMapping {SourceId = 380,OldId=330 },
                     new MruMapping {SourceId = 381,OldId=331 },
@@ -816,7 +816,7 @@ namespace Taltezo.Sensors.MRUV
                     new MruMapping {SourceId = 385,OldId=329 },
 
                     new MruMapping {SourceId = 386,OldId=336 },
-                    new MruMapping {SourceId = 387,OldId=327 },
+                    new MruMapping {SourceId = 387,OldId=337 },
 
                     new MruMapping {SourceId = 450,OldId=80 },
                     new MruMapping {SourceId = 451,OldId=81 },
