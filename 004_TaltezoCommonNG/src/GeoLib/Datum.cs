@@ -41,16 +41,16 @@ namespace Taltezo.CommonNG.GeoLib
 
         /// <summary>
         /// Returns the previous datum so a caller can restore it later. Both directions are rebuilt
-        /// here, and either may come back null from the factory, for example for Unknown or
-        /// CONSISTENCY_CHECK.
+        /// here; where the factory has no shift, for example for Unknown or CONSISTENCY_CHECK,
+        /// NoShift stands in.
         /// </summary>
         public static DatumType SetCurrentDatum(DatumType newdatum)
         {
             var oldDatum = CurrentDatum;
             CurrentDatum = newdatum;
 
-            CurrentShift = DatumShiftFactory.GetDatumShift(DatumType.WGS84, newdatum);
-            CurrentInverseShift = DatumShiftFactory.GetDatumShift(newdatum, DatumType.WGS84);
+            CurrentShift = DatumShiftFactory.GetDatumShift(DatumType.WGS84, newdatum) ?? new NoShift();
+            CurrentInverseShift = DatumShiftFactory.GetDatumShift(newdatum, DatumType.WGS84) ?? new NoShift();
 
             return oldDatum;
         }
