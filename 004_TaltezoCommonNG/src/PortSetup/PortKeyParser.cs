@@ -57,7 +57,7 @@ namespace Taltezo.CommonNG.PortSetup
             }
             else
             {
-                serialPortPattern = @"^(?<PortName>none|(?:com|tty[a-z]{1,2})\d{1,3})*$";
+                serialPortPattern = @"^(?<PortName>none|(?:com|tty[a-z]{1,2})\d{1,3})$";
                 udpPortPattern = @"^udp\s+((?<NetworkInterface>(?:ether|eth|lan)\d{1})\:)?(?<LocalPort>0|\d{3,})/(?<RemotePort>0|\d{3,})$";
             }
             // Both patterns are written in lower case, so the candidate is lowered first. A null

@@ -22,9 +22,9 @@ namespace Taltezo.CommonNG.PortSetup
         public const string SerialPortPattern = @"^\s*(?:async\s+)?(?<PortName>none|(?:com|tty[a-z]{1,2})\d{1,3})\s+(?<BaudRate>\d{2,})\s+(?<Parity>[eon]{1})\s+(?<DataBits>[5-8]{1})\s+(?<StopBits>[12]{1})\s*(?<ElectricalInterface>n\S*|rs-?(?:232|422))?\s*$";
 
         /// <summary>
-        /// The port group repeats zero or more times, so an empty string also matches.
+        /// A port name alone: none, or com or tty&lt;1-2 letters&gt; with 1-3 digits.
         /// </summary>
-        public const string SerialPortInfoPattern = @"^(?<PortName>none|(?:com|tty[a-z]{1,2})\d{1,3})*$";
+        public const string SerialPortInfoPattern = @"^(?<PortName>none|(?:com|tty[a-z]{1,2})\d{1,3})$";
 
         #endregion Constants
 
