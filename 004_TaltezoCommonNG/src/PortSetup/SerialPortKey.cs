@@ -66,7 +66,7 @@ namespace Taltezo.CommonNG.PortSetup
 
         public override int GetHashCode()
         {
-            return _portName.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(_portName);
         }
 
         /// <summary>
