@@ -55,8 +55,13 @@ namespace Taltezo.CommonNG.PortSetup
 
         public override int GetHashCode()
         {
-            // Any null part throws NullReferenceException here.
-            return _networkInterface.GetHashCode() ^ _remotePort.GetHashCode() ^ _localPort.GetHashCode();
+            // Null parts hash to zero; case is ignored to match Equals.
+            return PartHash(_networkInterface) ^ PartHash(_remotePort) ^ PartHash(_localPort);
+        }
+
+        private static int PartHash(string part)
+        {
+            return part == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(part);
         }
     }
 }
