@@ -104,9 +104,10 @@ namespace Taltezo.Infrastructure.FileTransfer
             }
             catch (Exception e)
             {
-                // Other exceptions are logged and not rethrown, and FtpResult keeps its value, so
-                // the log can still say "Downloaded".
+                // Other exceptions are logged and not rethrown, and FtpResult records an unknown
+                // error.
                 DiagLog.Error(String.Format("{0} caught downloading {1}: {2}", e.GetType(), FileName, e.Message));
+                FtpResult = FtpBackgroundWorkerResult.UnknownError;
             }
             finally
             {
