@@ -239,7 +239,7 @@ namespace Taltezo.Infrastructure.Geometry
         /// </summary>
         public override int GetHashCode()
         {
-            return Location.GetHashCode() ^ Name.GetHashCode() ^ Orientation.GetHashCode();
+            return Location.GetHashCode() ^ ( Name == null ? 0 : Name.GetHashCode() ) ^ Orientation.GetHashCode();
         }
         
         public override string ToString()
