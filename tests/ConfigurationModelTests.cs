@@ -127,6 +127,16 @@ namespace Taltezo.Tests
                 x.Text = "600";
                 validating.Invoke(view, new object[] { x, new CancelEventArgs() });
                 Assert.Equal("3.500", x.Text);
+
+                var roll = view.Controls.Find("mountAngRoll", true).Single();
+                var before = roll.Text;
+                roll.Text = "30";
+                typeof(MRUGeometryView).GetMethod("OnAngleRollValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { roll, new CancelEventArgs() });
+                Assert.Equal(before, roll.Text);
+                var yaw = view.Controls.Find("mountAngYaw", true).Single();
+                yaw.Text = "-175";
+                typeof(MRUGeometryView).GetMethod("OnAngleYawValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { yaw, new CancelEventArgs() });
+                Assert.StartsWith("-175", yaw.Text);
             }
         }
     }

@@ -84,6 +84,7 @@ namespace Taltezo.Tests
             config.SetParamByName("LOA", "90.000", Context(config, "Vessel", "Geometry"));
             config.SetParamByName("Period", "12.345", Context(config, "Sensors", "MRU", "HEAVE_FILTER"));
             config.SetParamByName("PortSetup", "COM5 4800   8n1         OFF", Context(config, "Communication", "Interfaces", "COM5"));
+            config.SetParamByName("PortSetup", "none", Context(config, "Communication", "Interfaces", "COM6"));
             config.SetParamByName("Name", "Moonpool", Context(config, "MonitoringPoints", "Mp1"));
 
             var saved = Save(config);
@@ -91,6 +92,7 @@ namespace Taltezo.Tests
             Assert.Equal("12.3", saved.GetValue("HEAVEPERIOD"));
             Assert.Equal("Heave filter period [s]", saved.GetComment("HEAVEPERIOD", null));
             Assert.Equal("4800   8n1         OFF", saved.GetValue("COM5"));
+            Assert.Equal("none", saved.GetValue("COM6"));
             Assert.Equal("Moonpool", saved.GetComment("MP1", null));
             Assert.Equal("30.000 0.000 -4.000", saved.GetValue("MP1"));
         }

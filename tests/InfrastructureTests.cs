@@ -56,6 +56,7 @@ namespace Taltezo.Tests
             Assert.Equal(FtpBackgroundWorkerResult.Success, result);
             Assert.Equal(expected, stream.ToArray());
             Assert.Equal(100, percents[percents.Count - 1]);
+            Assert.Equal(FtpBackgroundWorkerResult.UnknownError, new FtpDownloadWorker(Unit, "mru.cfg", new MemoryStream(new byte[4]), "support", "baf", false).Execute());
         }
 
         [Fact]

@@ -100,6 +100,8 @@ namespace Taltezo.Tests
             Assert.False(port.IsInvalid);
             Assert.Equal("REPLICA1       COM2TX", port.ToConfigString());
             Assert.Equal("REPLICA1 replicates output from COM2", port.ToDisplayString());
+            Assert.Equal(port, MrcReplicaPortSetup.Parse("REPLICA1 COM2TX", out error));
+            Assert.NotEqual(MrcReplicaPortSetup.Parse("REPLICA1 OFF", out error), MrcReplicaPortSetup.Parse("REPLICA2 OFF", out error));
             Assert.True(MrcReplicaPortSetup.Parse("REPLICA2 COM3RX", out error).IsInvalid);
             Assert.Null(MrcReplicaPortSetup.Parse("REPLICA5 COM9TX", out error));
             Assert.Equal("REPLICA5: Illegal COM Replication", error);

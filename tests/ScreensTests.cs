@@ -227,6 +227,12 @@ namespace Taltezo.Tests
             Assert.True(list.Items[2].Checked);
             Assert.True(controller.PrepareForSave(ports, Externals(screen), SaveReason.ForApply));
             Assert.Equal("COM3 9600 8n1 NMEAN 10 0 HE", string.Join(" ", ports.GetChildContainer("COM3").GetString("PortSetup").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
+
+            var description = Find<TextBox>(view, "txtDescription");
+            description.Text = "to sounder";
+            description.SelectionStart = 2;
+            description.SelectedText = "X";
+            Assert.Equal(3, description.SelectionStart);
         }
 
         [Fact]

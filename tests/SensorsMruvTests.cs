@@ -36,6 +36,8 @@ namespace Taltezo.Tests
             var ids = MruVariableRepository.GetAllVariables().Select(v => v.Id).ToList();
             Assert.Equal(ids.OrderBy(id => id).Distinct(), ids);
             Assert.All(MruVariableRepository.MappingToOldIds, m => Assert.Contains(m.SourceId, ids));
+            var oldIds = MruVariableRepository.MappingToOldIds.ToDictionary(m => m.SourceId, m => m.OldId);
+            Assert.All(oldIds.Where(m => m.Key >= 300 && m.Key < 350), m => Assert.Equal(m.Value + 50, oldIds[(ushort)(m.Key + 50)]));
         }
     }
 }

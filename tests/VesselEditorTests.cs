@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration.View;
+using Taltezo.Apps.MRC.Configuration.View.Equipment;
+using Taltezo.Apps.MRC.Configuration.View.Screen;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity;
 using Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation;
@@ -90,6 +92,19 @@ namespace Taltezo.Tests
                 Assert.DoesNotContain(editor.Items, i => i.Id == deleted);
                 Assert.DoesNotContain(model.EquipmentList.OfType<IEquipmentModelObject>(), e => e.EquipmentType == EquipmentType.Aframe);
             }
+        }
+
+        [Fact]
+        public void EquipmentBitmapsAndBoundsCoverWhatIsDrawn()
+        {
+            var aframe = new AframeScreenObject(new Aframe(PointF3D.Default, new SizeF3D(4, 4, 30), 1, "A"));
+            Assert.True(Field<Bitmap>(typeof(BaseEquipmentScreenObject), aframe, "_sideBitmap").Height >= 30);
+            aframe.Update(PointF3D.Default, new SizeF3D(40, 4, 30), 0, "A");
+            Assert.True(Field<Bitmap>(typeof(BaseEquipmentScreenObject), aframe, "_topBitmap").Width >= 40);
+
+            var torch = new TorchScreenObject(new TorchViewObject(new PointF3D(100, 50, 40), 2, "T") { Direction = (float)(System.Math.PI / 2) });
+            Assert.True(torch.Bounds.XZPlane.IsVisible(100f, 40f));
+            Assert.False(torch.Bounds.XZPlane.IsVisible(95f, 40f));
         }
 
         private static T Field<T>(System.Type owner, object instance, string name)
