@@ -1,5 +1,5 @@
 /*
- * Stand-in for the maker's native swlibDLL.dll: the _Mru5pDecode_* entry points that MRUVDecoder (003)
+ * Stand-in for the maker's native swlibDLL.dll: the _Mru5pDecode_* entry points that MRUVDecoder (Taltezo.Sensors.MRUV)
  * imports. Its telegram formats are the stand-in's own:
  * NMEA-type (NMEAP, NMEAN, PFreeHeave, RDIADCP): "$<name>[,<token>],<field>,...[*hh]\r\n", the sentence
  * name from the description, the token field only when the description has a token, one comma field per

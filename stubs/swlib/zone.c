@@ -1,5 +1,5 @@
 /*
- * Stand-in for the maker's native swlibDLL.dll: the ZoneDLL_* entry points that ZoneWrapper (007) calls.
+ * Stand-in for the maker's native swlibDLL.dll: the ZoneDLL_* entry points that ZoneWrapper (Taltezo.SwlibWrapper) calls.
  * The zone spec layout is the stand-in's own (little-endian, no padding): mmsi u32, id u8, revision u8,
  * flags u8 (1 defined, 2 distribute), area type i32, shape i32, colour u8, origo lat/lon/alt f64,
  * circle radius f32, name and description each as a length byte and that many characters, polygon point

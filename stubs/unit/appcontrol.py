@@ -1,6 +1,6 @@
 #!/usr/bin/python3
 # Stand-in for the motion reference unit's application controller (a device): answers the
-# application-control RPC on 127.0.0.1 in the Picd framing of 007 Picd.cs (one UTF-8 line per
+# application-control RPC on 127.0.0.1 in the Picd framing of Taltezo.SwlibWrapper Picd.cs (one UTF-8 line per
 # message, its text fields separated by TAB). A reply echoes the request's command fields;
 # a request it does not know is answered FAIL.
 # Usage: appcontrol.py [port]   (default 30999, NavEngineConnection.ApplicationControl)
