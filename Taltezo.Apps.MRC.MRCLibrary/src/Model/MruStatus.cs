@@ -369,7 +369,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Model
         /// <summary>
         /// True if boards are not found.
         /// </summary>
-        public bool AligBoardsNotFoundnment => StatusFlag.IsSet(MruStatusFlags.DerivedBoardErr);
+        public bool BoardsNotFound => StatusFlag.IsSet(MruStatusFlags.DerivedBoardErr);
 
         public bool BadSoftwareLevel => StatusFlag.IsSet(MruStatusFlags.DerivedSwLev);
 
