@@ -588,19 +588,19 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         /// <param name="vesselDrawingOrigo">The vessel drawing origo.</param>
         private ReferencePoint AdjustReferencePointToVesselDrawing(ReferencePoint referencePoint, PointF3D vesselDrawingOrigo)
         {
-            PointF3D pivoutAxisOriogo = PointF3D.Default;
+            PointF3D pivotAxisOrigo = PointF3D.Default;
             if (VesselGeometry != null)
             {
                 if (VesselGeometry.SurveyOrigin.IsValid)
                 {
-                    pivoutAxisOriogo = VesselGeometry.SurveyOrigin;
+                    pivotAxisOrigo = VesselGeometry.SurveyOrigin;
                 }
             }
 
             // Adds the drawing origo and, when the geometry has a valid survey origin, that origin
             // as well. Otherwise PointF3D.Default is added. The copy keeps the name and
             // orientation.
-            ReferencePoint adjustedReferencePoint = new ReferencePoint(referencePoint) { Location = referencePoint.Location + vesselDrawingOrigo + pivoutAxisOriogo };
+            ReferencePoint adjustedReferencePoint = new ReferencePoint(referencePoint) { Location = referencePoint.Location + vesselDrawingOrigo + pivotAxisOrigo };
 
             return adjustedReferencePoint;
         }
