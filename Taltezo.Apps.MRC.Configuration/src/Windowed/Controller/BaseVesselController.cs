@@ -600,9 +600,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             // Adds the drawing origo and, when the geometry has a valid survey origin, that origin
             // as well. Otherwise PointF3D.Default is added. The copy keeps the name and
             // orientation.
-            ReferencePoint adjustedReferencePoint = new ReferencePoint(referencePoint) { Location = referencePoint.Location + vesselDrawingOrigo + pivotAxisOrigo };
-
-            return adjustedReferencePoint;
+            return new ReferencePoint(referencePoint) { Location = referencePoint.Location + vesselDrawingOrigo + pivotAxisOrigo };
         }
 
         protected virtual PointF3D PointToUserReferencePointSystem(PointF3D candidate)
