@@ -215,8 +215,8 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
             bool result3;
             // The origin is stored as three space-separated numbers. A missing key yields the
             // point (0, 0, 0).
-            Value3D hookSurveyOrigon = ConfigValue3DParser.ParseValue3D(container.GetString(SurveyOriginSetupParamName, "0.0 0.0 0.0", out result3));
-            _surveyOrigin = new PointF3D(Convert.ToSingle(hookSurveyOrigon.First), Convert.ToSingle(hookSurveyOrigon.Second), Convert.ToSingle(hookSurveyOrigon.Third));
+            Value3D hookSurveyOrigin = ConfigValue3DParser.ParseValue3D(container.GetString(SurveyOriginSetupParamName, "0.0 0.0 0.0", out result3));
+            _surveyOrigin = new PointF3D(Convert.ToSingle(hookSurveyOrigin.First), Convert.ToSingle(hookSurveyOrigin.Second), Convert.ToSingle(hookSurveyOrigin.Third));
             // result3 is reused here. Neither the survey origin nor the checksum lookup affects
             // the return value.
             VesselModelChecksum = (ushort) container.GetInteger("ModelChecksum", 0, out result3);
