@@ -27,7 +27,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
         private readonly string _contextName;
         private float _loa;
         private float _beam;
-        private float _depth;
+        private float _height;
         private PointF3D _surveyOrigin;
         private string _shapeDrawingFormat;
         private SymbolShape _shapeType;
@@ -80,8 +80,8 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
 
         public float Height
         {
-            get { return _depth; }
-            set { _depth = value; }
+            get { return _height; }
+            set { _height = value; }
         }
 
         public float Draught { get; set; }
@@ -208,7 +208,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
             _validators.Add("Beam", beamValidator);
 
             bool result2;
-            _depth = container.GetFloat("Height", 22, out result2);
+            _height = container.GetFloat("Height", 22, out result2);
             IStorageParameterValidator heightValidator = LoadValidator(container, "Height");
             _validators.Add("Height", heightValidator);
 
@@ -250,9 +250,9 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
                 container.SetString("Beam", ENFormat.FloatToString(_beam, "0.000"));
             }
 
-            if (ValueComparison.ValueHasChanged(_depth, container, "Height"))
+            if (ValueComparison.ValueHasChanged(_height, container, "Height"))
             {
-                container.SetString("Height", ENFormat.FloatToString(_depth, "0.000"));
+                container.SetString("Height", ENFormat.FloatToString(_height, "0.000"));
             }
 
             // Written as "x y z" with three decimals, for example "0.000 0.000 0.000".
@@ -389,7 +389,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
         private IVesselShapeSpecification LoadBasicShape(SymbolShape shapeType)
         {
             // The world size is built in the order LOA, Beam, Height. Height is backed by the
-            // _depth field.
+            // _height field.
             BasicVesselShapeSpecification spec = new BasicVesselShapeSpecification(shapeType)
             {
                 VesselWorldSize = new SizeF3D(LOA, Beam, Height)
