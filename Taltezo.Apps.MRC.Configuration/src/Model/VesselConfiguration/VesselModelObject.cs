@@ -192,38 +192,38 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
                 return false;
             }
 
-            bool result;
-            // The defaults 100, 25 and 22 apply when a key is missing. The result flags record
+            bool loaFound;
+            // The defaults 100, 25 and 22 apply when a key is missing. The found flags record
             // whether each key was found.
-            _loa = container.GetFloat("LOA", 100, out result);
+            _loa = container.GetFloat("LOA", 100, out loaFound);
             // The validator is null when the parameter carries none, and Validate treats that as
             // "no stored validation".
             IStorageParameterValidator loaValidator = LoadValidator(container, "LOA");
             // Dictionary.Add throws on a duplicate key, so Load can run only once per instance.
             _validators.Add("LOA", loaValidator);
 
-            bool result1;
-            _beam = container.GetFloat("Beam", 25, out result1);
+            bool beamFound;
+            _beam = container.GetFloat("Beam", 25, out beamFound);
             IStorageParameterValidator beamValidator = LoadValidator(container, "Beam");
             _validators.Add("Beam", beamValidator);
 
-            bool result2;
-            _height = container.GetFloat("Height", 22, out result2);
+            bool heightFound;
+            _height = container.GetFloat("Height", 22, out heightFound);
             IStorageParameterValidator heightValidator = LoadValidator(container, "Height");
             _validators.Add("Height", heightValidator);
 
-            bool result3;
+            bool optionalKeyFound;
             // The origin is stored as three space-separated numbers. A missing key yields the
             // point (0, 0, 0).
-            Value3D hookSurveyOrigin = ConfigValue3DParser.ParseValue3D(container.GetString(SurveyOriginSetupParamName, "0.0 0.0 0.0", out result3));
+            Value3D hookSurveyOrigin = ConfigValue3DParser.ParseValue3D(container.GetString(SurveyOriginSetupParamName, "0.0 0.0 0.0", out optionalKeyFound));
             _surveyOrigin = new PointF3D(Convert.ToSingle(hookSurveyOrigin.First), Convert.ToSingle(hookSurveyOrigin.Second), Convert.ToSingle(hookSurveyOrigin.Third));
-            // result3 is reused here. Neither the survey origin nor the checksum lookup affects
-            // the return value.
-            VesselModelChecksum = (ushort) container.GetInteger("ModelChecksum", 0, out result3);
+            // optionalKeyFound is reused here. Neither the survey origin nor the checksum lookup
+            // affects the return value.
+            VesselModelChecksum = (ushort) container.GetInteger("ModelChecksum", 0, out optionalKeyFound);
 
             // Only LOA, Beam and Height must be present. The shape is loaded last so that a basic
             // shape picks up the dimensions just read.
-            var necessaryParamResult = result && result1 && result2; // We should now load and validate the graphical components
+            var necessaryParamResult = loaFound && beamFound && heightFound; // We should now load and validate the graphical components
             return necessaryParamResult && LoadSpecification(container, loadRemote);
         }
 
