@@ -204,13 +204,11 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration
 
             bool beamFound;
             _beam = container.GetFloat("Beam", 25, out beamFound);
-            IStorageParameterValidator beamValidator = LoadValidator(container, "Beam");
-            _validators.Add("Beam", beamValidator);
+            _validators.Add("Beam", LoadValidator(container, "Beam"));
 
             bool heightFound;
             _height = container.GetFloat("Height", 22, out heightFound);
-            IStorageParameterValidator heightValidator = LoadValidator(container, "Height");
-            _validators.Add("Height", heightValidator);
+            _validators.Add("Height", LoadValidator(container, "Height"));
 
             bool optionalKeyFound;
             // The origin is stored as three space-separated numbers. A missing key yields the
