@@ -132,24 +132,24 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
             set {
                 Vessel.VesselSpecification = value;
                 if (PrismObjectRequestEvent != null) {
-                    PrismObjectEventArgs eio = new PrismObjectEventArgs("vessel.svm", _externalSource) {AccessMode = PrismObjectEventArgs.Access.Write};
+                    PrismObjectEventArgs request = new PrismObjectEventArgs("vessel.svm", _externalSource) {AccessMode = PrismObjectEventArgs.Access.Write};
                     var imgSpecification = value as ImageBasedVesselShapeSpecification;
                     if (imgSpecification != null)
-                        eio.Data = imgSpecification.ExternalSource;
+                        request.Data = imgSpecification.ExternalSource;
                     else if (value is TextBasedVesselShapeSpecification)
-                        eio.Data = ((TextBasedVesselShapeSpecification)value).ExternalSource;
+                        request.Data = ((TextBasedVesselShapeSpecification)value).ExternalSource;
                     else {
                         // Any shape that is not image or text based asks listeners to delete the
                         // stored "vessel.svm".
-                        eio.AccessMode = PrismObjectEventArgs.Access.Delete;
-                        eio.Data = null;
+                        request.AccessMode = PrismObjectEventArgs.Access.Delete;
+                        request.Data = null;
                     }
-                    eio.Updated = true;
-                    PrismObjectRequestEvent(this, eio);
+                    request.Updated = true;
+                    PrismObjectRequestEvent(this, request);
                     // Whatever the listeners leave in Data becomes the new source, or null if it
                     // is not an IExternalSource. Without listeners, _externalSource is left
                     // unchanged.
-                    IExternalSource src = eio.Data as IExternalSource;
+                    IExternalSource src = request.Data as IExternalSource;
                     _externalSource = src; // this could be null
                 }
             }
@@ -316,9 +316,9 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
             bool ret = false;
             // First asks listeners for an already held "vessel.svm" source. Only when none comes
             // back is the file or server opened.
-            var eio = new PrismObjectEventArgs("vessel.svm", String.Empty);
-            PrismObjectRequestEvent(this, eio);
-            source = eio.Data as IExternalSource;
+            var request = new PrismObjectEventArgs("vessel.svm", String.Empty);
+            PrismObjectRequestEvent(this, request);
+            source = request.Data as IExternalSource;
             if (source == null) {
                 if (isRemote) {
                     // Host, folder and credentials are each fetched through the same event. Data
@@ -343,9 +343,9 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                             source = new FTPSource(hostName, user, passwd, folder, isBinary, passivMode: false);
                             // The new source is written back to listeners so later requests for
                             // "vessel.svm" return it directly.
-                            eio.Data = source;
-                            eio.AccessMode = PrismObjectEventArgs.Access.Write;
-                            PrismObjectRequestEvent(this, eio);
+                            request.Data = source;
+                            request.AccessMode = PrismObjectEventArgs.Access.Write;
+                            PrismObjectRequestEvent(this, request);
                             ret = true;
                         } catch (VesselSpecificationException ex) {
                             errorMessage = "Unable to load vessel illustration from server:" + Environment.NewLine + ex.Message + Environment.NewLine + "Using default illustration";
@@ -363,9 +363,9 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                     string ill = String.IsNullOrEmpty(folder) ? "vessel.svm" : Path.Combine(folder, "vessel.svm");
                     try {
                         source = new FileSource(ill, isBinary);
-                        eio.Data = source;
-                        eio.AccessMode = PrismObjectEventArgs.Access.Write;
-                        PrismObjectRequestEvent(this, eio);
+                        request.Data = source;
+                        request.AccessMode = PrismObjectEventArgs.Access.Write;
+                        PrismObjectRequestEvent(this, request);
                         ret = true;
                     } catch (IOException) {
                         errorMessage = "Unable to load vessel illustration from disk:" + Environment.NewLine + "'" + ill + "' " + Environment.NewLine + "Using default illustration.";
