@@ -360,15 +360,15 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                     string folder = miscDir.Data as string;
                     // With no folder configured, the file name is relative to the current working
                     // directory. For example, folder "misc" gives "misc\vessel.svm".
-                    string ill = String.IsNullOrEmpty(folder) ? "vessel.svm" : Path.Combine(folder, "vessel.svm");
+                    string illustrationPath = String.IsNullOrEmpty(folder) ? "vessel.svm" : Path.Combine(folder, "vessel.svm");
                     try {
-                        source = new FileSource(ill, isBinary);
+                        source = new FileSource(illustrationPath, isBinary);
                         request.Data = source;
                         request.AccessMode = PrismObjectEventArgs.Access.Write;
                         PrismObjectRequestEvent(this, request);
                         ret = true;
                     } catch (IOException) {
-                        errorMessage = "Unable to load vessel illustration from disk:" + Environment.NewLine + "'" + ill + "' " + Environment.NewLine + "Using default illustration.";
+                        errorMessage = "Unable to load vessel illustration from disk:" + Environment.NewLine + "'" + illustrationPath + "' " + Environment.NewLine + "Using default illustration.";
                     }
                 }
             } else {
