@@ -149,8 +149,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
                     // Whatever the listeners leave in Data becomes the new source, or null if it
                     // is not an IExternalSource. Without listeners, _externalSource is left
                     // unchanged.
-                    IExternalSource src = request.Data as IExternalSource;
-                    _externalSource = src; // this could be null
+                    _externalSource = request.Data as IExternalSource; // this could be null
                 }
             }
         }
