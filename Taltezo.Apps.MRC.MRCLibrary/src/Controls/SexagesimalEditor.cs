@@ -22,19 +22,19 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
             get { return _radians; }
             set
             {
-                var tmp = new Sexagesimal(value);
+                var sexagesimal = new Sexagesimal(value);
                 SuspendLayout();
                 cbHemisphere.Text = value < 0 ? "S" : "N";
-                numDegrees.Value = tmp.Degrees;
+                numDegrees.Value = sexagesimal.Degrees;
                 if (chkDecSec.Checked)
                 {
-                    numInteger.Value = tmp.Minutes;
-                    numDecimal.Value = Convert.ToDouble(tmp.Seconds);
+                    numInteger.Value = sexagesimal.Minutes;
+                    numDecimal.Value = Convert.ToDouble(sexagesimal.Seconds);
                 }
                 else
                 {
                     numInteger.Value = 0;
-                    numDecimal.Value = tmp.DecimalMinutes;
+                    numDecimal.Value = sexagesimal.DecimalMinutes;
                 }
                 // Assigned last so the passed value replaces anything the change handlers computed
                 // while the fields were being set.
@@ -56,7 +56,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
         {
             // Taken from _radians before any field is rewritten, since rewriting the fields can
             // run NumericField_TextChanged, which overwrites _radians.
-            Sexagesimal tmp = new Sexagesimal(_radians);
+            Sexagesimal sexagesimal = new Sexagesimal(_radians);
             if (chkDecSec.Checked)
             {
                 numInteger.Visible = true;
@@ -65,9 +65,9 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
                 lblMinutes.Left = numInteger.Right + 2;
                 numDecimal.Left = lblMinutes.Right + 2;
                 lblSeconds.Left = numDecimal.Right + 2;
-                numDegrees.Value = tmp.Degrees;
-                numInteger.Value = tmp.Minutes;
-                numDecimal.Value = Convert.ToDouble(tmp.Seconds);
+                numDegrees.Value = sexagesimal.Degrees;
+                numInteger.Value = sexagesimal.Minutes;
+                numDecimal.Value = Convert.ToDouble(sexagesimal.Seconds);
             }
             else
             {
@@ -78,9 +78,9 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
                 numDecimal.Left = lblDegrees.Right + 2;
                 lblMinutes.Left = numDecimal.Right + 2;
                 
-                numDegrees.Value = tmp.Degrees;
+                numDegrees.Value = sexagesimal.Degrees;
                 numInteger.Value = 0;
-                numDecimal.Value = tmp.DecimalMinutes;
+                numDecimal.Value = sexagesimal.DecimalMinutes;
             }
         }
         
