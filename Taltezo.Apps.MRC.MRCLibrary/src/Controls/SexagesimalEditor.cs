@@ -29,7 +29,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
                 if (chkDecSec.Checked)
                 {
                     numInteger.Value = sexagesimal.Minutes;
-                    numDecimal.Value = Convert.ToDouble(sexagesimal.Seconds);
+                    numDecimal.Value = sexagesimal.Seconds;
                 }
                 else
                 {
@@ -67,7 +67,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
                 lblSeconds.Left = numDecimal.Right + 2;
                 numDegrees.Value = sexagesimal.Degrees;
                 numInteger.Value = sexagesimal.Minutes;
-                numDecimal.Value = Convert.ToDouble(sexagesimal.Seconds);
+                numDecimal.Value = sexagesimal.Seconds;
             }
             else
             {
