@@ -92,19 +92,19 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Controls
         /// </summary>
         private void NumericField_TextChanged(object sender, EventArgs e)
         {
-            double tmp = double.NaN;
+            double radians = double.NaN;
             if (chkDecSec.Checked)
             {
                 // Only "S" gives a negative sign; "N", blank or any other text counts as north.
-                tmp = Sexagesimal.SexagToRad(((cbHemisphere.Text == "S") ? -1 : 1),
+                radians = Sexagesimal.SexagToRad(((cbHemisphere.Text == "S") ? -1 : 1),
                     (int)numDegrees.Value, (int)numInteger.Value, numDecimal.Value);
             }
             else
             {
-                tmp = Sexagesimal.SexagToRad(((cbHemisphere.Text == "S") ? -1 : 1),
+                radians = Sexagesimal.SexagToRad(((cbHemisphere.Text == "S") ? -1 : 1),
                     (int)numDegrees.Value, numDecimal.Value);
             }
-            _radians = tmp;
+            _radians = radians;
             // Raised after _radians is stored, so subscribers reading Latitude see the new value.
             if (LatitudeUpdated != null)
                 LatitudeUpdated(this, EventArgs.Empty);
