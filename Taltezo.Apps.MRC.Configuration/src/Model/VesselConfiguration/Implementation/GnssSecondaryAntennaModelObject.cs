@@ -119,8 +119,8 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
         /// <returns>A value indicating if the operation was succesful.</returns>
         public override bool Save(IStorageContainer container, IReferencePointTranslator translator)
         {
-            var cont = container.GetChildContainer("Geometry");
-            cont = cont ?? container;
+            var geometryContainer = container.GetChildContainer("Geometry");
+            geometryContainer = geometryContainer ?? container;
 
             bool result = true;
 
@@ -128,24 +128,24 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
             float hdgDeg = Convert.ToSingle(StxMath.RadToDeg(this.HeadingOffset));
 
             // Only changed values are written, so unchanged keys are left as they are in storage.
-            if (ValueComparison.ValueHasChanged(BaselineLength, cont, "Baseline"))
+            if (ValueComparison.ValueHasChanged(BaselineLength, geometryContainer, "Baseline"))
             {
-                result &= cont.SetFloat("Baseline", BaselineLength, "0.0000");
+                result &= geometryContainer.SetFloat("Baseline", BaselineLength, "0.0000");
             }
-            if (ValueComparison.ValueHasChanged(hdgDeg, cont, "HeadingOffset"))
+            if (ValueComparison.ValueHasChanged(hdgDeg, geometryContainer, "HeadingOffset"))
             {
-                result &= cont.SetFloat("HeadingOffset", hdgDeg, "0.000");
+                result &= geometryContainer.SetFloat("HeadingOffset", hdgDeg, "0.000");
             }
-            if (ValueComparison.ValueHasChanged(HeightDifference, cont, "HeightDiff"))
+            if (ValueComparison.ValueHasChanged(HeightDifference, geometryContainer, "HeightDiff"))
             {
-                result &= cont.SetFloat("HeightDiff", HeightDifference, "0.0000");
+                result &= geometryContainer.SetFloat("HeightDiff", HeightDifference, "0.0000");
             }
 
             // Save beam mounted info
             var beam = BeamMounted ? 1 : 0;
-            if (ValueComparison.ValueHasChanged(beam, cont, "BeamMounted"))
+            if (ValueComparison.ValueHasChanged(beam, geometryContainer, "BeamMounted"))
             {
-                result &= cont.SetInteger("BeamMounted", beam);
+                result &= geometryContainer.SetInteger("BeamMounted", beam);
             }
 
             return result;
