@@ -55,13 +55,13 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
         public double MinVal { get; set; }
         public double MaxVal { get; set; }
 
-        private double _tPer = 10.0;
+        private double _sinePeriod = 10.0;
         public double SinePeriod
         {
-            get { return _tPer; }
+            get { return _sinePeriod; }
             set
             {
-                _tPer = value;
+                _sinePeriod = value;
                 ComputeSimulation();
             }
         }
@@ -110,7 +110,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
             {
                 case SimMode.Sine:
                     var secs = _interval / 1000.0;
-                    _inPer = (int)Math.Round(_tPer / secs);
+                    _inPer = (int)Math.Round(_sinePeriod / secs);
                     _da = 2.0 * Math.PI / _inPer;
                     _perCnt = (int)(_sineOfs / _da);
                     break;
