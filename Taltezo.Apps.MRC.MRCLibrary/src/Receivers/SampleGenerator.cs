@@ -81,18 +81,18 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
         }
         private int _interval;
         private double _da;
-        private double _sineOfs;
+        private double _sineOffset;
         /// <summary>
         /// Offset in radians, turned into a starting sample index; needs _da, so it only takes
         /// effect in Sine mode after ComputeSimulation has run.
         /// </summary>
         public double SineOffset
         {
-            get { return _sineOfs; }
+            get { return _sineOffset; }
             set
             {
-                _sineOfs = value;
-                _perCnt = (int)(_sineOfs / _da);
+                _sineOffset = value;
+                _perCnt = (int)(_sineOffset / _da);
             }
         }
         private int _inPer;
@@ -112,7 +112,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                     var secs = _interval / 1000.0;
                     _inPer = (int)Math.Round(_sinePeriod / secs);
                     _da = 2.0 * Math.PI / _inPer;
-                    _perCnt = (int)(_sineOfs / _da);
+                    _perCnt = (int)(_sineOffset / _da);
                     break;
             }
         }
