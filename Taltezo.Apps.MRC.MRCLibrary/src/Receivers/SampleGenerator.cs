@@ -80,10 +80,10 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
             }
         }
         private int _interval;
-        private double _da;
+        private double _angleStep;
         private double _sineOffset;
         /// <summary>
-        /// Offset in radians, turned into a starting sample index; needs _da, so it only takes
+        /// Offset in radians, turned into a starting sample index; needs _angleStep, so it only takes
         /// effect in Sine mode after ComputeSimulation has run.
         /// </summary>
         public double SineOffset
@@ -92,7 +92,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
             set
             {
                 _sineOffset = value;
-                _perCnt = (int)(_sineOffset / _da);
+                _perCnt = (int)(_sineOffset / _angleStep);
             }
         }
         private int _inPer;
@@ -111,8 +111,8 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 case SimMode.Sine:
                     var secs = _interval / 1000.0;
                     _inPer = (int)Math.Round(_sinePeriod / secs);
-                    _da = 2.0 * Math.PI / _inPer;
-                    _perCnt = (int)(_sineOffset / _da);
+                    _angleStep = 2.0 * Math.PI / _inPer;
+                    _perCnt = (int)(_sineOffset / _angleStep);
                     break;
             }
         }
@@ -128,7 +128,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 case SimMode.Sine:
                     // Half the range; the wave is centred between MinVal and MaxVal.
                     var amp = (MaxVal - MinVal) * 0.5;
-                    sample = MinVal + amp + Math.Sin(_da * (_perCnt % _inPer)) * amp;
+                    sample = MinVal + amp + Math.Sin(_angleStep * (_perCnt % _inPer)) * amp;
                     _perCnt++;
                     break;
                 case SimMode.Random:
