@@ -95,7 +95,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 _perCnt = (int)(_sineOffset / _angleStep);
             }
         }
-        private int _inPer;
+        private int _samplesPerPeriod;
         private int _perCnt;
 
         private SimMode _mode;
@@ -110,8 +110,8 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
             {
                 case SimMode.Sine:
                     var secs = _interval / 1000.0;
-                    _inPer = (int)Math.Round(_sinePeriod / secs);
-                    _angleStep = 2.0 * Math.PI / _inPer;
+                    _samplesPerPeriod = (int)Math.Round(_sinePeriod / secs);
+                    _angleStep = 2.0 * Math.PI / _samplesPerPeriod;
                     _perCnt = (int)(_sineOffset / _angleStep);
                     break;
             }
@@ -128,7 +128,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 case SimMode.Sine:
                     // Half the range; the wave is centred between MinVal and MaxVal.
                     var amp = (MaxVal - MinVal) * 0.5;
-                    sample = MinVal + amp + Math.Sin(_angleStep * (_perCnt % _inPer)) * amp;
+                    sample = MinVal + amp + Math.Sin(_angleStep * (_perCnt % _samplesPerPeriod)) * amp;
                     _perCnt++;
                     break;
                 case SimMode.Random:
