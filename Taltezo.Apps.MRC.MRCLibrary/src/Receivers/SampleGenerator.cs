@@ -92,11 +92,11 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
             set
             {
                 _sineOffset = value;
-                _perCnt = (int)(_sineOffset / _angleStep);
+                _sampleIndex = (int)(_sineOffset / _angleStep);
             }
         }
         private int _samplesPerPeriod;
-        private int _perCnt;
+        private int _sampleIndex;
 
         private SimMode _mode;
 
@@ -112,13 +112,13 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                     var secs = _interval / 1000.0;
                     _samplesPerPeriod = (int)Math.Round(_sinePeriod / secs);
                     _angleStep = 2.0 * Math.PI / _samplesPerPeriod;
-                    _perCnt = (int)(_sineOffset / _angleStep);
+                    _sampleIndex = (int)(_sineOffset / _angleStep);
                     break;
             }
         }
 
         /// <summary>
-        /// The modulo keeps the sine argument within one period, so _perCnt can keep growing.
+        /// The modulo keeps the sine argument within one period, so _sampleIndex can keep growing.
         /// </summary>
         public double GetNextSample()
         {
@@ -128,8 +128,8 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Receivers
                 case SimMode.Sine:
                     // Half the range; the wave is centred between MinVal and MaxVal.
                     var amp = (MaxVal - MinVal) * 0.5;
-                    sample = MinVal + amp + Math.Sin(_angleStep * (_perCnt % _samplesPerPeriod)) * amp;
-                    _perCnt++;
+                    sample = MinVal + amp + Math.Sin(_angleStep * (_sampleIndex % _samplesPerPeriod)) * amp;
+                    _sampleIndex++;
                     break;
                 case SimMode.Random:
                     sample = MinVal + (_rnd.NextDouble() * (MaxVal - MinVal));
