@@ -96,22 +96,21 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
             get => _view;
             set
             {
-                // A null value leaves the current view in place. The view must also implement
-                // IVesselEditor and IViewEvents, or these casts throw.
+                // A null value leaves the current view in place.
                 if (value != null)
                 {
                     _view = value;
 
-                    ((IVesselEditor)_view).EquipmentChanged += OnEquipmentChanged;
-                    ((IVesselEditor)_view).EquipmentAdded += OnEquipmentAdded;
-                    ((IVesselEditor)_view).EquipmentDeleted += OnEquipmentDeleted;
-                    ((IVesselEditor)_view).VesselValidating += OnVesselValidating;
-                    ((IVesselEditor)_view).VesselShapeChanged += OnVesselShapeChanged;
-                    ((IVesselEditor)_view).VesselDefinitionChanged += OnVesselDefinitionChanged;
-                    ((IViewEvents)_view).VesselScreenLayoutRecalculate += OnVesselLayoutRecalculate;
-                    ((IViewEvents)_view).ReferencePointScreenLayoutRecalculate += OnReferencePointRecalculate;
-                    ((IVesselEditor)_view).NavReferencePointLayoutRecalculate += OnNavRefLayoutRecalculate;
-                    ((IViewEvents)_view).CursorPositionChanged += OnCursorPositionChanged;
+                    _view.EquipmentChanged += OnEquipmentChanged;
+                    _view.EquipmentAdded += OnEquipmentAdded;
+                    _view.EquipmentDeleted += OnEquipmentDeleted;
+                    _view.VesselValidating += OnVesselValidating;
+                    _view.VesselShapeChanged += OnVesselShapeChanged;
+                    _view.VesselDefinitionChanged += OnVesselDefinitionChanged;
+                    _view.VesselScreenLayoutRecalculate += OnVesselLayoutRecalculate;
+                    _view.ReferencePointScreenLayoutRecalculate += OnReferencePointRecalculate;
+                    _view.NavReferencePointLayoutRecalculate += OnNavRefLayoutRecalculate;
+                    _view.CursorPositionChanged += OnCursorPositionChanged;
 
                     _view.ShowHideEquipment += OnShowHideEquipment;
                     _view.ShowHideMonitoringPoints += OnShowHideMonitoringPoints;
