@@ -62,7 +62,7 @@ namespace Taltezo.Apps.MRC.Configuration.Common
         {
             // Moves to the next stage by numeric value, so the declaration order of
             // AddEquipmentStage defines the sequence.
-            Stage = (AddEquipmentStage) (Stage + 1);
+            Stage = Stage + 1;
             OnStageChanged(EventArgs.Empty);
         }
 
