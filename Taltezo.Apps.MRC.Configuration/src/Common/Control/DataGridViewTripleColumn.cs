@@ -199,7 +199,7 @@ namespace Taltezo.Apps.MRC.Configuration.Common.Control
             clone.Validating += OnValidating;
             // The template is replaced last with its own copy, so the clone does not share this
             // column's template.
-            clone.CellTemplate = (DataGridViewCell)(CellTemplate.Clone() as DataGridViewTripleCell);
+            clone.CellTemplate = CellTemplate.Clone() as DataGridViewTripleCell;
             return clone;
         }
 
