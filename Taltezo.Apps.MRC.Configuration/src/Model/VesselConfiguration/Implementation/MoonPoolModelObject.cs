@@ -8,7 +8,7 @@ namespace Taltezo.Apps.MRC.Configuration.Model.VesselConfiguration.Implementatio
         /// <summary>Creates a new instance of the MoonPoolModelObject</summary>
         /// <param name="contextName">context</param>
         public MoonPoolModelObject(string contextName) :
-            base(contextName, EquipmentType.MoonPool, (IdentificationFactory)null)
+            base(contextName, EquipmentType.MoonPool, null)
         {
             // A moon pool has a fixed orientation, so its direction cannot be edited.
             this.CanChangeDirection = false;
