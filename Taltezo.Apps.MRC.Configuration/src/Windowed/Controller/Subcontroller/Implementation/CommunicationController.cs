@@ -246,7 +246,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
                             // The setup is only rebuilt when it already has the matching type.
                             // Otherwise it stays as it is, but the click is still accepted.
                             if (interfaceProperties.PortSetup.Value is SerialPortSetup setup)
-                                interfaceProperties.PortSetup.Value = (PortSetup)SerialPortSetup.Create(interfaceList.First(), setup.BaudRate,
+                                interfaceProperties.PortSetup.Value = SerialPortSetup.Create(interfaceList.First(), setup.BaudRate,
                                     setup.Parity, setup.DataBits, setup.StopBits, setup.ElectricalInterface);
                         }
                         break;
@@ -254,7 +254,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
                     case InterfaceType.Ethernet:
                         {
                             if (interfaceProperties.PortSetup.Value is UdpPortSetup setup)
-                                interfaceProperties.PortSetup.Value = (PortSetup)UdpPortSetup.Create(interfaceList.First(), setup.UdpPortKey.LocalPort,
+                                interfaceProperties.PortSetup.Value = UdpPortSetup.Create(interfaceList.First(), setup.UdpPortKey.LocalPort,
                                     setup.UdpPortKey.RemotePort, setup.UdpType, setup.RemoteIp);
                         }
                         break;
