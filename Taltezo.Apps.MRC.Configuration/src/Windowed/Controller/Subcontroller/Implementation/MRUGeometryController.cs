@@ -114,7 +114,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
             // The clone is taken before validating so that on failure the view gets a copy with
             // its location reset to the stored model location. Checks run X, then Y, then Z, and
             // only the first failure is reported.
-            var originalItem = ((ICloneable)e.Item).Clone() as IEquipmentViewObject;
+            var originalItem = e.Item.Clone() as IEquipmentViewObject;
             if (originalItem == null)
             {
                 return; // should never happen
