@@ -270,7 +270,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
       if (obj == null) return false;
       // ReSharper disable once ArrangeRedundantParentheses
       if (ReferenceEquals(this, obj)) return true;
-      return obj.GetType() == GetType() && Equals((IMrcPortSetup) (MrcReplicaPortSetup) obj);
+      return obj.GetType() == GetType() && Equals((MrcReplicaPortSetup) obj);
     }
 
     public override int GetHashCode()
