@@ -214,8 +214,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View {
         /// <param name="source">Source of the data.</param>
         /// <returns>Binding source.</returns>
         protected static BindingSource DataSourceFromObject(Object source) {
-            var result = new BindingSource {DataSource = source};
-            return result;
+            return new BindingSource {DataSource = source};
         }
 
         /// <summary>
