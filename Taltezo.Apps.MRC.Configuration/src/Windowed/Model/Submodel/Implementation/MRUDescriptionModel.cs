@@ -13,9 +13,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
         /// </summary>
         public void LoadFromStorageContainer(IStorageContainer storageContainer)
         {
-            string annotation = storageContainer.GetString("Annotation");
-
-            this.Annotation = annotation;
+            this.Annotation = storageContainer.GetString("Annotation");
         }
     }
 }
