@@ -23,8 +23,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             try
             {
                 bool isNew;
-                var dummy = container.GetInteger(@"AlertMode", 0, out isNew);
-                AlertHandlingValue.Value = (ushort)dummy;
+                AlertHandlingValue.Value = (ushort)container.GetInteger(@"AlertMode", 0, out isNew);
                 // Clearing the flag after assigning keeps a freshly loaded value from counting as
                 // an edit, so an immediate Save writes nothing.
                 AlertHandlingValue.ResetDirtyFlag();
