@@ -299,8 +299,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
                     // - 78 = 157.
                     var x = btnAccept.Width + btnAccept.Margin.Right +
                             btnCancel.Width + btnCancel.Margin.Left;
-                    var x1 = ClientSize.Width / 2 - x / 2;
-                    btnAccept.Left = x1;
+                    btnAccept.Left = ClientSize.Width / 2 - x / 2;
                     btnAccept.Text = @"Accept";
 
                     btnCancel.Visible = true;
