@@ -207,8 +207,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Imple
             // The damping field is shown only when the value lies outside [0.65,0.75]. For
             // example, 0.7 hides it and 0.8 shows it; NaN hides it, because both comparisons are
             // false.
-            bool visible = value < 0.65 || value > 0.75;
-            View.HeaveDampingVisible = visible;
+            View.HeaveDampingVisible = value < 0.65 || value > 0.75;
         }
     }
 }
