@@ -409,8 +409,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 			MRUTranslator = new ReferencePointTranslator(DataModel.MRUModel.Location);
 
 			// GNSS geometry is read from and written to the parent of the given container.
-			IStorageContainer gnssLocationContainer = storageContainer.Parent;
-			if(!DataModel.GnssAntenna.Save(gnssLocationContainer, MRUTranslator))
+			if(!DataModel.GnssAntenna.Save(storageContainer.Parent, MRUTranslator))
 			{
 				return false;
 			}
@@ -490,9 +489,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
 				ErrorStatusMessage = "GNSS geometry: No storage container";
 				return false;
 			}
-			IStorageContainer newContainer = storageContainer.Parent;
 
-			bool modelValid = DataModel.LoadGnssSensor(newContainer, translator);
+			bool modelValid = DataModel.LoadGnssSensor(storageContainer.Parent, translator);
 
 			// Loading counts as successful only when the model reports success and an antenna
 			// exists.
