@@ -125,8 +125,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
 
         public override void PerformSizing(PointF3D delta)
         {
-            var newSize = ViewObject.Size + new SizeF3D(delta.X, delta.Y, delta.Z);
-            Size = newSize;
+            Size = ViewObject.Size + new SizeF3D(delta.X, delta.Y, delta.Z);
         }
 
         public override bool Selectable => true;
