@@ -107,8 +107,7 @@ namespace Taltezo.Apps.MRC.Configuration.View.Screen
 
         public override void PerformSizing(PointF3D delta)
         {
-            SizeF3D newSize = ViewObject.Size + new SizeF3D(delta.X, delta.Y, delta.Z);
-            Size = newSize;
+            Size = ViewObject.Size + new SizeF3D(delta.X, delta.Y, delta.Z);
         }
 
         private static SizeF3D MultiplySize(SizeF3D currentSize, int factor)
