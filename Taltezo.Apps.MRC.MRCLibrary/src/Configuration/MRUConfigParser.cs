@@ -33,8 +33,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Configuration
         {
             MrcPubSub.ParsingConfigStarts.OnNext(new ParsingConfigStarts());
             var parser = new MruConfigFileParser(DefaultConfiguration);
-            var result = parser.Parse(stream);
-            MrcPubSub.ParseResult.OnNext(result);
+            MrcPubSub.ParseResult.OnNext(parser.Parse(stream));
             MrcPubSub.MruConfigFile.OnNext(parser);
             return parser;
         }
