@@ -78,11 +78,9 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
             if (ftp.UserName.Equals("navigator"))
                 return deducedlayout; // not able to deduce - probably non existant or wrong content in /opt/taltezo/nav
 
-            bool existsEtc = ftp.DirectoryExists("/opt/taltezo/etc");
-            if (existsEtc)
+            if (ftp.DirectoryExists("/opt/taltezo/etc"))
                 return FileSystemLayout.ELinOS62Style;
-            bool existsNav = ftp.DirectoryExists("/opt/taltezo/nav");
-            if (existsNav)
+            if (ftp.DirectoryExists("/opt/taltezo/nav"))
                 return FileSystemLayout.ELinOS51Style;
 
             return deducedlayout;
