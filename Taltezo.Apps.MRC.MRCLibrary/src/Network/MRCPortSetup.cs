@@ -319,9 +319,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
 
             // Columns are the name left-aligned in 12, the baud rate right-aligned in 6, then
             // framing such as "8N1". For example "COM5           9600   8N1 RZ0 EXP ".
-            string em = $"{SerialPortKey.PortName,-12} {(int)BaudRate,6}   {DataBits,1}{ParityToString(Parity),1}{StopBits,1} {zero,3} {exp,3} ";
-
-            sb.Append(em);
+            sb.Append($"{SerialPortKey.PortName,-12} {(int)BaudRate,6}   {DataBits,1}{ParityToString(Parity),1}{StopBits,1} {zero,3} {exp,3} ");
 
             var protocol = new MrcProtocol(Protocol,
                 Interval,
@@ -329,9 +327,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                 Talker,
                 Token,
                 Variables);
-            var protocolSection = MrcPropertiesHelper.OutputProtocolFormat(protocol);
-
-            sb.Append(protocolSection);
+            sb.Append(MrcPropertiesHelper.OutputProtocolFormat(protocol));
 
             if (!string.IsNullOrEmpty(Comment))
             {
