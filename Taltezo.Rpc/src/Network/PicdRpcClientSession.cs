@@ -29,8 +29,7 @@ namespace Taltezo.Rpc.Network
             // The first field of the request is the command name; each reply must echo it in field
             // 0 to be accepted.
             string sentCmd = request.GetField(0);
-            var sendError = _rpcClient.SendMsg(request, _rpcClient.TimeoutMs);
-            if(sendError != PicdError.Success)
+            if(_rpcClient.SendMsg(request, _rpcClient.TimeoutMs) != PicdError.Success)
                 throw new PicdCommandException("Send error", rpcCommand.ToString());
 
             IPicdMessage response = _rpcClient.GetTempResponseMessage();
@@ -40,8 +39,7 @@ namespace Taltezo.Rpc.Network
             // gets the full TimeoutMs and is checked against sentCmd again.
             do 
             {
-                var receiveError = _rpcClient.ReceiveMsg(response, _rpcClient.TimeoutMs);
-                if(receiveError != PicdError.Success)
+                if(_rpcClient.ReceiveMsg(response, _rpcClient.TimeoutMs) != PicdError.Success)
                     throw new PicdCommandException("Receive error", rpcCommand.ToString());
             
                 string status = response.GetField(0);
