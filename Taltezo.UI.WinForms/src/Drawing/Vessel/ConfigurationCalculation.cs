@@ -13,8 +13,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
         public static PointF3D VesselToScreen(PointF3D screenReference, RefPointOrientation orientation, PointF3D location,
                                               SizeF3D vesselSize, SizeF3D screenSize)
         {
-            PointF3D scaled = Scale(Orient(location, orientation), vesselSize, screenSize);
-            return screenReference + scaled;
+            return screenReference + Scale(Orient(location, orientation), vesselSize, screenSize);
         }
 
         public static SizeF3D VesselToScreen(SizeF3D size, SizeF3D vesselSize, SizeF3D screenSize)
@@ -27,8 +26,7 @@ namespace Taltezo.UI.WinForms.Drawing.Vessel
         public static PointF3D ScreenToVessel(PointF3D screenReference, RefPointOrientation orientation, PointF3D location,
                                               SizeF3D vesselSize, SizeF3D screenSize)
         {
-            PointF3D scaled = Scale(location - screenReference, screenSize, vesselSize);
-            return Orient(scaled, orientation);
+            return Orient(Scale(location - screenReference, screenSize, vesselSize), orientation);
         }
 
         public static SizeF3D ScreenToVessel(SizeF3D size, SizeF3D vesselSize, SizeF3D screenSize)
