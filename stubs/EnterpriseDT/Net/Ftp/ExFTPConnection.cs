@@ -216,8 +216,7 @@ namespace EnterpriseDT.Net.Ftp
         public FTPReply InvokeSiteCommand(string command, params string[] arguments)
         {
             if (_ftp == null) throw new FTPException("SITE commands are not available over " + Protocol, 502);
-            var reply = Run(() => _ftp.Execute(string.Join(" ", new[] { "SITE", command }.Concat(arguments))));
-            return new FTPReply(reply.Code);
+            return new FTPReply(Run(() => _ftp.Execute(string.Join(" ", new[] { "SITE", command }.Concat(arguments)))).Code);
         }
 
         public IAsyncResult BeginDownloadStream(Stream destStream, string remoteFile, AsyncCallback callback, object state)
