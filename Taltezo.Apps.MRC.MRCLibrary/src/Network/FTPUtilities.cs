@@ -44,7 +44,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
             IPAddress puAddress, string user = null, string pwd = null)
         {
             user ??= "support";
-            pwd ??= "baf";
+            pwd ??= ConfigurationManager.AppSettings["ftp.support.password"] ?? string.Empty;
 
             IFtpConnection? protocolcheck = ConnectToServer(
                         puAddress.ToString(), user, pwd,

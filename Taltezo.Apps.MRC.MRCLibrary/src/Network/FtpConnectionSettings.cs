@@ -124,9 +124,9 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                 Password = userinfo[1];
             else
             if (Username.Equals("support", StringComparison.OrdinalIgnoreCase))
-                Password = "baf";
+                Password = ConfigurationManager.AppSettings["ftp.support.password"] ?? string.Empty;
             else if (Username.Equals("navigator", StringComparison.OrdinalIgnoreCase))
-                Password = "navigator";
+                Password = ConfigurationManager.AppSettings["ftp.navigator.password"] ?? string.Empty;
             else
                 Password = string.Empty;
         }

@@ -47,7 +47,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Controller
         private const IMUVariant MruVariant = IMUVariant.Normal;
         private const ushort FtpPort = 21;
         private const string User = "support";
-        private const string Password = "baf";
+        private static string Password => System.Configuration.ConfigurationManager.OpenExeConfiguration(typeof(MainController).Assembly.Location).AppSettings.Settings["ftp.support.password"].Value;
         private const string BackupFolder = "Backup";
         private const string VesselFile = "vessel.svm";
 
