@@ -133,7 +133,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                 {
                     var pc = new SecureFtpConnection(addr, user, pwd, "", DefaultTimeout);
                     pc.Protocol = protocol;
-                    pc.ServerValidation = SecureFTPServerValidationType.None;
+                    pc.ServerValidation = SecureFTPServerValidationType.Automatic;
                     pc.Timeout = timeout;
                     pc.ValidatingServer += SavePublicKeyToKnownHosts;
                     pc.Connect();
@@ -423,9 +423,9 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
         /// <summary>
         /// From https://docs.edtftpnet.com/html/19c681e1-92c1-4b29-8079-2bdd02547698.htm
         /// Event handler for verifying the remote host server's key. We will implement a form of trust on first use - which appends the key to the known_hosts on first connection.
-        /// Since this is edge-runtime 5.1, just validate the key if it not there. If it exists and doesn't match, that's because of a correction to the PU. To validate if there is an update,
+        /// Since this is edge-runtime 5.1, just validate the key if it not there. If it exists and doesn't match, the connection is refused; to validate if there is an update,
         /// use the manual approach described in this FAQ: https://docs.edtftpnet.com/html/7fd6c0d4-6713-4fec-ac50-a7e177aab732.htm
-        /// In this handler, we validate the key, and if it is valid add/update it to our known_hosts file.
+        /// In this handler, a key of a host that is not yet in our known_hosts file is accepted and added to it.
         /// </summary>
         private static void SavePublicKeyToKnownHosts(object sender, ServerValidationEventArgs e)
         {
@@ -434,6 +434,11 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                 throw new ArgumentException("sender is of an unknown type");
             if (e.IsValid)
                 return;
+            if (File.ReadLines(conn.KnownHostsPath).Any(line => line.Split(' ')[0].Split(',').Contains(conn.ServerAddress)))
+            {
+                Log.Warn("The SFTP host key of " + conn.ServerAddress + " does not match the one in " + conn.KnownHostsPath);
+                return;
+            }
             conn.KnownHosts.AddHostKey(conn.ServerAddress, e.SSHPublicKey);
             //Overwrite the old known_hosts file with the new entry.
             conn.KnownHosts.WriteKnownHosts(conn.KnownHostsPath);

@@ -59,6 +59,7 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
         Directory.CreateDirectory(Path.GetDirectoryName(KnownHostsPath));
         File.Create(KnownHostsPath).Dispose();
       }
+      KnownHosts.KnownHostsFile = KnownHostsPath;
     }
 
     public string KnownHostsPath { get; }

@@ -10,6 +10,14 @@ namespace EnterpriseDT.Net.Ftp
     {
         private readonly List<string> _lines = new List<string>();
 
+        /// <summary>
+        /// Setting a path adds the hosts of that file to the list.
+        /// </summary>
+        public string KnownHostsFile
+        {
+            set => _lines.AddRange(File.ReadAllLines(value));
+        }
+
         public void AddHostKey(string host, SSHPublicKey key)
         {
             _lines.RemoveAll(l => l.StartsWith(host + " " + key.KeyName + " ", StringComparison.Ordinal));
