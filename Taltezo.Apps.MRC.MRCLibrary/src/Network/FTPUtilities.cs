@@ -377,6 +377,8 @@ namespace Taltezo.Apps.MRC.MRCLibrary.Network
                                      select f).ToList().FirstOrDefault(d => d.Name.Equals(levels[level]));
                     if (string.IsNullOrEmpty(found?.Name))
                     {
+                        if (!create)
+                            return false;
                         // create subfolder
                         conn.CreateDirectory(levels[level]);
                     }
