@@ -63,8 +63,8 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
 
 
         /// <summary>
-        /// The delegates are shared with the copy. Each secondary is cloned and added under its own
-        /// Id.
+        /// The delegates are shared with the copy. Each secondary is copied with the copy as its
+        /// primary and added under its own Id.
         /// </summary>
         public override Object Clone()
         {
@@ -76,7 +76,11 @@ namespace Taltezo.Apps.MRC.Configuration.View.Equipment
 
             foreach (var secondaryAntenna in this.SecondaryAntennas)
             {
-                gnssAntennasDescription.AddSecondaryAntenna((GnssSecondaryAntennaViewObject)secondaryAntenna.Clone());
+                gnssAntennasDescription.AddSecondaryAntenna(new GnssSecondaryAntennaViewObject(secondaryAntenna.Location, secondaryAntenna.Id, secondaryAntenna.Name,
+                    gnssAntennasDescription, secondaryAntenna.BaselineLength, secondaryAntenna.HeadingOffset, secondaryAntenna.HeightDifference)
+                {
+                    BeamMounted = secondaryAntenna.BeamMounted
+                });
             }
             return gnssAntennasDescription;
         }
