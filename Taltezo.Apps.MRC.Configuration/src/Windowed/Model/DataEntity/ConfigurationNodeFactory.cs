@@ -268,9 +268,6 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
             if (storageParameter != null && !_parameters.ContainsKey(storageParameter.Identifier))
             {
                 _parameters.Add(storageParameter.Identifier, storageParameter);
-                // Adding counts as a change, so any container the factory fills reports HasChanged
-                // as soon as it holds a parameter.
-                _hasChanged = true;
 
                 return true;
             }
