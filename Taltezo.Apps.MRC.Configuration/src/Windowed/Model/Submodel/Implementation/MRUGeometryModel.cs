@@ -52,6 +52,7 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             var mruContainer = geomContainer.Parent;
 
             var mruModelObject = new MRUModelObject(mruContainer.Identifier, AngleUnit.Degrees) { SensorType = SensorType, SensorVariant = SensorVariant };
+            MRUModel = mruModelObject;
 
             return LoadSensor(mruModelObject, mruContainer, translator);
         }
@@ -76,7 +77,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.Submodel.Implementation
             {
                 return false;
             }
-            return MRUModel.Save(container, translator);
+            // The sensor model is saved through the parent, as it was loaded.
+            return MRUModel.Save(container.Parent, translator);
         }
 
         public void SaveMRUGeometry(int id, string name, PointF3D location, SizeF3D size, EulerAngles mountingAngle, float direction)
