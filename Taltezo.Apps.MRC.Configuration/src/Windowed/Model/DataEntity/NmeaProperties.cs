@@ -229,11 +229,10 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model.DataEntity
 
             //Get GPS Enabled flag
             IStorageParameter gps = container.Parameters.FirstOrDefault(q => q.Identifier == "Enable");
-            // This reads the stored flag before base.Save writes the pending enable change. The
-            // check therefore sees the value from the previous save.
+            // This reads the pending enable flag, which base.Save writes only after this check.
             if (gps != null)
             {
-                gpsEnabled = Convert.ToBoolean(int.Parse(gps.Value.ToString()));
+                gpsEnabled = EnableFlagStatus;
             }
 
             //Check and write new Pressure prio to config unless there are problems.
