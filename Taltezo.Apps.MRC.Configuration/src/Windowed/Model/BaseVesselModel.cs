@@ -240,7 +240,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.Model {
             foreach (var node in container.ChildContainers) {
                 if (node.MarkedForDeletion) continue;
                 if (!Regex.IsMatch(node.Identifier, @"^Equipment\d+$")) continue;
-                string str = node.GetString("Type", "Invalid", out ret);
+                string str = node.GetString("Type", "Invalid", out bool typeRead);
+                ret &= typeRead;
                 if (string.IsNullOrEmpty(str) || str.Equals("<not defined>", StringComparison.InvariantCultureIgnoreCase)) continue;
                 try {
                     // Enum.Parse is case-sensitive and throws ArgumentException for unknown names.
