@@ -493,6 +493,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
         /// </param>
         private void OnDisposed(object sender, EventArgs e)
         {
+            StxColours.SystemColoursChanged -= OnSystemColoursChanged;
             _bitmapCache?.Dispose();
         }
 

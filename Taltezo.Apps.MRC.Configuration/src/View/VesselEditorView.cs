@@ -118,6 +118,7 @@ namespace Taltezo.Apps.MRC.Configuration.View
 
         private void OnVesselConfigurationEditorViewDisposed(object sender, EventArgs e)
         {
+            StxColours.SystemColoursChanged -= this.OnSystemColoursChanged;
             foreach (IConfigurationScreenObject item in this._items.Values)
             {
                 item.Dispose();

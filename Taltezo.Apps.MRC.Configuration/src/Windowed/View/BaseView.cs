@@ -240,6 +240,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View {
         /// true if managed resources should be disposed; otherwise, false.
         /// </param>
         protected override void Dispose(bool disposing) {
+            if (disposing)
+                StxColours.SystemColoursChanged -= OnSystemColoursChanged;
             if (disposing && (components != null)) {
                 components.Dispose();
             }

@@ -13,6 +13,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                SolteTor.Ui.Drawing.StxColours.SystemColoursChanged -= this.OnSystemColoursChanged;
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();

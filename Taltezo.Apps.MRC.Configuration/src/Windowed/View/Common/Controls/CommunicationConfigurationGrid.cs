@@ -242,6 +242,8 @@ namespace Taltezo.Apps.MRC.Configuration.Windowed.View.Common.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                StxColours.SystemColoursChanged -= this.OnSystemColoursChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
