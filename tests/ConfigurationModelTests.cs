@@ -98,6 +98,12 @@ namespace Taltezo.Tests
 
             Assert.Equal(new PointF3D(1, 2, 3), model.SensorList.OfType<MRUModelObject>().Single().Location);
             Assert.Equal(new PointF3D(11, 2, -2), model.SensorList.OfType<GnssAntennaModelObject>().Single().Location);
+
+            // An equipment that fails to load fails the whole load, whatever loads after it.
+            var vessel = Node("Geometry");
+            vessel.AddChildContainer(Node("Equipment1", "Type", "Aframe"));
+            vessel.AddChildContainer(Node("Equipment2", "Type", "Aframe", "LeverArm", "1 2 3"));
+            Assert.False(model.LoadEquipment(vessel, null));
         }
 
         [Fact]
@@ -115,6 +121,9 @@ namespace Taltezo.Tests
             {
                 form.Controls.Add(view);
                 form.Show();
+                var geometry = new MRUGeometryModel(IMUType.MRUV_5);
+                Assert.True(geometry.LoadMRUGeometry(mru.GetChildContainer("Geometry"), null));
+                Assert.True(geometry.SaveMRUGeometry(mru.GetChildContainer("Geometry"), null));
                 Assert.NotNull(controller.PrepareForView(mru, externals, null));
                 controller.ShowView();
                 var x = view.Controls.Find("mruPosX", true).Single();

@@ -45,14 +45,35 @@ namespace Taltezo.Tests
             {
                 ftp.Close();
             }
+
+            // The key recorded at first use is trusted again; a changed key is refused.
+            var again = FTPUtilities.ConnectToServer(Unit, "support", "baf", EnterpriseDT.Net.Ftp.FileTransferProtocol.SFTP, out message);
+            Assert.True(again is SecureFtpConnection, message);
+            again.Close();
+            var knownHosts = ((SecureFtpConnection)again).KnownHostsPath;
+            var recorded = File.ReadAllText(knownHosts);
+            try
+            {
+                File.WriteAllText(knownHosts, Unit + " ssh-ed25519 " + Convert.ToBase64String(new byte[51]) + "\n");
+                var forged = FTPUtilities.ConnectToServer(Unit, "support", "baf", EnterpriseDT.Net.Ftp.FileTransferProtocol.SFTP, out message);
+                forged?.Close();
+                Assert.False(forged is SecureFtpConnection);
+            }
+            finally
+            {
+                File.WriteAllText(knownHosts, recorded);
+            }
         }
 
         [Fact]
         public void FileSystemLayoutFromUnitFolders()
         {
-            var ftp = FtpConnectionSettings.GetFtpConnection($"ftp://support@{Unit}/");
+            // No password is built in: one not given comes from the settings, which the tests don't hold.
+            Assert.Equal(string.Empty, new FtpConnectionSettings($"ftp://support@{Unit}/").Password);
+            var ftp = FtpConnectionSettings.GetFtpConnection($"ftp://support:baf@{Unit}/");
             try
             {
+                Assert.False(FTPUtilities.SetWorkingFolder(ftp, "/opt/taltezo/missing", false));
                 Assert.True(FTPUtilities.SetWorkingFolder(ftp, "/opt/taltezo/etc"));
                 Assert.Equal("/opt/taltezo/etc", ftp.ServerDirectory.TrimEnd('/'));
             }
@@ -61,7 +82,7 @@ namespace Taltezo.Tests
                 ftp.Close();
             }
 
-            Assert.Equal(FTPUtilities.FileSystemLayout.ELinOS62Style, FTPUtilities.DetectPUFileSystemLayout(IPAddress.Parse(Unit)));
+            Assert.Equal(FTPUtilities.FileSystemLayout.ELinOS62Style, FTPUtilities.DetectPUFileSystemLayout(IPAddress.Parse(Unit), "support", "baf"));
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Taltezo.Apps.MRC.Configuration;
 using Taltezo.Apps.MRC.Configuration.Common.Control;
+using Taltezo.Apps.MRC.Configuration.View.Equipment;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Implementation;
 using Taltezo.Apps.MRC.Configuration.Windowed.Controller.Subcontroller.Interface;
@@ -19,6 +20,7 @@ using Taltezo.Apps.MRC.MRCLibrary.Network;
 using Taltezo.CommonNG.PortSetup;
 using Taltezo.CommonNG.Utils;
 using Taltezo.CommonNG.VesselModels.Models;
+using Taltezo.Infrastructure.Geometry;
 using Taltezo.Infrastructure.i18n;
 using Taltezo.Sensors.MRUV;
 using Taltezo.UI.WinForms.Forms;
@@ -84,6 +86,7 @@ namespace Taltezo.Tests
         {
             var view = Open<VesselDescriptionView>("Vessel.Description", out var controller, out var screen);
             var node = screen.StorageContainer;
+            Assert.False(node.HasChanged);
             Assert.Equal("Nordic Survey AS", Find<TextBox>(view, "txtOwner").Text);
             Assert.Equal("Hydrographic survey vessel", Find<TextBox>(view, "txtDescription").Text);
 
@@ -96,6 +99,7 @@ namespace Taltezo.Tests
             Find<TextBox>(view, "txtDescription").Text = "";
             Assert.True(controller.PrepareForSave(node, Externals(screen), SaveReason.ForApply));
             Assert.False(controller.CheckForErrors(out message));
+            Assert.True(node.HasChanged);
             Assert.Equal("Polar Explorer", node.GetString("Name"));
             Assert.Equal("Not defined", node.Parameters.Single(p => p.Identifier == "Description").Value);
             Assert.Equal("Norway", node.GetString("Country"));
@@ -148,6 +152,13 @@ namespace Taltezo.Tests
             Assert.True(controller.PrepareForSave(gnss, externals, SaveReason.ForApply));
             Assert.Equal(-8.9, Read3D(gnss, "Location").First, 3);
             Assert.Equal("-8.900", Find<TextBox>(view, "armX").Text);
+
+            // A copy's secondary antennas follow the copy, not the antenna it was copied from.
+            var primary = new GnssAntennaViewObject(new PointF3D(1, 2, 3), 1, "GNSS");
+            primary.AddSecondaryAntenna(new GnssSecondaryAntennaViewObject(new PointF3D(5, 2, 3), 2, "Secondary", primary, 4, 0, 0));
+            var copy = (GnssAntennaViewObject)primary.Clone();
+            copy.Location = new PointF3D(10, 2, 3);
+            Assert.Equal(copy.Location, copy.SecondaryAntennas.Single().PrimaryAntennaLocation);
         }
 
         [Fact]
@@ -208,6 +219,12 @@ namespace Taltezo.Tests
             controller.PrepareForView(ports, Externals(screen), null);
             Assert.True(controller.CheckForErrors(out var message));
             Assert.Contains("used by", message);
+
+            // A disposed grid no longer follows colour changes.
+            var disposed = new CommunicationConfigurationGrid();
+            disposed.Dispose();
+            var handlers = (Delegate)typeof(SolteTor.Ui.Drawing.StxColours).GetField("SystemColoursChanged", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.DoesNotContain(handlers.GetInvocationList(), h => h.Target == disposed);
         }
 
         [Fact]
